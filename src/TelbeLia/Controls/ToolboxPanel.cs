@@ -1,0 +1,28 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+#if COMMERCIAL_VER
+using AlbumMaker;
+#endif
+using TelbeLia.Utilities.ApplicationTexts;
+using TelbeLia.Utilities.Win32Api;
+
+namespace TelbeLia.Controls
+{
+    /// <summary>
+    /// Summary description for ToolboxPanel.
+    /// </summary>
+    [Designer(typeof(ToolboxPanelDesinger)), ToolboxItem(false), Serializable]
+    public class ToolboxPanel : Panel
+    {
+        #region properties
+        [Browsable(true)]
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value; }
+        }
+
+        #endregion
+    }
+}
