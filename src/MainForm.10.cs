@@ -8,16 +8,9 @@ namespace AlbumMaker
 	using System.Windows.Forms;
 	using System.Drawing.Text;
 	using TelbeLia.Utilities;
-	using VsmPhotoLib;
 	using TelbeLia.Controls;
 	using TelbeLia.Objects;
 	using TelbeLia.Files;
-	using TelbeLia.Web;
-	using TelbeLia.Forms;
-	using TelbeLia.Effects;
-	using TelbeLia.Gdi;
-	using TelbeLia.Color;
-	using TelbeLia.Masks;
 	using AlbumMaker.Utils;
 	using AlbumMaker.Controls;
     using System.Runtime.CompilerServices;

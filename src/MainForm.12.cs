@@ -280,8 +280,6 @@ namespace AlbumMaker
 
         private delegate void InvokeHandler();
 
-        private delegate System.Drawing.Bitmap ImageCorrectionRotine(System.Drawing.Bitmap bitmap);
-
         public static Color m_sFrameBorderColor = Color.FromArgb(151, 189, 225);
 
         public static Pen _pic_element_border_pen = new Pen(m_sFrameBorderColor, 3);

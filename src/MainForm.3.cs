@@ -6,17 +6,12 @@ using System.Collections.Generic;
 using System.Security.Permissions;
 
 using TelbeLia;
-using TelbeLia.Dialogs;
 using TelbeLia.Controls;
-using TelbeLia.Setup;
 using TelbeLia.Objects;
-using TelbeLia.Properties;
-using TelbeLia.Tools;
 using TelbeLia.Files;
 using TelbeLia.Utilities;
 
 using AlbumMaker.Config;
-using AlbumMaker.Objects;
 using AlbumMaker.Utils;
 using AlbumMaker.Dialogs;
 
@@ -449,7 +444,7 @@ namespace AlbumMaker
             }
 
             // should we ask for an unsaved album
-            if (m_commonData.DisplayType != DisplayType.None)
+            if (m_commonData.DisplayType != DisplayTypes.None)
             {
                 // The save prompt appears only while something is displayed. The displayed item is
                 // then closed so its resources can be released.

@@ -16,16 +16,7 @@ namespace AlbumMaker
 	using TelbeLia.Objects;
 	using TelbeLia.Controls;
 	using AlbumMaker.Utils;
-	using TelbeLia.Files.XsltPrint;
-	using TelbeLia.Xmls;
-	using TelbeLia.Crypt;
     using System.Drawing.Drawing2D;
-    using TelbeLia.DataIO;
-    using AlbumMaker.Orders;
-    using TelbeLia.Net;
-    using FENNODEX.Imaging;
-    using FENNODEX.ImageQuality;
-    using TelbeLia.Serializations;
 
 	#region ================= MainForm class
 
@@ -485,7 +476,7 @@ namespace AlbumMaker
             int rows = 0;
             int cols = 0;
             RightToLeft orientationLayout = RightToLeft.No;
-            CaluclateAbumPagesListView(ref rows, ref cols, ref orientationLayout);
+            CaluclateAbumPagesListView(out rows, out cols, out orientationLayout);
             listViewAlbumPages.Clear();
             listViewAlbumPages.RightToLeft = orientationLayout;
             listViewAlbumPages.Rows = rows;

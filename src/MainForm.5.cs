@@ -10,7 +10,6 @@ using TelbeLia.Objects;
 using TelbeLia.Utilities;
 using TelbeLia.Controls;
 using AlbumMaker.Controls;
-using TemplateMakerLib;
 
 namespace AlbumMaker
 {

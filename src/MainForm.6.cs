@@ -8,7 +8,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using TelbeLia.Controls;
-using TelbeLia.Dialogs;
 using TelbeLia.Utilities;
 using TelbeLia.Files;
 using TelbeLia.Objects;

@@ -6,20 +6,13 @@ using System.Globalization;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Security;
-using VSMPhotoLib;
 using TelbeLia;
-using TelbeLia.Watermarks;
 using TelbeLia.Files;
 using TelbeLia.Objects;
-using TelbeLia.ElementsDesign;
-using TableLib;
-using ImageHandling;
-using AlbumMaker.Orders;
 using AlbumMaker.Utils;
 using TelbeLia.Controls;
 using MPAlbumSDK;
 using TelbeLia.Utilities;
-using TelbeLia.Services;
 using System.Drawing.Drawing2D;
 
 namespace AlbumMaker
@@ -221,7 +214,7 @@ namespace AlbumMaker
 
 						// Usage is removed while the file name is still set, because it is looked
 						// up by name.
-						RemoveImageUsage( picInstance.FileName, GeneralUtils.ImageUsage.PageInstance, m_commonData.Page1 );
+						RemoveImageUsage( picInstance.FileName, (int)GeneralUtils.ImageUsage.PageInstance, m_commonData.Page1 );
 						picInstance.FileName = string.Empty;
 						picInstance.Actions.Clear();
 					}

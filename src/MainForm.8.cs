@@ -10,7 +10,6 @@ using TelbeLia.Files;
 using TelbeLia.Utilities;
 using TelbeLia.Controls;
 using TelbeLia.Objects;
-using TelbeLia.Printing;
 
 using GeneralUtils = AlbumMaker.Utils.GeneralUtils;
 using AdvancedEditUtils = AlbumMaker.Utils.AdvancedEditUtils;
@@ -18,13 +17,8 @@ using static TelbeLia.Utilities.Win32Api;
 
 using AlbumMaker.Utils;
 using AlbumMaker.Controls;
-using TelbeLia.Licensing;
 using TelbeLia.TemplateRunner;
 
-using VelraLix.VSMPhotoLib;
-using VelraLix.ImageWindow;
-using TelbeLia.Printing.PrintOrder;
-using TelbeLia.Utilities.MPSafeProcess;
 
 namespace AlbumMaker
 {

@@ -4,16 +4,14 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelbeLia.Utilities;
-using TelbeLia.Utilities.Win32Api;
 using TelbeLia.Objects;
 using TelbeLia.Files;
-using TelbeLia.Threading;
-using AlbumMaker.ThreadWork;
 using AlbumMaker.Utils;
 using TelbeLia.Controls;
 using TelbeLia;
 using AlbumMaker.Controls;
 using AlbumMaker.Dialogs;
+using static TelbeLia.Utilities.Win32Api;
 
 namespace AlbumMaker
 {

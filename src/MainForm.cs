@@ -15,13 +15,9 @@ using TelbeLia.Utilities;
 
 using AlbumMaker.Dialogs;
 using AlbumMaker.Utils;
-using AlbumMaker.Utils.MvcUtils;
-using TelbeLia.Dialogs;
 
 #region For MPS/MPP libraries
 using AlbumElementsList = System.Collections.Generic.List<TelbeLia.Files.TmplFileElement>;
-using PictureElementsList = System.Collections.Generic.List<VSMPhotoLib.PictureElement>;
-using VSMPhotoLib;
 #endregion // For MPS/MPP libraries
 
 namespace AlbumMaker

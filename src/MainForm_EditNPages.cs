@@ -8,9 +8,7 @@ using AlbumMaker.Utils;
 
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using TelbeLia.Templates;
 using TelbeLia.Controls;
-using TelbeLia.Layout;
 using TelbeLia.Files;
 
 namespace AlbumMaker
@@ -717,7 +715,7 @@ namespace AlbumMaker
                 // Refresh runs before the wait cursor is set, so the form repaints first.
                 Refresh();
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                if (m_commonData.DisplayType != DisplayTypes.Undisplayed)
+                if (m_commonData.DisplayType != DisplayTypes.None)
                 {
                     miFileSave_Click(null, null);
                     CloseDisplayedItem();
@@ -761,7 +759,7 @@ namespace AlbumMaker
             }
             else
             {
-                if (m_commonData.DisplayType == DisplayTypes.Undisplayed)
+                if (m_commonData.DisplayType == DisplayTypes.None)
                 {
                     dlg.Dispose();
                 }
@@ -880,7 +878,7 @@ namespace AlbumMaker
         {
             // Nothing happens when nothing is displayed. For an album, LockAlbumPages blocks
             // adding, and the sample is redrawn only when AddAlbumPage returns true.
-            if (m_commonData.DisplayType == DisplayTypes.Undisplayed)
+            if (m_commonData.DisplayType == DisplayTypes.None)
                 return;
 
             if (m_commonData.DisplayType == DisplayTypes.Album)

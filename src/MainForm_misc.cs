@@ -5,23 +5,14 @@ using System.Windows.Forms;
 using System.Resources;
 
 using TelbeLia.Controls;
-using TelbeLia.Documents;
 using TelbeLia.Files;
 using TelbeLia.HaspUtil;
 using TelbeLia.Objects;
-using TelbeLia.OnlineOrder;
-using TelbeLia.Settings;
 using TelbeLia.Utilities;
-using TelbeLia.Utilities.ApplicationTexts;
-using TelbeLia.Utilities.TextConvertor;
-using GeneralUtil = TelbeLia.Utilities.GeneralUtils;
 
 using AlbumMaker.Controls;
 using AlbumMaker.Dialogs;
-using AlbumMaker.Elements;
 using AlbumMaker.Utils;
-using AlbumMaker.Utils.Images;
-using AlbumMaker.Utils.TextConvertors;
 
 namespace AlbumMaker
 {
@@ -56,13 +47,6 @@ namespace AlbumMaker
         protected MouseEventsUtils m_mouseUtils;
         protected CommonData m_commonData;
 
-        public bool MainForm_MoveTip_Show { get; set; }
-
-        /// <summary>
-        /// The profile always sits in the executable's folder, so each installation keeps its own
-        /// display settings.
-        /// </summary>
-        public string Profile { get { return Application.StartupPath + "\\" + "AlbumMaker.ini"; } }
 
         /// <summary>
         /// Returns false without any work when the path is empty or the file is missing.
@@ -246,7 +230,7 @@ namespace AlbumMaker
                                 {
                                     // Any open item is offered for saving and then closed before
                                     // the restart, so unsaved work is not dropped silently.
-                                    if (m_commonData.DisplayType != DisplayTypes.Unknown)
+                                    if (m_commonData.DisplayType != DisplayTypes.None)
                                     {
                                         PromptToSave();
                                         CloseDisplayedItem();
@@ -299,7 +283,7 @@ namespace AlbumMaker
                                                 m_commonData.Skin = cfg2.DefaultName;
                                                 if (CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(56024), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                                 {
-                                                    if (m_commonData.DisplayType != DisplayTypes.Unknown)
+                                                    if (m_commonData.DisplayType != DisplayTypes.None)
                                                     {
                                                         PromptToSave();
                                                         CloseDisplayedItem();

@@ -5,11 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using AlbumMaker.Utils;
 using AlbumMaker.Controls;
-using TelbeLia.Utilities.ApplicationTexts;
-using TelbeLia.Tools;
-using TelbeLia.Drawing;
-using TelbeLia.Utilities.Win32Api;
-using TemplateUtils;
+using static TelbeLia.Utilities.ApplicationTexts;
 
 
 namespace AlbumMaker

@@ -13,11 +13,8 @@ namespace AlbumMaker.Config
     using TelbeLia;
     using TelbeLia.Controls;
     using TelbeLia.Files;
-    using TelbeLia.Forms;
     using TelbeLia.Objects;
-    using TelbeLia.Resources;
     using TelbeLia.Utilities;
-    using TelbeLia.Windows;
 
     using AlbumMaker;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AlbumMaker.config;
 using TelbeLia.Database;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
@@ -10,7 +9,6 @@ using AlbumMaker.Utils;
 using TelbeLia.Files;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
-using TelbeLiaWorkFlow;
 
 namespace AlbumMaker.Config
 {

@@ -7,8 +7,6 @@ using System.IO;
 using System.Reflection;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using TelbeLia.DB;
-using AlbumMaker.Forms;
 using AlbumMaker.Utils;
 
 namespace AlbumMaker.Config

@@ -9,7 +9,6 @@ namespace AlbumMaker.Dialogs
   using System.Text;
 
   using System.IO;
-  using TelbeLia.ExportOrder;
   using TelbeLia.Database;
   using TelbeLia.Utilities;
   using AlbumMaker.Utils;

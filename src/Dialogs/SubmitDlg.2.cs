@@ -8,13 +8,9 @@ using System.Globalization;
 using System.Collections.Generic;
 
 using TelbeLia.Objects;
-using TelbeLia.Events;
 using TelbeLia.Files;
 using TelbeLia.Controls;
-using TelbeLia.Template;
 using TelbeLia.Utilities;
-using TelbeLia.Encoders;
-using TelbeLia.Sdk;
 
 namespace AlbumMaker.Dialogs
 {

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using AlbumMaker.Utils;
 using TelbeLia.Controls;
 using TelbeLia.Files;
-using TelbeLia.LanguageSupport;
 using TelbeLia.Objects;
-using TelbeLia.PluginInterface;
 using TelbeLia.Utilities;
 
 namespace AlbumMaker.Dialogs

@@ -5,17 +5,12 @@ using MPAlbumSDK_lib;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using TelbeLia.Utilities.ApplicationTexts;
 using OrderRoutineSDK;
 using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using TemplateMakerLib.Files;
-using TemplateMakerLib.Objects;
-using VSMPhotoLib.BrirerelFrameworkOrder;
-using VSMPhotoLib.Objects;
 #endregion
 
 namespace AlbumMaker.Dialogs

@@ -8,12 +8,9 @@ using System.Globalization;
 using System.Data;
 using System.Windows.Forms.VisualStyles;
 
-using AlbumMaker.Api;
-using _LspCmd;
 using TelbeLia.Objects;
 using AlbumMaker.Utils;
 using TelbeLia.Utilities;
-using TelbeLia.Objects.ListDataXml;
 
 
 namespace AlbumMaker.Dialogs
@@ -435,7 +432,7 @@ namespace AlbumMaker.Dialogs
             else
             {
                 new MsgUserDlg(ApplicationTexts.Global.Text(60482),
-                    ApplicationTexts.Global.Text(11), false).ShowDialog();
+                    ApplicationTexts.Global.Text(11)).ShowDialog();
             }
 
             return retVal;
@@ -1258,6 +1255,27 @@ namespace AlbumMaker.Dialogs
         protected partial class CmbSelfPickupPointsTabesItem
         {
             private DataTable m_dataTable = null;
+
+            /// <summary>
+            /// Holds one table of pickup points.
+            /// </summary>
+            public CmbSelfPickupPointsTabesItem(DataTable dataTable)
+            {
+                m_dataTable = dataTable;
+            }
+
+            /// <summary>
+            /// The table of pickup points this item stands for.
+            /// </summary>
+            public DataTable DataTable
+            {
+                get { return m_dataTable; }
+            }
+
+            public override String ToString()
+            {
+                return m_dataTable.TableName;
+            }
         }
 
         #endregion

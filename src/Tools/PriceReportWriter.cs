@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using System.Text;
 using AlbumMaker.Utils;
-using TelbeLia.Utilities.ApplicationTexts;
 using TelbeLia.Files;
+using static TelbeLia.Utilities.ApplicationTexts;
 
 namespace AlbumMaker.Tools
 {

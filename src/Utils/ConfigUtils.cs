@@ -9,19 +9,11 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.ComponentModel;
 
-using TelbeLia.Collections;
-using AlbumMaker.Album;
-using AlbumMaker.Settings;
-using TelbeLia.Lab;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using TelbeLia.Utilities.Win32Api;
 using TelbeLia.Files;
 using TelbeLia.Controls;
-using TelbeLia.Controls.GradientLabel;
 using TelbeLia.Database;
-using TelbeLia.Lab.Editor;
-using BUTTON_INFO = TelbeLia.Controls.LayersPanel.BUTTON_INFO;
 
 using TelbeLia;
 

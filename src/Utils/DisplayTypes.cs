@@ -7,6 +7,7 @@ namespace AlbumMaker.Utils
 	{
 		None = 0,
 		Album = 1,
-		TemplateSet = 2
+		TemplateSet = 2,
+		Catagory = 3
 	}	
 }

@@ -25,6 +25,21 @@ namespace AlbumMaker.Utils
 
 	public class GeneralUtils
 	{
+		/// <summary>
+		/// The kind of album image whose usage is counted.
+		/// </summary>
+		public enum AlbumImageType
+		{
+			Image = 1
+		}
+
+		/// <summary>
+		/// Where an image is used: as a picture instance on a page.
+		/// </summary>
+		public enum ImageUsage
+		{
+			PageInstance = 1
+		}
 	
 		private static StringList m_sColors = new StringList();
 		private static StringList m_sMaterials = new StringList();

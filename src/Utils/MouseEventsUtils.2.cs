@@ -9,7 +9,6 @@ using TelbeLia.Controls;
 using TelbeLia.Files;
 using TelbeLia.Utilities;
 using TelbeLia.Objects;
-using TelbeLia.Printing;
 
 namespace AlbumMaker.Utils
 {

@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using TelbeLia.Forms;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using TelbeLia.RegistryManager;
 using System.Drawing.Printing;
 using TelbeLia;
 
-using Logger;
-using Logger.Events;
 using System.IO;
 
-using JalvaZa.MPSystemLib;
 
 using System.Globalization;
 

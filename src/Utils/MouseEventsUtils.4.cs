@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VSMPhotoLib.Objects;
-using VSMPhotoLib.Utilities;
 
 using TelbeLia.Objects;
 using TelbeLia.Files;
-using TelbeLia.Globalization.Collections;
-using TelbeLia.Globalization.ApplicationTexts;
 
 namespace AlbumMaker.Utils
 {

@@ -8,18 +8,14 @@ using Microsoft.Win32;
 
 
 
-using EPA.Graphics.Filters;
 
 using TelbeLia;
-using TelbeLia.Drawing;
 using TelbeLia.Objects;
 using TelbeLia.Files;
-using TelbeLia.Files.EffectsData;
-using TelbeLia.Files.BgFileElement;
 using TelbeLia.Utilities;
 using TelbeLia.Controls;
+using static TelbeLia.Files.BgFileElement;
 
-using GraphicsProxy;
 
 namespace AlbumMaker.Utils
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TelbeLia.Files;
 using TelbeLia.Utilities;
-using TelbeLia.Utils;
 
 using AlbumMaker.Utils;
 

@@ -15,11 +15,8 @@ using TelbeLia.Utilities;
 using System.Drawing.Drawing2D;
 
 using AlbumMaker.Controls;
-using AlbumMaker.Helper;
 
-using TemplateMakerLib;
 
-using LocalizedVScrollBar = TelbeLia.Controls.VScrollBar;
 
 #endregion
 

@@ -3,8 +3,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using AlbumMaker.Album;
-using AlbumMaker.Settings;
 using TelbeLia;
 using TelbeLia.Files;
 using TelbeLia.Objects;

@@ -7,8 +7,6 @@ using TelbeLia.Controls;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
-using AlbumMaker.Db;
-using AlbumMaker.Seri;
 
 namespace AlbumMaker.Utils
 {

@@ -5,12 +5,6 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using System.Windows.Forms;
 
-using TelbeLia.Image.Editor.Layers;
-using TelbeLia.Image.Editor.Filters;
-using TelbeLia.Image.Editor.Ascii;
-using TelbeLia.Image.Editor.Ascii.Layers;
-using TelbeLia.Image.Manipulation.Layer;
-using TelbeLia.Image.Manipulation;
 
 
 namespace AlbumMaker.Utils

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 #if COMMERCIAL_VER
 using AlbumMaker;
 #endif
-using TelbeLia.Utilities.ApplicationTexts;
-using TelbeLia.Utilities.Win32Api;
 
 namespace TelbeLia.Controls
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using TelbeLia.Utilities.ApplicationTexts;
-using TelbeLia.Utilities.Win32Api;
+using static TelbeLia.Utilities.ApplicationTexts;
 
 namespace TelbeLia.Controls
 {
