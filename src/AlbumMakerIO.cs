@@ -560,7 +560,7 @@ namespace AlbumMaker
                                 }
                             }
                         }
-                        else if (pageType == AlbumPageType.Cover)// Dynamic Cover
+                        else if (pageType == AlbumPageType.CoverPrinted)// Dynamic Cover
                         {// We should replace the spine text with autospin, if we save the album
                             // A cover without a spine HTML element is rebuilt as a dynamic cover
                             // before saving.
@@ -661,7 +661,7 @@ namespace AlbumMaker
                         m_commonData.AlbumData.AlbumTypeData.PrintData.PageThickness,
                         m_commonData.AlbumData.AlbumTypeData.PrintData.CoverThickness,
                         m_commonData.AlbumData.AlbumTypeData.PrintData.MinSplineWidth,
-                        m_commonData.AlbumData.AlbumTypeData.SpineAutoText != AlbumTypeData.SpineAutoTextType.None,
+                        m_commonData.AlbumData.AlbumTypeData.SpineAutoText != AlbumTypeData.SpineAutoTextType.NoAutoText,
                         spineText,
                         spineFont,
                         spineColor,
@@ -847,7 +847,7 @@ namespace AlbumMaker
                 // With a separate inside-cover page in the template set, the first Middle page of
                 // the original is re-typed as SeparateInsideCover. Later Middle pages are not
                 // copied in this pass, and only the generated pages below add them.
-                if (page.PageType == AlbumPageType.Middle)
+                if (page.PageType == AlbumPageType.MiddlePage)
                 {
                     if (isSeparateCover || !haveSeparateInsideCoverPage)
                         continue;
@@ -857,7 +857,7 @@ namespace AlbumMaker
 
                 if (page.PageType == AlbumPageType.FirstPage ||
                     page.PageType == AlbumPageType.SeparateInsideCover ||
-                    page.PageType == AlbumPageType.Cover ||
+                    page.PageType == AlbumPageType.CoverPrinted ||
                     page.PageType == AlbumPageType.InsideLeft)
                 {
                     lastMiddlePageIndex ++;
@@ -876,7 +876,7 @@ namespace AlbumMaker
 
                 // A cover is not copied when the original has both a cover color and a material. A
                 // null-template page keeps the index slot instead.
-                if (page.PageType == AlbumPageType.AlbumCover || page.PageType == AlbumPageType.Cover)
+                if (page.PageType == AlbumPageType.AlbumCover || page.PageType == AlbumPageType.CoverPrinted)
                 {
                     if (!String.IsNullOrEmpty(origAlbum.CoverColor) && !String.IsNullOrEmpty(origAlbum.CoverMaterial))
                     {
@@ -927,7 +927,7 @@ namespace AlbumMaker
             {
                 AlbumOrderData.AlbumPage page = (AlbumOrderData.AlbumPage)origAlbum.Pages[index1];
                 AlbumPageType pageType = page.PageType;
-                if (pageType == AlbumPageType.Middle)
+                if (pageType == AlbumPageType.MiddlePage)
                 {
                     // The copy counter starts at 1, or at 2 when a separate inside-cover page
                     // exists, because that page took one middle slot.
@@ -1201,7 +1201,7 @@ namespace AlbumMaker
         {
             if (elem.EditType != EditTypes.No_access)
                 return;
-            if (elem.Type == TmplFileElement.ElTypes.TxtInstance)
+            if (elem.Type == TmplFileElement.ElTypes.TextElement)
             {
                 TxtInstance txtInstance = (TxtInstance)elem;
                 if (txtInstance.Barcode)
@@ -1209,7 +1209,7 @@ namespace AlbumMaker
                 if (txtInstance.IsFoldTextElement)
                     elem.EditType = EditTypes.Hardware_crop;
             }
-            if (elem.Type == TmplFileElement.ElTypes.BmpInstance)
+            if (elem.Type == TmplFileElement.ElTypes.Bitmap)
             {
                 if (string.Compare(Path.GetFileName((elem as BmpInstance).Path), "NonPrintableArea.jpg", true, CultureInfo.InvariantCulture) == 0)
                     elem.EditType = EditTypes.Full_access;
@@ -2274,7 +2274,7 @@ namespace AlbumMaker
                 for (int ii = 0; ii < pageData1.TemplateFileSingle.Elements.Count; ii++)
                 {
                     TmplFileElement fileElement = (TmplFileElement)(pageData1.TemplateFileSingle.Elements[ii]);
-                    if (fileElement.Type != TmplFileElement.ElTypes.PicInstance)
+                    if (fileElement.Type != TmplFileElement.ElTypes.Picture)
                         continue;
 
                     // Fills stop when the file list runs out. Extra picture slots keep whatever
@@ -2287,7 +2287,7 @@ namespace AlbumMaker
                     pic.FileName = albumPic.Name;
                     if (exactTemplate)
                     {
-                        pic.Trim = AutoTrimTypes.None;
+                        pic.Trim = AutoTrimTypes.NoTrim;
                     }
                     else
                     {
@@ -2389,14 +2389,14 @@ namespace AlbumMaker
                 for (int ii = 0; ii < elements.Count && pageFilled < picsPerPage && i < picFiles.Count; ii++)
                 {
                     TmplFileElement fileElement = (TmplFileElement)elements[ii];
-                    if (fileElement.Type == TmplFileElement.ElTypes.PicInstance)
+                    if (fileElement.Type == TmplFileElement.ElTypes.Picture)
                     {
                         PicInstance pic = (PicInstance)fileElement;
                         AlbumPicFileData af = (AlbumPicFileData)picFiles[i];
                         pic.FileName = af.Name;
                         if (exactTemplate)
                         {
-                            pic.Trim = AutoTrimTypes.None;
+                            pic.Trim = AutoTrimTypes.NoTrim;
                         }
                         else
                         {
@@ -2434,7 +2434,7 @@ namespace AlbumMaker
 
             int i;
 
-            if (pageType == AlbumPageType.Middle)
+            if (pageType == AlbumPageType.MiddlePage)
             {
                 i = -1;
                 if (!LocateNewAlbumPage(insertAfterPage, ref pageName, ref pageFolder, ref pagePckPath, ref i))
@@ -2513,7 +2513,7 @@ namespace AlbumMaker
                 for (i = 0; i < pageData.TemplateFileSingle.Elements.Count; i++)
                 {
                     TmplFileElement fileElement = (TmplFileElement)(pageData.TemplateFileSingle.Elements[i]);
-                    if (fileElement.Type == TmplFileElement.ElTypes.PicInstance)
+                    if (fileElement.Type == TmplFileElement.ElTypes.Picture)
                     {
                         PicInstance pic = (PicInstance)fileElement;
                         pic.Trim = AutoTrimTypes.WhenRequred;
@@ -2531,7 +2531,7 @@ namespace AlbumMaker
                     albumPic = (AlbumPicFileData)files[picNum];
 
                     TmplFileElement fileElement = (TmplFileElement)(pageData.TemplateFileSingle.Elements[i]);
-                    if (fileElement.Type == TmplFileElement.ElTypes.PicInstance)
+                    if (fileElement.Type == TmplFileElement.ElTypes.Picture)
                     {
                         picNum ++;
                         PicInstance pic = (PicInstance)fileElement;
@@ -2583,7 +2583,7 @@ namespace AlbumMaker
             if (!LocateNewAlbumPage(insertAfterPage, ref pageName, ref pageFolder, ref pagePckPath, ref newIndex))
                 return false;
 
-            if (!GeneralUtils.CreatePageFolder(templatePckFile, pagePckPath, pageName, pageFolder, AlbumPageType.Middle))
+            if (!GeneralUtils.CreatePageFolder(templatePckFile, pagePckPath, pageName, pageFolder, AlbumPageType.MiddlePage))
                 return false;
 
             TemplateFileSingle template = new TemplateFileSingle();
@@ -2619,7 +2619,7 @@ namespace AlbumMaker
 
             AlbumOrderData.AlbumPage page = new AlbumOrderData.AlbumPage();
             page.Name = pageName;
-            page.PageType = AlbumPageType.Middle;
+            page.PageType = AlbumPageType.MiddlePage;
 
             PageData pageData = new PageData(template);
 
@@ -2782,7 +2782,7 @@ namespace AlbumMaker
                     {
                         fileElement = (TmplFileElement)(tmpTemplate.Elements[i]);
 
-                        if (fileElement.Type == TmplFileElement.ElTypes.PicInstance)
+                        if (fileElement.Type == TmplFileElement.ElTypes.Picture)
                         {
                             imageFile = (fileElement as PicInstance).FileName;
                             if (imageFile != string.Empty)
@@ -2791,7 +2791,7 @@ namespace AlbumMaker
                                 for (; elementIndex < elementsCount; elementIndex++)
                                 {
                                     newFileElement = (TmplFileElement)(newTemplate.Elements[elementIndex]);
-                                    if (found = newFileElement.Type == TmplFileElement.ElTypes.PicInstance)
+                                    if (found = newFileElement.Type == TmplFileElement.ElTypes.Picture)
                                     {
                                         ++elementIndex;
                                         (newFileElement as PicInstance).FileName = imageFile;
@@ -2817,7 +2817,7 @@ namespace AlbumMaker
                         fileElement = (TmplFileElement)(tmpTemplate.Elements[i]);
                         bool isRight = false;
 
-                        if (fileElement.Type == TmplFileElement.ElTypes.TxtInstance)
+                        if (fileElement.Type == TmplFileElement.ElTypes.TextElement)
                         {
                             TxtInstance tmplFile = (TxtInstance)fileElement;
 
@@ -2826,7 +2826,7 @@ namespace AlbumMaker
 
                             isRight = !String.IsNullOrEmpty(tmplFile.Text) && !m_stubTexts.IsStubText(tmplFile.Text);
                         }
-                        else if (fileElement.Type == TmplFileElement.ElTypes.RTFEl)
+                        else if (fileElement.Type == TmplFileElement.ElTypes.RTFText)
                         {
                             RTFTextInstance rtfFile = (RTFTextInstance)fileElement;
                             textForParsing.Rtf = rtfFile.Text;
@@ -2867,13 +2867,13 @@ namespace AlbumMaker
                             fileElement = (TmplFileElement)(newTemplate.Elements[i]);
                             bool isRight = false;
 
-                            if (fileElement.Type == TmplFileElement.ElTypes.TxtInstance)
+                            if (fileElement.Type == TmplFileElement.ElTypes.TextElement)
                             {
                                 TxtInstance tmplFile = (TxtInstance)fileElement;
 
                                 isRight = String.IsNullOrEmpty(tmplFile.Text) || m_stubTexts.IsStubText(tmplFile.Text);
                             }
-                            else if (fileElement.Type == TmplFileElement.ElTypes.RTFEl)
+                            else if (fileElement.Type == TmplFileElement.ElTypes.RTFText)
                             {
                                 RTFTextInstance rtfFile = (RTFTextInstance)fileElement;
                                 textForParsing.Rtf = rtfFile.Text;
@@ -2925,7 +2925,7 @@ namespace AlbumMaker
                     tmp.Width = ToPixelW(tmp.WidthReal, newTemplate.SizeX, true);
                     tmp.Height = ToPixelH(tmp.HeightReal, newTemplate.SizeY, true);
                 }
-                if (pageType == AlbumPageType.Cover)
+                if (pageType == AlbumPageType.CoverPrinted)
                 {
                     MakeDynamicAlbumCover(newTemplate);
                 }
@@ -3038,7 +3038,7 @@ namespace AlbumMaker
 
         public String MakePageName(int pageNumber)
         {
-            return string.Format("{0}_{1}", GeneralUtils.PageFolderName(AlbumPageType.Middle), pageNumber);
+            return string.Format("{0}_{1}", GeneralUtils.PageFolderName(AlbumPageType.MiddlePage), pageNumber);
         }
 
         public String MakePckName(int pageNumber)
@@ -3265,7 +3265,7 @@ namespace AlbumMaker
             fileTS.TemplateSet = tsData;
             // A cover is converted to a regular page of the printed cover size before its size is
             // stored.
-            if (pageType == AlbumPageType.Cover)
+            if (pageType == AlbumPageType.CoverPrinted)
             {
                 templateToAdd.ConvertDynamicAlbumCoverToRegularPage(m_commonData.AlbumData.AlbumTypeData.PrintedCoverSizeX, m_commonData.AlbumData.AlbumTypeData.PrintedCoverSizeY);
             }
@@ -3361,13 +3361,13 @@ namespace AlbumMaker
                 m_templateSetData.PagesData = new ArrayList();
 
             int copyFrom = -1;
-            if (!LocateNewTSPage(insertAfterPage, AlbumPageType.Cover, ref pageName, ref pageFolder, ref pagePck, ref newIndex, ref copyFrom, tsData.FileTemplateSet.TemplateSet))
+            if (!LocateNewTSPage(insertAfterPage, AlbumPageType.CoverPrinted, ref pageName, ref pageFolder, ref pagePck, ref newIndex, ref copyFrom, tsData.FileTemplateSet.TemplateSet))
                 return false;
 
             TelbeLia.Objects.TemplateSetData.Page newPage = null;
             newPage = new TelbeLia.Objects.TemplateSetData.Page();
             newPage.Name = pageName;
-            newPage.PageType = AlbumPageType.Cover;
+            newPage.PageType = AlbumPageType.CoverPrinted;
             newPage.SizeX = sizeX;
             newPage.SizeY = sizeY;
 
@@ -3399,7 +3399,7 @@ namespace AlbumMaker
             template.SizeX = sizeX;
             template.SizeY = sizeY;
 
-            rsUtils.AddElementsAccordingToType(template, newPage, AlbumPageType.Cover, pageFolder, tsData.RightToLeft);
+            rsUtils.AddElementsAccordingToType(template, newPage, AlbumPageType.CoverPrinted, pageFolder, tsData.RightToLeft);
 
             template.SaveTemplate(pagePck, m_commonData.ConfigData.ClipartFolder);
             pageData = new PageData(template);
@@ -3682,7 +3682,7 @@ namespace AlbumMaker
                 //
                 // Check the size of a non spread page - it should be the same as teh album size
                 //
-                if (page.PageType == AlbumPageType.Middle)
+                if (page.PageType == AlbumPageType.MiddlePage)
                 {
                     if (Math.Abs(templateSingle.SizeX - fts.TemplateSet.SizeX) > 0.01 ||
                         Math.Abs(templateSingle.SizeY - fts.TemplateSet.SizeY) > 0.01)
@@ -3843,7 +3843,7 @@ namespace AlbumMaker
                         fileElement.Mask = "";
                 }
 
-                if (fileElement.Type == TmplFileElement.ElTypes.BmpInstance)
+                if (fileElement.Type == TmplFileElement.ElTypes.Bitmap)
                 {
                     BmpInstance bmpFileElement = (BmpInstance)fileElement;
                     string bmpFile = Path.Combine(pageFolder, bmpFileElement.Path);

@@ -8,6 +8,7 @@ namespace AlbumMaker
 	using System.Windows.Forms;
 	using System.Drawing.Text;
 	using TelbeLia.Utilities;
+	using static TelbeLia.Utilities.ApplicationTexts;
 	using TelbeLia.Controls;
 	using TelbeLia.Objects;
 	using TelbeLia.Files;
@@ -19,7 +20,7 @@ namespace AlbumMaker
 	{
         public void OnShowPageLayoutPanel(AlbumPageType pageType)
 		{
-			if ( pageType == AlbumPageType.Cover )
+			if ( pageType == AlbumPageType.CoverPrinted )
 			{
 				if ( listViewTemplates.Count != 0  && m_commonData.AlbumData.AlbumTypeData.AlbumCovers.Count != 0)
 				{
@@ -305,7 +306,7 @@ namespace AlbumMaker
 					(IntPtr)0, "open", 
 					this.m_commonData.PhotoLab.Web,
 					null, null, 
-					Win32Api.Shell.ShellExecuteShowCommands.SW_NORMAL );
+					(int)Win32Api.Win32Constants.ShowWindowCommands.SW_SHOWNORMAL );
 			}
 
 		}

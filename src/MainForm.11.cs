@@ -390,7 +390,7 @@ namespace AlbumMaker
                                                                 {
                                                                     try
                                                                     {
-                                                                        Directory.Delete(deleteConfigDlg.SelectedConfigs[i].ConfigFolder, true);
+                                                                        Directory.Delete(deleteConfigDlg.SelectedConfigs[i].ConfigurationFolder, true);
                                                                     }
                                                                     catch
                                                                     {

@@ -830,7 +830,7 @@ namespace AlbumMaker
                 double val = 0.0;
                 // Spacing entered in inches is converted, so MakeHSpacing always receives
                 // centimetres.
-                if (this.m_commonData.ConfigData.Unit == UnitTypes.Inch)
+                if (this.m_commonData.ConfigData.Unit == UnitTypes.Inches)
                 {
                     val = MeasureUnit.InchToCm(frm.Space);
                 }
@@ -850,7 +850,7 @@ namespace AlbumMaker
                 double val = 0.0;
                 // Same conversion as the horizontal spacing: the value passed on is always in
                 // centimetres.
-                if (this.m_commonData.ConfigData.Unit == UnitTypes.Inch)
+                if (this.m_commonData.ConfigData.Unit == UnitTypes.Inches)
                 {
                     val = MeasureUnit.InchToCm(frm.Space);
                 }

@@ -119,7 +119,7 @@ namespace AlbumMaker
                 // wins.
                 for (int index = 0; index < m_commonData.AlbumOrderData.Pages.Count; index++)
 			    {
-                    if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.Middle &&
+                    if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.MiddlePage &&
                         ((AlbumMaker.Utils.PageData)m_commonData.AlbumData.PagesData[index]).TemplateFileSingle != null)
                     {
                         lastMiddleTemplate = ((AlbumMaker.Utils.PageData)m_commonData.AlbumData.PagesData[index]).TemplateFileSingle;
@@ -155,7 +155,7 @@ namespace AlbumMaker
                 }
                 Directory.CreateDirectory(targerDir);
 
-                emptyTemplate.WriteTemplate(filePath);
+                emptyTemplate.WriteTemplateFile(filePath);
             }
             catch (Exception)
             {
@@ -330,7 +330,7 @@ namespace AlbumMaker
                         int iIndex = 0;
                         for (int index = 0; index < m_commonData.AlbumOrderData.Pages.Count; index++)
                         {
-                            if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.Middle)
+                            if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.MiddlePage)
                             {
                                 iIndex = index;
                             }
@@ -369,7 +369,7 @@ namespace AlbumMaker
                 int iIndex = 0;
                 for (int index = 0; index < m_commonData.AlbumOrderData.Pages.Count; index++)
                 {
-                    if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.Middle)
+                    if (((AlbumOrderData.AlbumPage)m_commonData.AlbumOrderData.Pages[index]).PageType == AlbumPageType.MiddlePage)
                     {
                         iIndex = index;
                     }
@@ -561,11 +561,11 @@ namespace AlbumMaker
                 {
                     // When all inner foldings are zero these page types get no safe area. LayFlat
                     // is not listed and still gets a rectangle with zero margins.
-                    case AlbumPageType.InnerCoverL:
-                    case AlbumPageType.InnerCoverR:
+                    case AlbumPageType.InsideCoverLeft:
+                    case AlbumPageType.InsideCoverRight:
                     case AlbumPageType.EndpaperL:
                     case AlbumPageType.EndpaperR:
-                    case AlbumPageType.Middle:
+                    case AlbumPageType.MiddlePage:
                         return safeAreas.ToArray();
                 }
             }
@@ -583,10 +583,10 @@ namespace AlbumMaker
 
             switch (albumPageType)
             {
-                case AlbumPageType.Middle:
+                case AlbumPageType.MiddlePage:
                 case AlbumPageType.LayFlat:
-                case AlbumPageType.InnerCoverL:
-                case AlbumPageType.InnerCoverR:
+                case AlbumPageType.InsideCoverLeft:
+                case AlbumPageType.InsideCoverRight:
                     {
                         // Single Page Album
                         if (albumTypeData.BindingMethod == BindingMethodTypes.Perfect)
@@ -861,7 +861,7 @@ namespace AlbumMaker
             // determine page type to add
             TelbeLia.Objects.AlbumPageType pt = AlbumMaker.Utils.GeneralUtils.GetAlbumPageType(m_commonData);
             // Pages can only be added while a Middle or LayFlat page is selected.
-            if (pt != AlbumPageType.Middle && pt != AlbumPageType.LayFlat)
+            if (pt != AlbumPageType.MiddlePage && pt != AlbumPageType.LayFlat)
             {
                 CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(13061), ApplicationTexts.Global.Text(2));
                 return false;
@@ -895,7 +895,7 @@ namespace AlbumMaker
                 // let user select the page
 
                 DialogResult res = AlbumMaker.Utils.GeneralUtils.SelectTemplate(m_commonData, m_commonData.AlbumData.TemplateSetData, -1,
-                    TelbeLia.Objects.AlbumPageType.Middle, m_commonData.IsLabUser, true, ref selectTemplate, ref pckPath, ref selectedTemplateIndex,
+                    TelbeLia.Objects.AlbumPageType.MiddlePage, m_commonData.IsLabUser, true, ref selectTemplate, ref pckPath, ref selectedTemplateIndex,
                     m_toolBoxUtil, listViewTemplates);
                 if (res == DialogResult.Cancel)
                 {

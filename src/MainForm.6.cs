@@ -11,7 +11,7 @@ using TelbeLia.Controls;
 using TelbeLia.Utilities;
 using TelbeLia.Files;
 using TelbeLia.Objects;
-using TelbeLia.TemplateRunner;
+using static TelbeLia.TemplateRunner;
 using AlbumMaker.Utils;
 using AlbumMaker.Dialogs;
 
@@ -55,8 +55,8 @@ namespace AlbumMaker
       // Uses the first page's template size as the default ratio, so PagesData must not be empty.
       // The dialog values replace it when showDlg is true.
       PageData pageData = (PageData)m_commonData.PagesData[0];
-      int pageRatioX = pageData.TemplateFileSingle.SizeX;
-      int pageRatioY = pageData.TemplateFileSingle.SizeY;
+      double pageRatioX = pageData.TemplateFileSingle.SizeX;
+      double pageRatioY = pageData.TemplateFileSingle.SizeY;
       if (showDlg)
       {
         AlbumPageTypeDlg dlg = new AlbumPageTypeDlg(m_commonData, pageType);
@@ -206,7 +206,7 @@ namespace AlbumMaker
         int pageIndex = (int)selectedPages[i];
         // A page that is not Normal is skipped with a message for each such page, and the loop
         // continues. The progress bar has already advanced for it.
-        if (GeneralUtils.GetAlbumPageType(m_commonData, pageIndex) != AlbumPageType.Normal)
+        if (GeneralUtils.GetAlbumPageType(m_commonData, pageIndex) != AlbumPageType.MiddlePage)
         {
           // Just ignore the deletion
           MessageBox.Show(ApplicationTexts.Global.Text(10154), caption,
@@ -221,7 +221,7 @@ namespace AlbumMaker
         }
         // Move the following page folders one place back
         int lastMiddlePageIndex = GeneralUtils.FindAlbumLastMiddlePage(m_commonData);
-        string folderName = GeneralUtils.PageFolderName(AlbumPageType.Normal);
+        string folderName = GeneralUtils.PageFolderName(AlbumPageType.MiddlePage);
         for (int j = pageIndex + 1; j <= lastMiddlePageIndex; j++)
         {
           GeneralUtils.MoveAlbumPageFolder(j, -1, folderName, m_commonData);
@@ -654,7 +654,7 @@ namespace AlbumMaker
       {
         SaveLastOrderPath(loadOrderDlg.StartupPath);
         LoadAlbum(loadOrderDlg.OrderPath,
-          loadOrderDlg.Order == AlbumOrderLoader.OrderType.Zipped);
+          loadOrderDlg.Order == AlbumOrderLoader.OrderType.CD);
       }
     } // miFileLoad_Click
 

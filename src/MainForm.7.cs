@@ -56,7 +56,7 @@ namespace AlbumMaker
 
 			// The current layout is worked out from the part count. When the background is not of
 			// the multiple type, the dialog opens with its own default.
-			if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.MultipleBackgrounds)
+			if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
 			{
 				if (m_commonData.PageTemplate1.BgElement.Items.Count == 1)
 				{

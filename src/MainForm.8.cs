@@ -17,7 +17,7 @@ using static TelbeLia.Utilities.Win32Api;
 
 using AlbumMaker.Utils;
 using AlbumMaker.Controls;
-using TelbeLia.TemplateRunner;
+using static TelbeLia.TemplateRunner;
 
 
 namespace AlbumMaker
@@ -270,7 +270,7 @@ namespace AlbumMaker
 			{
 				TmplFileElement element = (TmplFileElement)m_mouseUtils.SelectedElements[i];
 				
-				if (element.Type == TmplFileElement.ElTypes.Image)
+				if (element.Type == TmplFileElement.ElTypes.Picture)
 				{
 					PicInstance picInstance = (PicInstance)element;
 					if (this.ImageAppearances(picInstance.FileName) > 1)
@@ -597,7 +597,7 @@ namespace AlbumMaker
 
 					// The folder path is quoted so a path with spaces reaches explorer as one
 					// argument.
-					Win32Api.Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", "\"" + this.m_commonData.BackgroundHiresFolder + "\"", null, (int)ShellWindowState.SW_NORMAL);
+					Win32Api.Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", "\"" + this.m_commonData.BackgroundHiresFolder + "\"", null, (int)Win32Constants.ShowWindowCommands.SW_SHOWNORMAL);
 					GeneralUtils.ShowTxtMessage(msg);
 					Environment.Exit(0);
 				}
@@ -614,7 +614,7 @@ namespace AlbumMaker
 						WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error, WinForms.MessageBoxDefaultButton.Button1,
 						WinForms.MessageBoxOptions.ServiceNotification);
 
-					Win32Api.Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", "\"" + this.m_commonData.ConfigData.ClipartFolder + "\"", null, (int)ShellWindowState.SW_NORMAL);
+					Win32Api.Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", "\"" + this.m_commonData.ConfigData.ClipartFolder + "\"", null, (int)Win32Constants.ShowWindowCommands.SW_SHOWNORMAL);
 					GeneralUtils.ShowTxtMessage(msg);
 					this.Close();
 					Environment.Exit(0);

@@ -22,7 +22,7 @@ namespace AlbumMaker
             // An album is blocked from ordering when it is already paid or in payment, uses one of
             // these two payment types, or has an upload or email still running. A blocked album
             // never reaches the page checks below.
-            bool uploadBlocked = m_commonData.AlbumOrderData.WasPaid != PaymentStatusTypes.Unpaid ||
+            bool uploadBlocked = m_commonData.AlbumOrderData.WasPaid != PaymentStatusTypes.NotPaid ||
                                  m_commonData.AlbumOrderData.PaymentType == PaymentTypes.CashOnDelivery ||
                                  m_commonData.AlbumOrderData.PaymentType == PaymentTypes.ShopPaidComputerSigned ||
                                  m_commonData.AlbumOrderData.UploadStatus == UploadStatusTypes.UploadInProgress ||
@@ -33,7 +33,7 @@ namespace AlbumMaker
                 // Within a blocked album, these statuses point the user to the saved submit
                 // output. Statuses in neither branch return without any message.
                 if (m_commonData.AlbumOrderData.UploadStatus == UploadStatusTypes.NotStarted ||
-                    m_commonData.AlbumOrderData.UploadStatus == UploadStatusTypes.UploadFailure || 
+                    m_commonData.AlbumOrderData.UploadStatus == UploadStatusTypes.ErrorAtUploading || 
                     m_commonData.AlbumOrderData.UploadStatus == UploadStatusTypes.EmailSent)
                 {
                     CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(10288), ApplicationTexts.Global.Text(13));
@@ -49,7 +49,7 @@ namespace AlbumMaker
                         {
                             // The "/select," switch makes Explorer open the parent folder with
                             // this item highlighted.
-                            Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", @"/select," + items[0].FullName, null, (int)ShowWindowCommands.ShowNormal);
+                            Shell.ShellExecute(IntPtr.Zero, "open", "explorer.exe", @"/select," + items[0].FullName, null, (int)Win32Constants.ShowWindowCommands.SW_SHOWNORMAL);
                         }
                     }
                 }
@@ -157,7 +157,7 @@ namespace AlbumMaker
 
                 // Saddle-stitch products have their own middle-page rule. Every other product uses
                 // the general check, and both are followed by the free-page check.
-                if (m_commonData.AlbumData.AlbumTypeData.AlbumProductType == AlbumProductTypes.SaddleStitch ||
+                if (m_commonData.AlbumData.AlbumTypeData.AlbumProductType == AlbumProductTypes.SaddleStitchAlbum ||
                     m_commonData.AlbumData.AlbumTypeData.AlbumProductType == AlbumProductTypes.ProSaddleStitch)
                 {
                     if (!CheckMiddlePageNumberForSaddleStitchAlbum())

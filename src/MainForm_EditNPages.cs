@@ -396,7 +396,7 @@ namespace AlbumMaker
             // actions are allowed for page background
             // page background is multiple type
             //-----------------------------------------------------
-            if (miDesignBG.Enabled && (m_actionsManager.VerifyPageBackgrond(m_commonData.Page1)) && (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.Multiple))
+            if (miDesignBG.Enabled && (m_actionsManager.VerifyPageBackgrond(m_commonData.Page1)) && (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages))
             {
                 //-----------------------------------------------------
                 // whole background menu should be enabled if there are no

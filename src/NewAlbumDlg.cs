@@ -568,7 +568,7 @@ namespace AlbumMaker
 			m_templateFileAlbumType = templateFileAlbumType;
 			m_fileTemplateSet = fileTemplateSet;
 			InitPageCount();
-			((m_templateFileAlbumType.AlbumTypeData.Features & FeatureTypes.NoAutoFill) == 0 ? this.radAutomaticFillYes : this.radAutomaticFillNo).Checked = true;
+			((m_templateFileAlbumType.AlbumTypeData.Features & AlbumTypeFeatures.NoAutoFill) == 0 ? this.radAutomaticFillYes : this.radAutomaticFillNo).Checked = true;
 			// Once the background step has been built, an album type whose background folder is
 			// the solid-color marker reselects that entry, since the view is not rebuilt later.
 			if (m_buildAlbumBackgroundsView == false)
@@ -657,7 +657,7 @@ namespace AlbumMaker
 				for (int i = 0; i < albumData.TemplateSetData.Pages.Count; i++)
 				{
 					TemplateSetData.Page page = (TemplateSetData.Page)albumData.TemplateSetData.Pages[i];
-					if (page.PageType == AlbumPageType.Cover)
+					if (page.PageType == AlbumPageType.CoverPrinted)
 					{
 						return m_commonData.ConfigData.TemplateSetFolder + "\\" + albumData.TemplateSetData.Name + "\\" + page.Name;
 					}
@@ -687,9 +687,9 @@ namespace AlbumMaker
 				{
 					switch ((AlbumPageType)albumStruct[i])
 					{
-						case AlbumPageType.Cover:
+						case AlbumPageType.CoverPrinted:
 						case AlbumPageType.CoverBack:
-						case AlbumPageType.Last:
+						case AlbumPageType.LastPage:
 						case AlbumPageType.CoverBackWithExternalImage:
 						case AlbumPageType.LastWithExternalImage:
 							{
@@ -701,7 +701,7 @@ namespace AlbumMaker
 								}
 							}
 							break;
-						case AlbumPageType.BodyWithPictureSample:
+						case AlbumPageType.MiddlePage:
 							// The body template is the design picked on the design step. A model
 							// album picked there leaves this slot empty.
 							if (m_initialDesingElement is string)
@@ -950,9 +950,9 @@ namespace AlbumMaker
 				}				
 				// Create the body pages
 				AlbumPageType bodyType = AlbumPageType.Body;
-				if (albumStruct.ContainsKey(AlbumPageType.BodyWithPictureSample))
+				if (albumStruct.ContainsKey(AlbumPageType.MiddlePage))
 				{
-					bodyType = AlbumPageType.BodyWithPictureSample;
+					bodyType = AlbumPageType.MiddlePage;
 				}
 				// Body pages are added only when the structure has a sample body template. A
 				// template made only of fixed pages gets none of these pages.
@@ -1009,9 +1009,9 @@ namespace AlbumMaker
 						// A layflat photo album without an editable inside cover takes its first
 						// body page from the cover template. The page is still added as a body
 						// page.
-						if ((i == 0) && (m_albumData.AlbumTypeData.AlbumProductType == AlbumProductTypes.PhotoAlbum) && (m_albumData.AlbumTypeData.BindingMethod == BindingMethodTypes.LayflatBook) && (!m_albumData.AlbumTypeData.EditableInsideCover) && albumStruct.ContainsKey(AlbumPageType.Cover))
+						if ((i == 0) && (m_albumData.AlbumTypeData.AlbumProductType == AlbumProductTypes.PhotoAlbum) && (m_albumData.AlbumTypeData.BindingMethod == BindingMethodTypes.LayflatBook) && (!m_albumData.AlbumTypeData.EditableInsideCover) && albumStruct.ContainsKey(AlbumPageType.CoverPrinted))
 						{
-							if ((addPagesOK = m_albumIO.AddPage (albumStruct[AlbumPageType.Cover], m_albumData.PagesData.Count-1, clearPages, bodyType, (m_autoFillAlbum ? m_commonData.Files : null), ref nextPageNum)) == false)
+							if ((addPagesOK = m_albumIO.AddPage (albumStruct[AlbumPageType.CoverPrinted], m_albumData.PagesData.Count-1, clearPages, bodyType, (m_autoFillAlbum ? m_commonData.Files : null), ref nextPageNum)) == false)
 							{
 								break;
 							}
@@ -1043,9 +1043,9 @@ namespace AlbumMaker
 				}
 				// plus one last insert page if set (AlbumPage.LastPage)
 				AlbumPageType lastType = AlbumPageType.Body;
-				if (albumStruct.ContainsKey(AlbumPageType.Last))
+				if (albumStruct.ContainsKey(AlbumPageType.LastPage))
 				{
-					lastType = AlbumPageType.Last;
+					lastType = AlbumPageType.LastPage;
 				}
 				else if (albumStruct.ContainsKey(AlbumPageType.LastWithExternalImage))
 				{
@@ -1388,7 +1388,7 @@ namespace AlbumMaker
 			this.radDesingBySampleAlbum.Visible = existSampleAlbum;
 			this.radDesingByCustomerAlbum.Visible = existCustAlbum;
 			// Page design choices are hidden for locked album types unless the user is a lab user.
-			this.radPageDesingWholePictures.Visible = this.radPageDesingAdjustPictures.Visible = (m_commonData.IsLabUser || ((m_templateFileAlbumType.AlbumTypeData.Features & FeatureTypes.Locked) == 0));
+			this.radPageDesingWholePictures.Visible = this.radPageDesingAdjustPictures.Visible = (m_commonData.IsLabUser || ((m_templateFileAlbumType.AlbumTypeData.Features & AlbumTypeFeatures.Locked) == 0));
 			if (existSampleAlbum)
 			{
 				this.radDesingBySampleAlbum.Checked = true;
@@ -1428,7 +1428,7 @@ namespace AlbumMaker
 			bool existsMainPages = false;
 			for (int i = 0; i < albumOrderData.Pages.Count; i++)
 			{
-				if (existsMainPages = ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.BodyWithPictureSample))
+				if (existsMainPages = ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.MiddlePage))
 				{
 					break;
 				}
@@ -1513,7 +1513,7 @@ namespace AlbumMaker
 			}
 			string sampleName = string.Empty;
 			ArrayList matchingTemplates = new ArrayList();
-			GeneralUtils.FindMatchingTemplates(m_fileTemplateSet.TemplateSet, m_commonData.ConfigData.TemplateSetFolder, picPerPage, AlbumPageType.BodyWithPictureSample, matchingTemplates, false);
+			GeneralUtils.FindMatchingTemplates(m_fileTemplateSet.TemplateSet, m_commonData.ConfigData.TemplateSetFolder, picPerPage, AlbumPageType.MiddlePage, matchingTemplates, false);
 			for (int i = 0; i < matchingTemplates.Count; i++) 
 			{
 				if (!File.Exists(sampleName = System.IO.Path.Combine ((string)matchingTemplates[i], GeneralUtils.SAMPLE_FILE_NAME)))
@@ -1547,9 +1547,9 @@ namespace AlbumMaker
 			int templatePicCount = -1;
 			foreach(TemplateSetData.Page page in m_fileTemplateSet.TemplateSet.Pages)
 			{
-				if (page.PageType == AlbumPageType.BodyWithPictureSample)
+				if (page.PageType == AlbumPageType.MiddlePage)
 				{
-					templatePicCount = page.PortraitCount + page.LandscapeCount;
+					templatePicCount = (int)(page.PortraitCount + page.LandscapeCount);
 					if (((maxPicNumber > 0 ? templatePicCount <= maxPicNumber : templatePicCount > 0)) && (picCountPerPage.IndexOf(templatePicCount) < 0)) 
 					{
 						picCountPerPage.Add(templatePicCount);
@@ -1678,7 +1678,7 @@ namespace AlbumMaker
 			int pageImageCount = -1;
 			foreach(KeyValuePair<AlbumPageType,string> pair in albumStruct)
 			{
-				if (pair.Key != AlbumPageType.BodyWithPictureSample)
+				if (pair.Key != AlbumPageType.MiddlePage)
 				{
 					if (!string.IsNullOrEmpty(pair.Value))
 					{
@@ -1698,7 +1698,7 @@ namespace AlbumMaker
 				// A body template with no picture slots leaves the result at -1. The saddle-stitch
 				// doubling makes that -2, and the caller clamps either value up to the default
 				// count.
-				if ((pageImageCount = GetTemplatePicturesCount(albumStruct[AlbumPageType.BodyWithPictureSample])) > 0)
+				if ((pageImageCount = GetTemplatePicturesCount(albumStruct[AlbumPageType.MiddlePage])) > 0)
 				{
 					result = (int)(((double)picturesCount/(double)pageImageCount) + 0.5);
 				}
@@ -1725,7 +1725,7 @@ namespace AlbumMaker
 			int picturesCount = 0;
 			for (int i = 0; i < albumOrderData.Pages.Count; i++)
 			{
-				if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.BodyWithPictureSample)
+				if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.MiddlePage)
 				{
 					if ((picturesCount = GetTemplatePicturesCount(GetTemaplatePath(albumOrderData, (AlbumOrderData.AlbumPage)albumOrderData.Pages[i]))) > 0)
 					{
@@ -1754,7 +1754,7 @@ namespace AlbumMaker
 				int templatePictures = 0;
 				for (int i = 0; i < albumOrderData.Pages.Count; i++)
 				{
-					if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType != AlbumPageType.BodyWithPictureSample)
+					if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType != AlbumPageType.MiddlePage)
 					{
 						templatePages++;
 						templatePictures += GetTemplatePicturesCount(GetTemaplatePath(albumOrderData, (AlbumOrderData.AlbumPage)albumOrderData.Pages[i]));
@@ -1765,7 +1765,7 @@ namespace AlbumMaker
 					int pictureCount = 0;
 					for (int i = 0; picturesCount > templatePictures; i = ((i + 1) == albumOrderData.Pages.Count) ? 0 : (i + 1))
 					{
-						if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.BodyWithPictureSample)
+						if ((albumOrderData.Pages[i] as AlbumOrderData.AlbumPage).PageType == AlbumPageType.MiddlePage)
 						{
 							if ((pictureCount = GetTemplatePicturesCount(GetTemaplatePath(albumOrderData, (AlbumOrderData.AlbumPage)albumOrderData.Pages[i]))) > 0)
 							{

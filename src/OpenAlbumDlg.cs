@@ -412,8 +412,8 @@ namespace AlbumMaker
 			// An order counts as done if it has any payment state other than NOT_PAYED, is paid by
 			// either credit type, or has reached one of the two upload states.
 			bool isDone =
-				orderData.WasPaid != PaymentStatusTypes.NOT_PAYED
-				|| orderData.PaymentType == PaymentTypes.CREDIT_CARD
+				orderData.WasPaid != PaymentStatusTypes.NotPaid
+				|| orderData.PaymentType == PaymentTypes.CreditCard
 				|| orderData.PaymentType == PaymentTypes.CREDIT_IN_PAYMENT
 				|| orderData.UploadStatus == UploadStatusTypes.LAB_STATUS
 				|| orderData.UploadStatus == UploadStatusTypes.PYMENT_SENT

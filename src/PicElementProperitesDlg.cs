@@ -9,7 +9,7 @@ namespace AlbumMaker
 {
     public partial class PicElementProperitesDlg : Form
     {
-        UnitTypes m_unitType = UnitTypes.cm;
+        UnitTypes m_unitType = UnitTypes.Centimeters;
 
         private const int CS_DROPSHADOW = 0x20000;
 
@@ -72,7 +72,7 @@ namespace AlbumMaker
         /// </summary>
         private string CmToString(double cm, UnitTypes unitType)
         {
-            if (unitType == UnitTypes.inch)
+            if (unitType == UnitTypes.Inches)
             {
                 return string.Format("{0:0.000} {1}",
                    MeasureUnit.CmToInch(cm), ApplicationTexts.Global.Text(81)); //  "inch(es)"

@@ -618,13 +618,13 @@ namespace AlbumMaker
 				height = templateFileAlbumType.AlbumTypeData.Height;
 			}
 
-			if(m_commonData.ConfigData.Unit == UnitTypes.cm)
+			if(m_commonData.ConfigData.Unit == UnitTypes.Centimeters)
 			{
 				//odin=2.54 cm
 				width/=2.54;height/=2.54;
 			}
 
-			string unit = ApplicationTexts.Global.Text(m_commonData.ConfigData.Unit == UnitTypes.inch ? 80 : 81);
+			string unit = ApplicationTexts.Global.Text(m_commonData.ConfigData.Unit == UnitTypes.Inches ? 80 : 81);
 
 			lblAlbumSize.Text = Math.Round(width,2) + "x" + Math.Round(height, 2) + " " + unit;
 			lblAlbumPages.Text = templateFileAlbumType.AlbumTypeData.MinPageCount.ToString() + " - " + templateFileAlbumType.AlbumTypeData.MaxPageCount.ToString();
@@ -706,7 +706,7 @@ namespace AlbumMaker
 				}
 				
 				ArrayList templatePaths = new ArrayList();
-				if(GeneralUtils.FindMatchingTemplates(m_fileTemplateSet.TemplateSet, m_commonData.ConfigData.TemplateSetFolder, -1, AlbumPageType.Cover | AlbumPageType.InternalCover, templatePaths, false, true))
+				if(GeneralUtils.FindMatchingTemplates(m_fileTemplateSet.TemplateSet, m_commonData.ConfigData.TemplateSetFolder, -1, AlbumPageType.CoverPrinted | AlbumPageType.InternalCover, templatePaths, false, true))
 				{
 					if(templatePaths.Count == 1)
 					{

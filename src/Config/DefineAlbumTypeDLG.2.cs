@@ -39,8 +39,8 @@ namespace AlbumMaker.Config
             this.rightLeftCtl.Checked = this.m_albumData.RightToLeft;
             // The second check box is ticked when none of the OrderItemFeatures bits are set, so
             // ticked means the album has no order-item features.
-            this.checkBox1.Checked = (this.m_albumData.Features & AlbumFeatures.NoSnapshots) == AlbumFeatures.NoSnapshots;
-            this.checkBox2.Checked = (this.m_albumData.Features & AlbumFeatures.OrderItemFeatures) == AlbumFeatures.None;
+            this.checkBox1.Checked = (this.m_albumData.Features & AlbumTypeFeatures.AllowAddingPages) == AlbumTypeFeatures.AllowAddingPages;
+            this.checkBox2.Checked = (this.m_albumData.Features & AlbumTypeFeatures.AllowRemovingCover) == AlbumTypeFeatures.None;
             this.hotFolderCtl.Text = this.m_albumData.PrintData.HotFolder;
             this.hotFolderbackCoverCtl.Text = this.m_albumData.PrintData.HotFolderBackCover;
             this.separateBackCoverPdfCtl.Checked = this.m_albumData.PrintData.SeparateBackCoverPDF;
@@ -50,7 +50,7 @@ namespace AlbumMaker.Config
             this.textBox2.Text = this.m_albumData.OrderQuantityIncrement.ToString();
             string unitStr = this.m_commonData.UnitStr;
             string str2 = null;
-            if (this.m_commonData.ConfigData.Unit == UnitTypes.Cm)
+            if (this.m_commonData.ConfigData.Unit == UnitTypes.Centimeters)
             {
                 this.coverSizeHeight.Text = this.m_albumData.PrintedCoverSizeY.ToString("0.000");
                 this.coverSizeWidth.Text = this.m_albumData.PrintedCoverSizeX.ToString("0.000");
@@ -60,7 +60,7 @@ namespace AlbumMaker.Config
                 // A double-page book stores its page and edit widths as the full spread. The first
                 // figure shows one page and the figure in brackets shows the spread. Example:
                 // 42.000 width shows as "21.000 (42.000)".
-                if ((this.m_albumData.AlbumProductType == AlbumProductTypes.Book) && (this.m_albumData.BindingMethod == BindingMethodTypes.DoublePage))
+                if ((this.m_albumData.AlbumProductType == AlbumProductTypes.Book) && (this.m_albumData.BindingMethod == BindingMethodTypes.BindingMethodByCouple))
                 {
                     this.printPageSize.Text = (this.m_albumData.PrintData.PageWidth / 2.0).ToString("0.000") + "X" + this.m_albumData.PrintData.PageHeight.ToString("0.000") + "  (" + this.m_albumData.PrintData.PageWidth.ToString("0.000") + "X" + this.m_albumData.PrintData.PageHeight.ToString("0.000") + ") " + unitStr;
                     this.editPageSizeW.Text = (this.m_albumData.Width / 2.0).ToString("0.000") + " (" + this.m_albumData.Width.ToString("0.000") + ")";
@@ -76,7 +76,7 @@ namespace AlbumMaker.Config
                 this.printCover.Text = (this.m_albumData.PrintData.CoverWidth / 2.54).ToString("0.000") + " X " + (this.m_albumData.PrintData.CoverHeight / 2.54).ToString("0.000") + " " + unitStr;
                 this.printPageSize.Text = (this.m_albumData.PrintData.PageWidth / 2.54).ToString("0.000") + " X " + (this.m_albumData.PrintData.PageHeight / 2.54).ToString("0.000") + " " + unitStr;
                 this.editPageSizeW.Text = (this.m_albumData.Width / 2.54).ToString("0.000");
-                if ((this.m_albumData.AlbumProductType == AlbumProductTypes.Book) && (this.m_albumData.BindingMethod == BindingMethodTypes.DoublePage))
+                if ((this.m_albumData.AlbumProductType == AlbumProductTypes.Book) && (this.m_albumData.BindingMethod == BindingMethodTypes.BindingMethodByCouple))
                 {
                     this.printPageSize.Text = (this.m_albumData.PrintData.PageWidth / 2.54 / 2.0).ToString("0.000") + "X" + (this.m_albumData.PrintData.PageHeight / 2.54).ToString("0.000") + "  (" + (this.m_albumData.PrintData.PageWidth / 2.54).ToString("0.000") + "X" + (this.m_albumData.PrintData.PageHeight / 2.54).ToString("0.000") + ") " + unitStr;
                     this.editPageSizeW.Text = (this.m_albumData.Width / 2.54 / 2.0).ToString("0.000") + " (" + (this.m_albumData.Width / 2.54).ToString("0.000") + ")";
@@ -86,7 +86,7 @@ namespace AlbumMaker.Config
             // The four binding radio buttons encode the binding method and EditableInsideCover
             // together. For DoublePage the "with back" button means the inside cover is not
             // editable, while for SinglePage "with back" means it is editable.
-            if (this.m_albumData.BindingMethod == BindingMethodTypes.DoublePage)
+            if (this.m_albumData.BindingMethod == BindingMethodTypes.BindingMethodByCouple)
             {
                 if (!this.m_albumData.EditableInsideCover)
                 {
@@ -103,7 +103,7 @@ namespace AlbumMaker.Config
                     this.singlePageWithoutBack.Checked = false;
                 }
             }
-            else if (this.m_albumData.BindingMethod == BindingMethodTypes.SinglePage)
+            else if (this.m_albumData.BindingMethod == BindingMethodTypes.BindingMethodBySinglePage)
             {
                 if (this.m_albumData.EditableInsideCover)
                 {
@@ -122,14 +122,14 @@ namespace AlbumMaker.Config
             }
             // Cover check boxes are reset to false first and then set from EditableCoverType, so
             // only the matching one ends up checked.
-            this.CutToHalfYN.Checked = this.m_albumData.PrintData.PrintMethod == PrintMethodTypes.CutToHalf;
+            this.CutToHalfYN.Checked = this.m_albumData.PrintData.PrintMethod == PrintMethodTypes.PrintMethodCutTemplate;
             this.spiralCoverYN.Checked = false;
             if (this.m_albumData.EditableCoverType == EditableCoverTypes.SpiralBinding)
             {
                 this.spiralCoverYN.Checked = true;
             }
             this.NonPrintableCoverYN.Checked = false;
-            if (this.m_albumData.EditableCoverType == EditableCoverTypes.NoCover)
+            if (this.m_albumData.EditableCoverType == EditableCoverTypes.NONEDITABLE)
             {
                 this.NonPrintableCoverYN.Checked = true;
             }
@@ -138,7 +138,7 @@ namespace AlbumMaker.Config
             {
                 this.dynamicSpineYN.Checked = true;
             }
-            if (this.m_albumData.EditableCoverType == EditableCoverTypes.ExternalCover)
+            if (this.m_albumData.EditableCoverType == EditableCoverTypes.EditableMultiCover)
             {
                 this.radioButton1.Checked = true;
             }
@@ -147,7 +147,7 @@ namespace AlbumMaker.Config
             // shows spiral binding.
             if (this.m_albumData.AlbumProductType == AlbumProductTypes.Album)
             {
-                if ((this.m_albumData.BindingMethod == BindingMethodTypes.DoublePage) && this.m_albumData.EditableCover)
+                if ((this.m_albumData.BindingMethod == BindingMethodTypes.BindingMethodByCouple) && this.m_albumData.EditableCover)
                 {
                     this.dynamicSpineYN.Checked = true;
                 }
@@ -214,9 +214,9 @@ namespace AlbumMaker.Config
         {
             if (this.doublePageWithBack.Checked || this.doublePageWithoutBack.Checked)
             {
-                return BindingMethodTypes.DoublePage;
+                return BindingMethodTypes.BindingMethodByCouple;
             }
-            return BindingMethodTypes.SinglePage;
+            return BindingMethodTypes.BindingMethodBySinglePage;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace AlbumMaker.Config
         {
             get
             {
-                return (this.SelectedProductType == AlbumProductTypes.SaddleStitch);
+                return (this.SelectedProductType == AlbumProductTypes.SaddleStitchAlbum);
             }
         }
 
@@ -259,7 +259,7 @@ namespace AlbumMaker.Config
         {
             get
             {
-                return (this.SelectedProductType == AlbumProductTypes.SaddleStitchVertical);
+                return (this.SelectedProductType == AlbumProductTypes.VerticalSaddleStitchAlbum);
             }
         }
 
@@ -276,7 +276,7 @@ namespace AlbumMaker.Config
         {
             if (this.NonPrintableCoverYN.Checked)
             {
-                return EditableCoverTypes.NoCover;
+                return EditableCoverTypes.NONEDITABLE;
             }
             if (this.spiralCoverYN.Checked)
             {
@@ -288,9 +288,9 @@ namespace AlbumMaker.Config
             }
             if (this.radioButton1.Checked)
             {
-                return EditableCoverTypes.ExternalCover;
+                return EditableCoverTypes.EditableMultiCover;
             }
-            return EditableCoverTypes.NoCover;
+            return EditableCoverTypes.NONEDITABLE;
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace AlbumMaker.Config
                         }
                         break;
                     }
-                case AlbumProductTypes.SaddleStitch:
+                case AlbumProductTypes.SaddleStitchAlbum:
                     {
                         if (this.doublePageWithBack.Checked)
                         {
@@ -403,7 +403,7 @@ namespace AlbumMaker.Config
                         }
                         break;
                     }
-                case AlbumProductTypes.SaddleStitchVertical:
+                case AlbumProductTypes.VerticalSaddleStitchAlbum:
                     {
                         if (this.doublePageWithBack.Checked)
                         {
@@ -481,7 +481,7 @@ namespace AlbumMaker.Config
                 this.previewLeftCtl.Visible = true;
                 this.previewRightCtl.Visible = true;
             }
-            else if (selectedProductType == AlbumProductTypes.SaddleStitch)
+            else if (selectedProductType == AlbumProductTypes.SaddleStitchAlbum)
             {
                 this.CutToHalfYN.Checked = this.doublePageWithoutBack.Checked;
                 this.CutToHalfYN.Visible = false;
@@ -489,7 +489,7 @@ namespace AlbumMaker.Config
                 this.previewLeftCtl.Visible = false;
                 this.previewRightCtl.Visible = false;
             }
-            else if (selectedProductType == AlbumProductTypes.SaddleStitchVertical)
+            else if (selectedProductType == AlbumProductTypes.VerticalSaddleStitchAlbum)
             {
                 this.CutToHalfYN.Checked = true;
                 this.CutToHalfYN.Visible = false;
@@ -645,7 +645,7 @@ namespace AlbumMaker.Config
         private void UpdatePageSizeDisplay(double width, double height)
         {
             string unitStr = this.m_commonData.UnitStr;
-            if (this.m_commonData.ConfigData.Unit == UnitTypes.Cm)
+            if (this.m_commonData.ConfigData.Unit == UnitTypes.Centimeters)
             {
                 if (!this.IsDoubleBook && !this.IsSaddleStitch)
                 {
@@ -684,7 +684,7 @@ namespace AlbumMaker.Config
         {
             // This suffix is added only to the PhotoBook and the two Calendar entries.
             string str = " (" + TelbeLia.Utilities.ApplicationTexts.Global.Text(10909) + ")";
-            this.productTypeCtl.Items.AddRange(new object[] { new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Book, TelbeLia.Utilities.ApplicationTexts.Global.Text(520 /*0x208*/)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.PhotoBook, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x209) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Calendar, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20a) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.CalendarClassic, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20b) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.SaddleStitchVertical, TelbeLia.Utilities.ApplicationTexts.Global.Text(61101)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Poster, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20c)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.SaddleStitch, TelbeLia.Utilities.ApplicationTexts.Global.Text(0xdac9)) });
+            this.productTypeCtl.Items.AddRange(new object[] { new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Book, TelbeLia.Utilities.ApplicationTexts.Global.Text(520 /*0x208*/)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.PhotoBook, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x209) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Calendar, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20a) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.CalendarClassic, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20b) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.VerticalSaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(61101)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Poster, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20c)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.SaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(0xdac9)) });
             this.LoadBackgroundCombo();
             this.LoadCategoriesCombo();
             // A new album starts with no cover, a minimum of 4 pages, a new template and the first

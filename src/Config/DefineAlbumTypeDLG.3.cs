@@ -156,7 +156,7 @@ namespace AlbumMaker.Config
                 this.printCover.Focus();
                 return false;
             }
-            if (this.GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.EditableROLA)
+            if (this.GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.SpiralBinding)
             {
                 // A rolled cover must fit its paper: printed width plus both side margins has to
                 // match the cover paper width within 0.5 units. For example, 40.0 + 2 × 1.0 = 42.0
@@ -374,21 +374,21 @@ namespace AlbumMaker.Config
             this.m_albumData.RightToLeft = this.rightLeftCtl.Checked;
             if (this.checkBox1.Checked)
             {
-                this.m_albumData.Features |= TelbeLia.Objects.AlbumTypeData.AlbumTypeFeatures.AllowAddingPages;
+                this.m_albumData.Features |= TelbeLia.Objects.AlbumTypeFeatures.AllowAddingPages;
             }
             else
             {
-                this.m_albumData.Features &= ~TelbeLia.Objects.AlbumTypeData.AlbumTypeFeatures.AllowAddingPages;
+                this.m_albumData.Features &= ~TelbeLia.Objects.AlbumTypeFeatures.AllowAddingPages;
             }
             // The checkbox is inverted: unchecked stores AllowRemovingCover, and checked clears
             // it.
             if (!this.checkBox2.Checked)
             {
-                this.m_albumData.Features |= TelbeLia.Objects.AlbumTypeData.AlbumTypeFeatures.AllowRemovingCover;
+                this.m_albumData.Features |= TelbeLia.Objects.AlbumTypeFeatures.AllowRemovingCover;
             }
             else
             {
-                this.m_albumData.Features &= ~TelbeLia.Objects.AlbumTypeData.AlbumTypeFeatures.AllowRemovingCover;
+                this.m_albumData.Features &= ~TelbeLia.Objects.AlbumTypeFeatures.AllowRemovingCover;
             }
             this.m_albumData.PrintData.HotFolder = this.hotFolderCtl.Text;
             this.m_albumData.PrintData.HotFolderCover = this.hotFolderCoverCtl.Text;
@@ -457,12 +457,12 @@ namespace AlbumMaker.Config
                 }
                 if (this.spiralCoverYN.Checked)
                 {
-                    this.m_albumData.EditableCoverType = TelbeLia.Objects.EditableCoverTypes.EditableROLA;
+                    this.m_albumData.EditableCoverType = TelbeLia.Objects.EditableCoverTypes.SpiralBinding;
                     this.m_albumData.EditableCover = true;
                 }
                 if (this.dynamicSpineYN.Checked)
                 {
-                    this.m_albumData.EditableCoverType = TelbeLia.Objects.EditableCoverTypes.EditableDSC;
+                    this.m_albumData.EditableCoverType = TelbeLia.Objects.EditableCoverTypes.CoverWithDynamicSpine;
                     this.m_albumData.EditableCover = true;
                 }
                 if (this.radioButton1.Checked)
@@ -677,7 +677,7 @@ namespace AlbumMaker.Config
         /// </summary>
         private double CmToCurrentSytemUnit(double value)
         {
-            if (this.m_commonData.ConfigData.Unit != TelbeLia.Objects.UnitTypes.UnitCentimeter)
+            if (this.m_commonData.ConfigData.Unit != TelbeLia.Objects.UnitTypes.Centimeters)
             {
                 return TelbeLia.Objects.MeasureUnit.CmToInch(value);
             }
@@ -686,7 +686,7 @@ namespace AlbumMaker.Config
 
         private double CurrentSytemUnitToCm(double value)
         {
-            if (this.m_commonData.ConfigData.Unit != TelbeLia.Objects.UnitTypes.UnitCentimeter)
+            if (this.m_commonData.ConfigData.Unit != TelbeLia.Objects.UnitTypes.Centimeters)
             {
                 return TelbeLia.Objects.MeasureUnit.InchToCm(value);
             }
@@ -698,7 +698,7 @@ namespace AlbumMaker.Config
             MultiPartCoverDlg dlg = new MultiPartCoverDlg();
             // The multi-part dialog works on copies of the values. They are written back only on
             // OK.
-            dlg.Metric = this.m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.UnitCentimeter;
+            dlg.Metric = this.m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.Centimeters;
             dlg.Rtl = this.rightLeftCtl.Checked;
             dlg.AlbumCoverPaperWidth = this.m_albumData.PrintData.CoverWidth;
             dlg.AlbumCoverPaperHeight = this.m_albumData.PrintData.CoverHeight;

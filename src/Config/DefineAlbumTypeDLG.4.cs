@@ -51,7 +51,7 @@ namespace AlbumMaker.Config
 			m_albumData.PrintedCoverSizeY = dlg.Outputset.Height;
 			// Outside cover example: width 600, spine 20, margin 10 gives a printed width of 570.
 			// Otherwise both margins are taken off, giving 580.
-			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.Outside)
+			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.CoverWithDynamicSpine)
 				m_albumData.PrintedCoverSizeX = dlg.Outputset.Width - m_albumData.PrintData.MinSplineWidth - m_albumData.PrintData.CoverLeftMargin;
 			else
 				m_albumData.PrintedCoverSizeX = dlg.Outputset.Width - 2 * m_albumData.PrintData.CoverLeftMargin;
@@ -65,7 +65,7 @@ namespace AlbumMaker.Config
 			coverSizeWidth.BackColor = Color.FromKnownColor(KnownColor.Control);
 
 			// With no printable cover there is nothing to show, so the fields are cleared.
-			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.None)
+			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.NONEDITABLE)
 			{
 				printCover.Text = "";
 				coverSizeWidth.Text = "";
@@ -75,7 +75,7 @@ namespace AlbumMaker.Config
 
 			// The cover width is flagged red when the printed width plus both margins is more than
 			// 0.5 away from the cover width.
-			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.Double &&
+			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.SpiralBinding &&
 				Math.Abs(m_albumData.PrintedCoverSizeX + m_albumData.PrintData.CoverLeftMargin * 2 - m_albumData.PrintData.CoverWidth) > 0.5)
 				coverSizeWidth.BackColor = Color.Red;
 
@@ -86,7 +86,7 @@ namespace AlbumMaker.Config
 
 			// Sizes are stored in millimeters. Other units divide by 2.54. A spiral cover shows
 			// one side first and the full spread in parentheses.
-			if (m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.Millimeter)
+			if (m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.Centimeters)
 			{
 				if (this.spiralCoverYN.Checked)
 				{
@@ -446,7 +446,7 @@ namespace AlbumMaker.Config
 			// Either single-page option makes the set single-page. Otherwise the default binding
 			// is used.
 			if (this.singlePageWithBack.Checked || this.singlePageWithoutBack.Checked)
-				m_templatesetData.BindingMethod = TelbeLia.Objects.BindingMethodTypes.SinglePage;
+				m_templatesetData.BindingMethod = TelbeLia.Objects.BindingMethodTypes.BindingMethodBySinglePage;
 			else
 				m_templatesetData.BindingMethod = TelbeLia.Objects.BindingMethodTypes.Default;
 
@@ -561,7 +561,7 @@ namespace AlbumMaker.Config
 
 					// The non-printable area image always covers one half of the page. For
 					// right-to-left it moves to the other half.
-					if (el.Type == TmplFileElement.ElTypes.Static &&
+					if (el.Type == TmplFileElement.ElTypes.Bitmap &&
 						string.Compare(((BmpInstance)el).Path, "NonPrintableArea.jpg", true, System.Globalization.CultureInfo.InvariantCulture) == 0)
 					{
 						el.WidthReal = actualSizeX / 2;
@@ -750,7 +750,7 @@ namespace AlbumMaker.Config
 				}
 				else if (pg.PageType == AlbumPageType.Inside1 || pg.PageType == AlbumPageType.Inside2)
 				{
-					if (m_albumData.BindingMethod == BindingMethodTypes.SinglePage)
+					if (m_albumData.BindingMethod == BindingMethodTypes.BindingMethodBySinglePage)
 					{
 						remove = true;	// ReBinding was cancelled, no need for outer pages
 					}
@@ -775,7 +775,7 @@ namespace AlbumMaker.Config
 				}
 				else if (pg.PageType == AlbumPageType.SplineAlignment)
 				{
-					if (! (m_albumData.BindingMethod == BindingMethodTypes.SinglePage && m_albumData.AlbumProductType == AlbumProductTypes.Scrapbook))
+					if (! (m_albumData.BindingMethod == BindingMethodTypes.BindingMethodBySinglePage && m_albumData.AlbumProductType == AlbumProductTypes.Scrapbook))
 						remove = true;
 				}
 				else

@@ -266,7 +266,7 @@ namespace AlbumMaker.Config
             for (int i = 0; i < pckFile.Elements.Count; i++)
             {
                 TmplFileElement el = (TmplFileElement)pckFile.Elements[i];
-                if (el.Type == TmplFileElement.ElTypes.Image)
+                if (el.Type == TmplFileElement.ElTypes.Picture)
                 {
                     // Only a width strictly greater than height counts as landscape. Square slots
                     // are counted as portrait.
@@ -496,7 +496,7 @@ namespace AlbumMaker.Config
 
             // Sizes are kept in cm. Inch display divides by 2.54, for example 25.4 cm shows as
             // 10.000.
-            if (m_commonData.ConfigData.Unit == UnitTypes.Cm)
+            if (m_commonData.ConfigData.Unit == UnitTypes.Centimeters)
             {
                 editPageSizeW.Text = width.ToString("0.000");
                 editPageSizeH.Text = height.ToString("0.000");
@@ -533,7 +533,7 @@ namespace AlbumMaker.Config
         {
             // Soft-cover products cut to half, other than photobook and folio, draw no main
             // preview.
-            if (SelectedProductType != AlbumProductTypes.Photobook && SelectedProductType != AlbumProductTypes.FolioAlbum && m_albumData.BindingMethod == BindingMethodTypes.SoftCover && CutToHalfYN.Checked)
+            if (SelectedProductType != AlbumProductTypes.PhotoBook && SelectedProductType != AlbumProductTypes.FolioAlbum && m_albumData.BindingMethod == BindingMethodTypes.SoftCover && CutToHalfYN.Checked)
             {
                 return;
             }
@@ -637,7 +637,7 @@ namespace AlbumMaker.Config
 
         private void previewLeftCtl_Paint(object sender, PaintEventArgs e)
         {
-            if (SelectedProductType == AlbumProductTypes.PlainWhite || SelectedProductType == AlbumProductTypes.Photobook)
+            if (SelectedProductType == AlbumProductTypes.PlainWhite || SelectedProductType == AlbumProductTypes.PhotoBook)
             {
                 if (IsDoubleBook)
                 {
@@ -652,7 +652,7 @@ namespace AlbumMaker.Config
 
         private void previewRightCtl_Paint(object sender, PaintEventArgs e)
         {
-            if (SelectedProductType == AlbumProductTypes.PlainWhite || SelectedProductType == AlbumProductTypes.Photobook)
+            if (SelectedProductType == AlbumProductTypes.PlainWhite || SelectedProductType == AlbumProductTypes.PhotoBook)
             {
                 if (IsDoubleBook)
                 {

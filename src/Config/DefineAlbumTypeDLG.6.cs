@@ -580,7 +580,7 @@ namespace AlbumMaker.Config
 			double splineWidthVal = albumType.PrintData.MinSplineWidth;
 			// The spine width only counts for slide covers. For all other covers it is treated as
 			// zero.
-			if(GetSelectedPrintableCover() != EditableCoverTypes.SlideCover)
+			if(GetSelectedPrintableCover() != EditableCoverTypes.CoverWithDynamicSpine)
 			{
 				splineWidthVal = 0;
 			}
@@ -614,7 +614,7 @@ namespace AlbumMaker.Config
 			//Propertion of the template
 			g.FillRectangle(m_blueBrush, topRec, leftRec, widthRec-1, heightRec-1);
 			g.DrawRectangle(m_grayPen, topRec, leftRec, widthRec-1, heightRec-1);
-			if(GetSelectedPrintableCover() == EditableCoverTypes.SlideCover)
+			if(GetSelectedPrintableCover() == EditableCoverTypes.CoverWithDynamicSpine)
 			{
 				//Cover propertion line
 				g.DrawRectangle(m_grayPen, topSpline, leftSpline, widthSpline-1, heightSpline-1);

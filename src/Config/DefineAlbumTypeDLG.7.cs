@@ -64,7 +64,7 @@ namespace AlbumMaker.Config
 			MultiPartCoverMarkDlg dlg = new MultiPartCoverMarkDlg();
 
 			// Parameters:
-			dlg.Metric = m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.CM;
+			dlg.Metric = m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.Centimeters;
 			dlg.FullBleed = m_albumData.CoverMarks.FullBleed;
 			dlg.FullBleedSize = m_albumData.CoverMarks.FullBleedSize;
 
@@ -144,7 +144,7 @@ namespace AlbumMaker.Config
 		{
 			// Multi-part covers edit their marks through HandleMultiPartCoverMark; every other
 			// printable cover kind opens CoverMakrDlg with the shared and album data instead.
-			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.MultiPart)
+			if (GetSelectedPrintableCover() == TelbeLia.Objects.EditableCoverTypes.EditableMultiCover)
 			{
 				HandleMultiPartCoverMark();
 			}
@@ -162,7 +162,7 @@ namespace AlbumMaker.Config
 			// Saddle stitch and wire binder show a different caption on the double-page-with-back
 			// option than the other product kinds.
 			doublePageWithBack.Text = TelbeLia.Utilities.ApplicationTexts.Global.Text(
-				(prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitch
+				(prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitchAlbum
 				|| prodType == TelbeLia.Objects.AlbumProductTypes.WireBinder) ? 56013 : 56014);
 
 			// media type - album
@@ -204,7 +204,7 @@ namespace AlbumMaker.Config
 				singlePageWithoutBack.Checked = true;
 			}
 				// media type - Saddle stitch
-			else if (prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitch)
+			else if (prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitchAlbum)
 			{
 				doublePageWithBack.Enabled = true;
 				doublePageWithoutBack.Enabled = true;
@@ -222,7 +222,7 @@ namespace AlbumMaker.Config
 				singlePageWithoutBack.Enabled = false;
 			}
 
-			if (prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitch)
+			if (prodType == TelbeLia.Objects.AlbumProductTypes.SaddleStitchAlbum)
 			{
 				// Saddle stitch makes the left margin equal to the right one; wire binder below
 				// also makes the bottom margin equal to the top one. The values overwritten here

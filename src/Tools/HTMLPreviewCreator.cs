@@ -273,7 +273,7 @@ namespace AlbumMaker.Tools
 			if (isCover)
 			{
 				AlbumOrderData.AlbumPage ap = (AlbumOrderData.AlbumPage) m_commonData.AlbumOrderData.Pages[index];
-				isCover = (ap.PageType == AlbumPageType.Cover) || (ap.PageType == AlbumPageType.CoverPreview);
+				isCover = (ap.PageType == AlbumPageType.CoverPrinted) || (ap.PageType == AlbumPageType.CoverPreview);
 				if (isCover)
 				{
 					isCover = GeneralUtils.IsExternalCoverAlbum(m_commonData.AlbumData);

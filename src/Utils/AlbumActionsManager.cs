@@ -512,7 +512,7 @@ namespace AlbumMaker.Utils
     public static bool AddDefaultCropAction(TemplateFileSingle templateFileSingle,
                                             BgFileElement.MultipleBgItem item, string backgroundFolder)
     {
-      if (templateFileSingle.BgElement.Type == BgFileElement.BgType.Images && item.Template != null && item.Template is PicInstance)
+      if (templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages && item.Template != null && item.Template is PicInstance)
       {
         string pictureFileName = string.Empty;
         if (FindFirstFile(backgroundFolder, (item.Template as PicInstance).FileName, ref pictureFileName))
@@ -610,7 +610,7 @@ namespace AlbumMaker.Utils
       if ((retVal = templateFileSingle != null))
       {
         // verify appropriate type
-        if ((retVal = templateFileSingle.BgElement.Type == BgFileElement.BgType.Images))
+        if ((retVal = templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages))
         {
           // verify exists
           if ((retVal = item != null))
@@ -648,7 +648,7 @@ namespace AlbumMaker.Utils
       if ((retVal = templateFileSingle != null))
       {
         // verify appropriate type
-        if ((retVal = templateFileSingle.BgElement.Type == BgFileElement.BgType.Images))
+        if ((retVal = templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages))
         {
           // verify exists
           if ((retVal = item != null))
@@ -727,7 +727,7 @@ namespace AlbumMaker.Utils
       bool retVal = false;
 
       // verify appropriate type
-      if ((retVal = (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.Images)))
+      if ((retVal = (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)))
       {
         // remove usage
         PicInstance picInstance = null;
@@ -771,7 +771,7 @@ namespace AlbumMaker.Utils
       bool retVal = false;
 
       // verify appropriate type
-      if ((retVal = (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.Images)))
+      if ((retVal = (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)))
       {
         if (item.Template != null && item.Template is PicInstance)
         {

@@ -112,10 +112,13 @@ namespace AlbumMaker.Utils
 
 			if (ok && m_labUser)
 			{
-				// If the hasp cannot be initialized at all, ok stays true and startup goes on
-				// without the licence check. Only a key that initializes but then fails Check or
-				// lacks the module stops startup.
-				if (m_hasp.Initialize())
+				// A lab start needs a hasp that initializes, passes Check and has the module;
+				// anything else shows why and stops startup.
+				if (!(ok = m_hasp.Initialize()))
+				{
+					MessageBox.Show ("Your Hasp is not valid.\r\nNo Hasp was found.", Path.GetFileName(Application.ExecutablePath), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				else
 				{
 					string errorMsg = string.Empty;
 					if (ok = m_hasp.Check())
@@ -1335,7 +1338,7 @@ namespace AlbumMaker.Utils
 		{
 			get
 			{
-				if (ConfigData.Unit == UnitTypes.Millimeter)
+				if (ConfigData.Unit == UnitTypes.Centimeters)
 				{
 					return (ApplicationTexts.Global.Text(80));
 				}

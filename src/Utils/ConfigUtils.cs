@@ -87,7 +87,7 @@ namespace AlbumMaker.Utils{
 
 		/// <summary>
 		/// Clears and re-reads the physical albums. Even after a successful read it returns false
-		/// when the display type is not Normal.
+		/// when an album or template set is displayed.
 		/// </summary>
 		protected bool RefreshConfig(){
 			m_commonData.PhysAlbums.Clear();
@@ -96,7 +96,7 @@ namespace AlbumMaker.Utils{
 				//error reading physical albums
 				return false;
 			}
-            if (m_commonData.DisplayType != AlbumMakerDisplayType.Normal)
+            if (m_commonData.DisplayType != DisplayTypes.None)
 				return false;
 			return true;
 		}
@@ -187,7 +187,7 @@ namespace AlbumMaker.Utils{
 				TemplateFileSingle page = (TemplateFileSingle)orderPages[i];
 				for(int j=0; j<page.Elements.Count; j++){
 					TmplFileElement elt = (TmplFileElement)page.Elements[j];
-					if(elt.Type == TmplFileElement.ElTypes.Pic){
+					if(elt.Type == TmplFileElement.ElTypes.Picture){
 						PicInstance pic = (PicInstance)elt;
 						if(pic.FrameName != ""){
                             log.WriteLine(ApplicationTexts.Global.Text(10648) + ": " + pic.FrameName + ApplicationTexts.Global.Text(10230) + order.OrderData.Number + ApplicationTexts.Global.Text(87));
@@ -341,7 +341,7 @@ namespace AlbumMaker.Utils{
         {
             string pricesFile = Path.Combine(m_commonData.ConfigData.CommonDataFolder, PRICES_FILE_NAME);
             string shipmentConfigPath = Path.Combine(m_commonData.ConfigData.CommonConfigFolder, @"ShipmentMethodFile.ini");
-            ConfigurationBuilder configurationBuilder = new TelbeLia.Utilities.ConfigurationBuilder(m_commonData.DataBase);
+            TelbeLia.Utilities.ConfigurationBuilder configurationBuilder = new TelbeLia.Utilities.ConfigurationBuilder(m_commonData.DataBase);
             if (!configurationBuilder.CreatePricesFile(pricesFile, shipmentConfigPath))
             {
                 CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(4340), ApplicationTexts.Global.Text(2));
@@ -358,7 +358,7 @@ namespace AlbumMaker.Utils{
             try
             {
                 // Arguments take the form "-l<Lang> -u<inch|cm> -c<Currency>".
-                string args = "-l" + m_commonData.ConfigData.Lang + " -u" + (m_commonData.ConfigData.Unit == UnitTypes.Inch ? "inch" : "cm") + " -c" + m_commonData.ConfigData.Currency;
+                string args = "-l" + m_commonData.ConfigData.Lang + " -u" + (m_commonData.ConfigData.Unit == UnitTypes.Inches ? "inch" : "cm") + " -c" + m_commonData.ConfigData.Currency;
                 new ExtenalComponentUtility(pricesApplicationPath).Start(args);
             }
             catch (Exception exc)

@@ -40,7 +40,7 @@ namespace AlbumMaker.Utils
             if (m_commonData.MainForm.MouseUtils.m_copiedElements.Count != 1)
                 return false;
 
-            if (((TmplFileElement)m_commonData.MainForm.MouseUtils.m_copiedElements[0]).Type == TmplFileElement.ElTypes.Text)
+            if (((TmplFileElement)m_commonData.MainForm.MouseUtils.m_copiedElements[0]).Type == TmplFileElement.ElTypes.TextElement)
                 return true;
 
             return false;
@@ -56,9 +56,9 @@ namespace AlbumMaker.Utils
                 return;
 
             double border = m_commonData.MainForm.MouseUtils.CopiedPic.FrameBorder;
-            bool autoTrim = m_commonData.MainForm.MouseUtils.CopiedPic.FrameBorderAutoTrim;
+            AutoTrimTypes autoTrim = m_commonData.MainForm.MouseUtils.CopiedPic.FrameBorderAutoTrim;
             System.Drawing.Color color = m_commonData.MainForm.MouseUtils.CopiedPic.FrameBorderColor;
-            string borderMethod = m_commonData.MainForm.MouseUtils.CopiedPic.FrameMethod;
+            FrameMethod borderMethod = m_commonData.MainForm.MouseUtils.CopiedPic.FrameMethod;
             string frameName = m_commonData.MainForm.MouseUtils.CopiedPic.FrameName;
 
             m_commonData.MainForm.ActionsManager.ApplyFrame(frameName, color, border, !allPages);
@@ -357,7 +357,7 @@ namespace AlbumMaker.Utils
             for (int i = 0; i < m_commonData.MainForm.MouseUtils.SelectedElements.Count; i++)
             {
                 TmplFileElement el = (TmplFileElement)m_commonData.MainForm.MouseUtils.SelectedElements[i];
-                if (el.Type != TmplFileElement.ElTypes.Text)
+                if (el.Type != TmplFileElement.ElTypes.TextElement)
                     return false;
             }
             return true;
@@ -1417,11 +1417,11 @@ namespace AlbumMaker.Utils
         /// </summary>
         private HorizontalAlignment A2A(TextAlignTypes alignment)
         {
-            if (alignment == TextAlignTypes.Left)
+            if (alignment == TextAlignTypes.TextAlignType_Left)
                 return HorizontalAlignment.Left;
-            else if (alignment == TextAlignTypes.Center)
+            else if (alignment == TextAlignTypes.TextAlignType_Center)
                 return HorizontalAlignment.Center;
-            else if (alignment == TextAlignTypes.Right)
+            else if (alignment == TextAlignTypes.TextAlignType_Right)
                 return HorizontalAlignment.Right;
 
             return HorizontalAlignment.Center;

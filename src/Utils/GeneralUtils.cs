@@ -2323,7 +2323,7 @@ namespace AlbumMaker.Utils
 			if (null != templateFileSingle)
 			{
 				// add background image ...........................................................
-				if (TelbeLia.Files.BgFileElement.BgType.Picture == templateFileSingle.BgElement.Type)
+				if (TelbeLia.Files.BgFileElement.BgType.BgType_SingleColorWithImage == templateFileSingle.BgElement.Type)
 				{
 					if (asUnique)
 					{
@@ -2334,7 +2334,7 @@ namespace AlbumMaker.Utils
 						templateImages.Add(templateFileSingle.BgElement.BgPicture);
 					}
 				}
-				else if (TelbeLia.Files.BgFileElement.BgType.Layered == templateFileSingle.BgElement.Type)
+				else if (TelbeLia.Files.BgFileElement.BgType.BgType_MultipleImages == templateFileSingle.BgElement.Type)
 				{
 					for(int i = 0; i < templateFileSingle.BgElement.Items.Count; i++)
 					{

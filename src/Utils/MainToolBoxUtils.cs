@@ -29,7 +29,7 @@ namespace AlbumMaker.Utils
 
 		protected CommonData			m_commonData;
 
-		public AlbumPageType			m_pageType				= AlbumPageType.Standard;
+		public AlbumPageType			m_pageType				= AlbumPageType.MiddlePage;
 
 		ArrayList m_numOfPicsInPage						= new ArrayList();
 		ArrayList m_displayedTemplates					= new ArrayList();
@@ -152,7 +152,7 @@ namespace AlbumMaker.Utils
 				// type already changed.
 				if (m_displayedTemplates.Count == 0 && m_pageType == AlbumPageType.InternalCover)
 				{
-					m_pageType = AlbumPageType.Standard;
+					m_pageType = AlbumPageType.MiddlePage;
 					return this.InitTemplates(showProg);
 				}
 			}

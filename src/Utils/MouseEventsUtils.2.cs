@@ -159,7 +159,7 @@ namespace AlbumMaker.Utils
             // image. A null image gives a text-only cursor.
             m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(image == null ? null : new Bitmap(image), new Point(0, 0), text, m_textCursorfont,
                 m_textCursorBorderColor, m_textCursorBGColor, m_textCursorBorderColor, cursor);
-            return m_dragGraphicCursor.Cursor;
+            return m_dragGraphicCursor != null ? m_dragGraphicCursor.Cursor : cursor;
         }
 
         public Cursor CreateDragCursor(string text, Cursor cursor)
@@ -179,16 +179,16 @@ namespace AlbumMaker.Utils
                 m_dragGraphicCursor.Dispose();
             }
             m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(new Bitmap(image), hotspot, transparentColor, angle);
-            return m_dragGraphicCursor.Cursor;
+            return m_dragGraphicCursor != null ? m_dragGraphicCursor.Cursor : Cursors.Default;
         }
 
         /// <summary>
-        /// The argument is ignored. This returns the most recently created drag cursor and requires
-        /// one to exist.
+        /// This returns the most recently created drag cursor, or the argument when none could be
+        /// made.
         /// </summary>
         protected Cursor OverrideDragCursorBmp(Cursor cursor)
         {
-            return m_dragGraphicCursor.Cursor;
+            return m_dragGraphicCursor != null ? m_dragGraphicCursor.Cursor : cursor;
         }
         #endregion
 
@@ -505,7 +505,7 @@ namespace AlbumMaker.Utils
             BgFileElement.MultipleBgItem item = null;
 
             TemplateFileSingle templateFileSingle = m_commonData.PageTemplate(m_commonData.Page1);
-            if (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.MultipleImage)
+            if (templateFileSingle != null && templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
             {
                 for (int i = 0; i < templateFileSingle.BgElement.Items.Count; i++)
                 {
@@ -539,13 +539,13 @@ namespace AlbumMaker.Utils
         {
             bool done = false;
             warningElement = null;
-            warningForPrint = PrintWarningTypes.None;
+            warningForPrint = PrintWarningTypes.NoWarning;
             warningRectangle = Rectangle.Empty;
 
             foreach (TmplFileElement elem in ((TemplateFile)m_commonData.PageTemplate1).Elements)
             {
                 Rectangle rect = Rectangle.Empty;
-                PrintWarningTypes warnType = PrintWarningTypes.None;
+                PrintWarningTypes warnType = PrintWarningTypes.NoWarning;
 
                 if (elem.EditType != EditTypes.Template)
                 {
@@ -554,10 +554,10 @@ namespace AlbumMaker.Utils
                     else if (elem is RTFTextInstance)
                         warnType = (elem as RTFTextInstance).WarnForPrint;
                     else
-                        warnType = PrintWarningTypes.None;
+                        warnType = PrintWarningTypes.NoWarning;
                 }
 
-                if (warnType != PrintWarningTypes.None)
+                if (warnType != PrintWarningTypes.NoWarning)
                 {
                     Rectangle warningRectanglePaint = rect = m_commonData.PaintUtils.GetWarningRectangle(m_picBoxGraphics,
                         elem, m_commonData.PaintUtils.GetWarningImage(warnType), m_commonData, m_commonData.MainForm);

@@ -29,7 +29,7 @@ namespace AlbumMaker.Utils
         private Rectangle[] GetBgItemRectangleWholePage(Rectangle rectangle, TemplateFileSingle templateFileSingle)
         {
             // if top/bottom layout
-            if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.TopBottom)
+            if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
             {
                 // calculate the rectangles for the whole page items (e.g. for proofing)
                 return new Rectangle[]
@@ -39,7 +39,7 @@ namespace AlbumMaker.Utils
                 };
             }
             // if left/right layout
-            else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.LeftRight)
+            else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
             {
                 // calculate the rectangles for the whole page items (e.g. for proofing)
                 return new Rectangle[]
@@ -63,7 +63,7 @@ namespace AlbumMaker.Utils
         public Rectangle GetBgItemRectangle(Rectangle rectangle, TemplateFileSingle templateFileSingle, int itemIndex, bool withWholePageItem)
         {
             // if top/bottom layout
-            if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.TopBottom)
+            if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
             {
                 // In the top/bottom layout the item widths are added along the first coordinate
                 // passed on; the item's offset is the sum of the widths of all items before it.
@@ -82,7 +82,7 @@ namespace AlbumMaker.Utils
                         withWholePageItem ? (1 - 2 * m_bgItemWholePageRelativeHeight) : 1);
             }
             // if left/right layout
-            else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.LeftRight)
+            else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
             {
                 // In the left/right layout the same sums are passed as the second coordinate
                 // instead.
@@ -224,7 +224,7 @@ namespace AlbumMaker.Utils
             string result = string.Empty;
 
             // if the item is a print mark:
-            if (templateFileSingle.BgElement.Type == BgFileElement.BgType.PrintMarks)
+            if (templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
             {
                 // Single item - it is the cover spine item
                 if (templateFileSingle.BgElement.Items.Count == 1)
@@ -235,14 +235,14 @@ namespace AlbumMaker.Utils
                 {
                     // Two items are captioned by their order along the layout axis; any other
                     // layout leaves the text empty.
-                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.TopBottom)
+                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
                     {
                         if (itemIndex == 0)
                             result = ApplicationTexts.Global.Text(10906);
                         else if (itemIndex == 1)
                             result = ApplicationTexts.Global.Text(10907);
                     }
-                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.LeftRight)
+                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
                     {
                         if (itemIndex == 0)
                             result = ApplicationTexts.Global.Text(61166);

@@ -22,9 +22,9 @@ namespace AlbumMaker.Utils
             // With no current page template nothing is tested and the result stays false.
             if (m_commonData.PageTemplate1 != null)
             {
-                if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.ImagePerPageBg)
+                if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_SingleColorWithImage)
                 {
-                    if (m_commonData.PageTemplate1.BgElement.WarnForPrint != PrintWarningTypes.None)
+                    if (m_commonData.PageTemplate1.BgElement.WarnForPrint != PrintWarningTypes.NoWarning)
                     {
                         // For a single-image background there is one warning icon, and its
                         // rectangle is placed for the whole page background.
@@ -41,7 +41,7 @@ namespace AlbumMaker.Utils
                         }
                     }
                 }
-                else if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.CollageBg)
+                else if (m_commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
                 {
                     // For a collage background every picture item carries its own warning icon.
                     // The first item whose icon holds the point wins, so where icons overlap the
@@ -51,7 +51,7 @@ namespace AlbumMaker.Utils
                         if ((m_commonData.PageTemplate1.BgElement.Items[i].Template != null) && (m_commonData.PageTemplate1.BgElement.Items[i].Template is PicInstance))
                         {
                             PicInstance element = (m_commonData.PageTemplate1.BgElement.Items[i].Template as PicInstance);
-                            if (element.WarnForPrint != PrintWarningTypes.None)
+                            if (element.WarnForPrint != PrintWarningTypes.NoWarning)
                             {
                                 Rectangle rectangle = m_commonData.PaintUtils.GetWarningRectangle(m_picBoxGraphics, element,
                                     m_commonData.PaintUtils.GetWarningImage(element.WarnForPrint),
@@ -667,7 +667,7 @@ namespace AlbumMaker.Utils
             for (int i = 0; i < m_selectedElements.Count; i++)
             {
                 TmplFileElement element = (TmplFileElement)m_selectedElements[i];
-                if (element.Type == TmplFileElement.ElTypes.rtfText)
+                if (element.Type == TmplFileElement.ElTypes.RTFText)
                 {
                     return true;
                 }

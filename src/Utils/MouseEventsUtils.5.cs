@@ -53,7 +53,7 @@ namespace AlbumMaker.Utils
                 Rectangle r = GetBgItemRectangle(rectangle, templateFileSingle, i, false);
                 if (allowChangePageBackground)
                 {
-                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.TopBottom)
+                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
                     {
                         // The |= keeps ok true once any border is hit, so the short-circuit is
                         // evaluated before the assignment; a hit on the top or bottom edge of a
@@ -72,7 +72,7 @@ namespace AlbumMaker.Utils
                             break;
                         }
                     }
-                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.LeftRight)
+                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
                     {
                         // For a left/right layout the roles flip: top or bottom edges pick the
                         // individual item, side edges pick the whole page.
@@ -118,7 +118,7 @@ namespace AlbumMaker.Utils
                     //make a copy..
                     TemplateFileSingle copySinglePageFile = new TemplateFileSingle();
                     copySinglePageFile.Copy(templateFileSingle);
-                    TemplateFile.SetMultipleBackgrond(copySinglePageFile, (int)BgFileElement.BackgroundLayout.LeftRight);
+                    TemplateFile.SetMultipleBackgrond(copySinglePageFile, 2);
                     ok = GetSchemeByMouseOnBorder(copySinglePageFile, allowChangePageBackground, rectangle, mousePosition, ref scheme, ref itemIndex);
                 }
                 else
@@ -168,7 +168,7 @@ namespace AlbumMaker.Utils
                 Rectangle r = GetBgItemRectangle(rectangle, templateFileSingle, i, false);
                 if (allowChangePageBackground)
                 {
-                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.TopBottom)
+                    if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
                     {
                         // Here the side edges are tested first, while GetSchemeByMouseOnBorder
                         // tests top/bottom first; a point in a corner overlap can therefore mark
@@ -192,7 +192,7 @@ namespace AlbumMaker.Utils
                             return true;
                         }
                     }
-                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.LeftRight)
+                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
                     {
                         if (MouseOnLeftBorder(r, 8, mousePosition) || MouseOnRightBorder(r, 8, mousePosition))
                         {
@@ -239,7 +239,7 @@ namespace AlbumMaker.Utils
                     //make a copy..
                     TemplateFileSingle copySinglePageFile = new TemplateFileSingle();
                     copySinglePageFile.Copy(templateFileSingle);
-                    TemplateFile.SetMultipleBackgrond(copySinglePageFile, (int)BgFileElement.BackgroundLayout.LeftRight);
+                    TemplateFile.SetMultipleBackgrond(copySinglePageFile, 2);
                     ok = MouseOnBorder(rectangle, mousePosition, copySinglePageFile, allowChangePageBackground,graphics);
                 }
                 else

@@ -52,11 +52,11 @@ namespace AlbumMaker.Utils
                 if (bRes)
                 {
                     // The width is read before Copy overwrites the target item.
-                    int width = item.RelativeWidth;
+                    double width = templateFileSingle.BgElement.Items[bgItemIndex].RelativeWidth;
                     // Copy runs after the image or color has been applied, so the item's remaining
                     // properties replace those of the freshly set target.
                     templateFileSingle.BgElement.Items[bgItemIndex].Copy(item);
-                    item.RelativeWidth = item.RelativeWidth;
+                    templateFileSingle.BgElement.Items[bgItemIndex].RelativeWidth = width;
                 }
 
                 if (bRes)
@@ -122,7 +122,7 @@ namespace AlbumMaker.Utils
 
                         if (bRes = (tfs != null))
                         {
-                            if (bRes = (tfs.EditType == EditTypes.Full))
+                            if (bRes = (tfs.EditType == EditTypes.Full_access))
                             {
                                 double[] scheme = null;
                                 int selectedItemIndex = 0;
@@ -459,7 +459,7 @@ namespace AlbumMaker.Utils
             for (int i = 0; i < m_copiedElements.Count; ++i)
             {
                 TmplFileElement element = (TmplFileElement)m_copiedElements[i];
-                if (element.Type == TmplFileElement.ElTypes.pic)
+                if (element.Type == TmplFileElement.ElTypes.Picture)
                 {
                     PicInstance pic = (PicInstance)element;
                     // Only the file name is compared, because copied pictures store a bare file
@@ -649,7 +649,7 @@ namespace AlbumMaker.Utils
 
             if (bRes = (templateFileSingle != null))
             {
-                if (bRes = (templateFileSingle.BgElement.Type == BgFileElement.BgType.Multiple))
+                if (bRes = (templateFileSingle.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages))
                 {
                     try
                     {
@@ -703,7 +703,7 @@ namespace AlbumMaker.Utils
         {
             TemplateFileSingle tfs = m_commonData.PageTemplate(pageIndex);
 
-            if(tfs.EditType != EditTypes.Full)
+            if(tfs.EditType != EditTypes.Full_access)
             {
                 return false;
             }
@@ -841,7 +841,7 @@ namespace AlbumMaker.Utils
         public void AddTextMouseDown()
         {
             // Text can be added only on fully editable pages, and the drag cursor shows this mode.
-            if (m_commonData.PageTemplate1.EditType == EditTypes.Full)
+            if (m_commonData.PageTemplate1.EditType == EditTypes.Full_access)
             {
                 m_dragType = DragType.AddElement;
                 CreateTextCursor(ApplicationTexts.Global.Text(10440));
@@ -851,7 +851,7 @@ namespace AlbumMaker.Utils
         public void ExitTextDragMode()
         {
             // The text is added only if the drag ends over the page display.
-            if (m_commonData.PageTemplate1.EditType == EditTypes.Full && m_dragType == DragType.AddElement)
+            if (m_commonData.PageTemplate1.EditType == EditTypes.Full_access && m_dragType == DragType.AddElement)
             {
                 if (m_commonData.MainForm.picDisplayedPage1.DisplayRectangle.Contains(m_commonData.MainForm.picDisplayedPage1.PointToClient(Control.MousePosition)))
                 {

@@ -651,10 +651,10 @@ namespace AlbumMaker.Utils
             // Only these element types can be duplicated; for any other type, null is returned and
             // PasteElement adds nothing.
             if (
-                origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Image ||
+                origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Picture ||
                 origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.ImageFrame ||
                 origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.ImageFrameDynamic ||
-                origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Bmp ||
+                origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Bitmap ||
                 origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.RTFText ||
                 origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Stamp ||
                 origElem.Type == TelbeLia.Files.TmplFileElement.ElTypes.Barcode

@@ -307,7 +307,7 @@ namespace AlbumMaker.Utils
 				if( m_copiedElements.Count != 1 ) return null;
 
 				TmplFileElement el = (TmplFileElement)m_copiedElements[0] ;
-				if( el.Type != TmplFileElement.ElTypes.Text ) return null;
+				if( el.Type != TmplFileElement.ElTypes.TextElement ) return null;
 
 				return (TxtInstance)el;
 			}
@@ -324,7 +324,7 @@ namespace AlbumMaker.Utils
 
 				if ((valid = m_copiedElements.Count == 1))
 				{
-					valid = (m_copiedElements[0] as TmplFileElement).Type == TmplFileElement.ElTypes.Text;
+					valid = (m_copiedElements[0] as TmplFileElement).Type == TmplFileElement.ElTypes.TextElement;
 				}
 
 				return valid;
@@ -339,7 +339,7 @@ namespace AlbumMaker.Utils
 
                 if ((valid = m_copiedElements.Count == 1))
                 {
-                    valid = (m_copiedElements[0] as TmplFileElement).Type == TmplFileElement.ElTypes.RTFItem;
+                    valid = (m_copiedElements[0] as TmplFileElement).Type == TmplFileElement.ElTypes.RTFText;
                 }
 
                 return valid;
@@ -447,7 +447,7 @@ namespace AlbumMaker.Utils
                     selectedElementListWithoutLock = new ArrayList();
                     foreach (TmplFileElement element in m_selectedElements)
                     {
-                        if (element.EditType != EditTypes.Lock)
+                        if (element.EditType != EditTypes.Locked)
                         {
                             selectedElementListWithoutLock.Add(element);
                         }
@@ -552,7 +552,7 @@ namespace AlbumMaker.Utils
 				{
                     // A page that is not editable drops the selection and shows a message instead
                     // of applying the change, so locked pages are never moved or resized.
-                    if (m_commonData.PageTemplate1.EditType != EditTypes.Edit)
+                    if (m_commonData.PageTemplate1.EditType != EditTypes.Editable)
                     {
                         ClearSelected();
                         m_commonData.MainForm.picDisplayedPage1.Invalidate();
@@ -913,7 +913,7 @@ namespace AlbumMaker.Utils
 				// Selection, move, resize and rotate previews are drawn only on editable pages,
 				// for every selected element; the first selected element is flagged so it can use
 				// its own handle image.
-				if (m_commonData.PageTemplate1.EditType == EditTypes.Edit)
+				if (m_commonData.PageTemplate1.EditType == EditTypes.Editable)
 				{
 					//if of controlmode
 					switch (m_controlMode)
@@ -974,7 +974,7 @@ namespace AlbumMaker.Utils
 
 				//画边框
 				if (Control.MouseButtons == MouseButtons.Left &&
-					m_commonData.PageTemplate1.EditType == EditTypes.Edit)
+					m_commonData.PageTemplate1.EditType == EditTypes.Editable)
 				{
 					if (m_dragType == DragType.ImageList ||
 						m_dragType == DragType.PicBox)
@@ -1009,7 +1009,7 @@ namespace AlbumMaker.Utils
 						}
 					}
 					else if (m_dragType == DragType.BG &&
-						m_commonData.PageTemplate1.EditType == EditTypes.Edit)
+						m_commonData.PageTemplate1.EditType == EditTypes.Editable)
 					{
 						//check for the availability of the dragged background, check whether binding
 						//is not Coil, or in case binding is coil check if current page is a cover page -

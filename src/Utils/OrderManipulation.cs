@@ -243,7 +243,7 @@ namespace AlbumMaker.Utils
             for (int i = 0; i < page.Elements.Count; i++)
             {
                 TmplFileElement elt = (TmplFileElement)page.Elements[i];
-                if (elt.Type == TmplFileElement.ElTypes.Pic)
+                if (elt.Type == TmplFileElement.ElTypes.Picture)
                 {
                     int maxWidth = 0;
                     int maxHeight = 0;

@@ -581,13 +581,13 @@ namespace AlbumMaker.Utils
         //low: < low
         private PrintWarningTypes GetPrintWarningBySide(int real, int low, int medium)
         {
-            PrintWarningTypes type = PrintWarningTypes.No;
+            PrintWarningTypes type = PrintWarningTypes.NoWarning;
             if (real < low)
-                type = PrintWarningTypes.Low;
+                type = PrintWarningTypes.CriticalResolution;
             else if (real < medium)
-                type = PrintWarningTypes.Med;
+                type = PrintWarningTypes.MinorResolution;
             else
-                type = PrintWarningTypes.No;
+                type = PrintWarningTypes.NoWarning;
 
             return type;
         }
@@ -598,13 +598,13 @@ namespace AlbumMaker.Utils
         /// </summary>
         private PrintWarningTypes CheckPrintWarning(PrintWarningTypes warningByWidth, PrintWarningTypes warningByHeight)
         {
-            PrintWarningTypes type = PrintWarningTypes.No;
-            if (warningByWidth == PrintWarningTypes.Low || warningByHeight == PrintWarningTypes.Low)
-                type = PrintWarningTypes.Low;
-            else if (warningByWidth == PrintWarningTypes.Med || warningByHeight == PrintWarningTypes.Med)
-                type = PrintWarningTypes.Med;
+            PrintWarningTypes type = PrintWarningTypes.NoWarning;
+            if (warningByWidth == PrintWarningTypes.CriticalResolution || warningByHeight == PrintWarningTypes.CriticalResolution)
+                type = PrintWarningTypes.CriticalResolution;
+            else if (warningByWidth == PrintWarningTypes.MinorResolution || warningByHeight == PrintWarningTypes.MinorResolution)
+                type = PrintWarningTypes.MinorResolution;
             else
-                type = PrintWarningTypes.No;
+                type = PrintWarningTypes.NoWarning;
 
             return type;
         }
@@ -615,9 +615,9 @@ namespace AlbumMaker.Utils
         /// </summary>
         public void CheckIfShouldWarnForPrintForBG(TemplateFileSingle page, CommonData commonData, int pageIndex)
         {
-            if (page.BgElement.Type != BgFileElement.BgType.Picture)
+            if (page.BgElement.Type != BgFileElement.BgType.BgType_SingleColorWithImage)
             {
-                page.BgElement.WarnForPrint = PrintWarningTypes.No;
+                page.BgElement.WarnForPrint = PrintWarningTypes.NoWarning;
                 return;
             }
             
@@ -627,7 +627,7 @@ namespace AlbumMaker.Utils
             string bgPath = Path.Combine(commonData.ConfigData.BackgroundFolder, Path.GetFileName(bgFileName));
             if (File.Exists(bgPath))
             {
-                page.BgElement.WarnForPrint = PrintWarningTypes.No;
+                page.BgElement.WarnForPrint = PrintWarningTypes.NoWarning;
                 return;
             }
 
@@ -638,7 +638,7 @@ namespace AlbumMaker.Utils
                 bgPath = Path.Combine(subfolder, Path.GetFileName(bgFileName));
                 if (File.Exists(bgPath))
                 {
-                    page.BgElement.WarnForPrint = PrintWarningTypes.No;
+                    page.BgElement.WarnForPrint = PrintWarningTypes.NoWarning;
                     return;
                 }
             }
@@ -712,9 +712,9 @@ namespace AlbumMaker.Utils
 
                         // Low and Med both stop the search; only a No result keeps scanning, so a
                         // later entry with the same name can still raise the level.
-                        if (pic.WarnForPrint == PrintWarningTypes.Low)
+                        if (pic.WarnForPrint == PrintWarningTypes.CriticalResolution)
                             break;
-                        else if (pic.WarnForPrint == PrintWarningTypes.Med)
+                        else if (pic.WarnForPrint == PrintWarningTypes.MinorResolution)
                             return;
                     }
                 }
@@ -763,7 +763,7 @@ namespace AlbumMaker.Utils
         private void CheckIfShouldWarnForPrint(RTFTextInstance textInstance, CommonData commonData)
         {
             textInstance.WarnForPrint = (CheckWarnForPrint(textInstance, commonData)) ?
-                PrintWarningTypes.No : PrintWarningTypes.Cut;
+                PrintWarningTypes.NoWarning : PrintWarningTypes.Cut;
         }
 
         /// <summary>
@@ -999,9 +999,9 @@ namespace AlbumMaker.Utils
         public Image GetWarningImage(PrintWarningTypes warnForPrint)
         {
             Image warnImage = null;
-            if (warnForPrint == PrintWarningTypes.Low)
+            if (warnForPrint == PrintWarningTypes.CriticalResolution)
                 warnImage = m_imageLowQualityWarningImage;
-            else if (warnForPrint == PrintWarningTypes.Med)
+            else if (warnForPrint == PrintWarningTypes.MinorResolution)
                 warnImage = m_imageMediumQualityWarningImage;
             else if (warnForPrint == PrintWarningTypes.Cut)
                 warnImage = m_textCutWarningImage;
@@ -1385,7 +1385,7 @@ namespace AlbumMaker.Utils
                     DrawAlbumCoverSpredLines(graphics, commonData.AlbumData.AlbumTypeData,
                         commonData.PageTemplate1.SizeX, commonData.PageTemplate1.SizeY, form.picDisplayedPage1);
 
-                    if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.Editor
+                    if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages
                         && commonData.AlbumData.AlbumTypeData.EditableCoverType == EditableCoverTypes.CoverFromThreePages)
                     {
                         for (int i = 0; i < commonData.PageTemplate1.BgElement.Items.Count; i++)
@@ -1416,17 +1416,17 @@ namespace AlbumMaker.Utils
 
                 foreach (TmplFileElement element in commonData.PageTemplate1.Elements)
                 {
-                    PrintWarningTypes imageType = PrintWarningTypes.No;
+                    PrintWarningTypes imageType = PrintWarningTypes.NoWarning;
                     if (element is PicInstance)
                         imageType = (element as PicInstance).WarnForPrint;
                     else if (element is RTFTextInstance)
                         imageType = (element as RTFTextInstance).WarnForPrint;
                     else
-                        imageType = PrintWarningTypes.No;
+                        imageType = PrintWarningTypes.NoWarning;
                     DrawWarning(graphics, form.picDisplayedPage1, element, imageType, commonData, form);
                 }
 
-                if (commonData.PageTemplate1.BgElement.Type != BgFileElement.BgType.Editor)
+                if (commonData.PageTemplate1.BgElement.Type != BgFileElement.BgType.BgType_MultipleImages)
                 {
                     DrawBGWarning(graphics, form.picDisplayedPage1, commonData.PageTemplate1, commonData, form);
                 }
@@ -1462,7 +1462,7 @@ namespace AlbumMaker.Utils
                     DrawLock(graphics, m_bmpLockPage, new Rectangle(0, 0, form.picDisplayedPage1.Width, form.picDisplayedPage1.Height),
                         commonData.AlbumData.AlbumTypeData.RightToLeft);
                 }
-                else if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.Editor)
+                else if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
                 {
                     for (int i = 0; i < commonData.PageTemplate1.BgElement.Items.Count; i++)
                     {
@@ -1503,7 +1503,7 @@ namespace AlbumMaker.Utils
                     Point p1 = Point.Empty;
                     Point p2 = Point.Empty;
 
-                    if (commonData.PageTemplate1.BgElement.Layout == BgFileElement.BackgroundLayout.Landscape)
+                    if (commonData.PageTemplate1.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
                     {
                         // The line is centred by taking the pen width off before halving. A
                         // landscape background gets a vertical centre fold; otherwise the fold is
@@ -1527,7 +1527,7 @@ namespace AlbumMaker.Utils
                     DrawLock(graphics, m_bmpLockPage, new Rectangle(0, 0, form.picDisplayedPage1.Width, form.picDisplayedPage1.Height),
                         commonData.TemplateSetData.RightToLeft);
                 }
-                else if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.Editor)
+                else if (commonData.PageTemplate1.BgElement.Type == BgFileElement.BgType.BgType_MultipleImages)
                 {
                     for (int i = 0; i < commonData.PageTemplate1.BgElement.Items.Count; i++)
                     {

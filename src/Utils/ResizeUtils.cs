@@ -182,12 +182,12 @@ namespace AlbumMaker.Utils
 		{
 			// Regular pages are always kept. Other page types are dropped only when the binding
 			// changed.
-			if (pageType == AlbumPageType.Regular)
+			if (pageType == AlbumPageType.MiddlePage)
 			{
 				return true;
 			}
 			// If binding changed - remove not regular pages
-			if (bindChanged && pageType != AlbumPageType.Regular)
+			if (bindChanged && pageType != AlbumPageType.MiddlePage)
 			{
 				return false;
 			}
@@ -260,7 +260,7 @@ namespace AlbumMaker.Utils
 					if (oldSpineText != null)
 					{
 						coverTmpl.Elements.Remove(oldSpineText);
-						coverTmpl.MakeDynamicAlbumCover(srcAlbum.PrintedCoverSizeX, srcAlbum.PrintedCoverSizeY, 0, 0, 0, 0, false, string.Empty, null, Color.Empty, 0);
+						coverTmpl.MakeDynamicAlbumCover(srcAlbum.PrintedCoverSizeX, srcAlbum.PrintedCoverSizeY, 0, 0, 0, 0, false, string.Empty, null, Color.Empty, false);
 					}
 
 					// The cover is always stretched on both axes, whatever resize type the caller
@@ -273,7 +273,7 @@ namespace AlbumMaker.Utils
 						string spineText = ApplicationTexts.Global.Text(963);
 						Font spineFont = new Font("Arial", 25f);
 						Color spineColor = Color.Gray;
-						bool addSpineText = dstAlbum.SpineAutoText != AlbumTypeData.SpineAutoTextType.None;
+						bool addSpineText = dstAlbum.SpineAutoText != AlbumTypeData.SpineAutoTextType.NoAutoText;
 
 						if (coverTmpl.MakeDynamicAlbumCover(dstAlbum.PrintedCoverSizeX, dstAlbum.PrintedCoverSizeY, middlePagesCount,
 							dstAlbum.PrintData.PageThickness, dstAlbum.PrintData.CoverThickness, dstAlbum.PrintData.MinSplineWidth,
@@ -330,7 +330,7 @@ namespace AlbumMaker.Utils
 			// element types are still stretched by propX and propY separately.
 			if (resizeType == TSResizeType.KeepImgProp)
 			{
-				if (elem.Type == TmplFileElement.ElTypes.Clipart || elem.Type == TmplFileElement.ElTypes.Frame || elem.Type == TmplFileElement.ElTypes.Picture)
+				if (elem.Type == TmplFileElement.ElTypes.Stamp || elem.Type == TmplFileElement.ElTypes.Frame || elem.Type == TmplFileElement.ElTypes.Picture)
 				{
 					propX = propY = minProp;
 				}
@@ -351,7 +351,7 @@ namespace AlbumMaker.Utils
 			elem.TopReal = elem.TopReal * propY + topOffset;
 			elem.LeftReal = elem.LeftReal * propX + leftOffset;
 
-			if (elem.Type == TmplFileElement.ElTypes.Text)
+			if (elem.Type == TmplFileElement.ElTypes.TextElement)
 			{
 				TxtInstance txtEl = (TxtInstance)elem;
 				// The font is scaled by minProp. Example: a 20pt font with ratios 2 and 1.5
@@ -463,10 +463,10 @@ namespace AlbumMaker.Utils
 			newFileOrder.AlbumOrder.PhysicalAlbumName = albumType.Name;
 			newFileOrder.AlbumOrder.TemplateSetName = albumType.TemplateSetName;
 			newFileOrder.AlbumOrder.CoverName = albumType.Name;
-			newFileOrder.AlbumOrder.UploadStatus = UploadStatusTypes.None;
+			newFileOrder.AlbumOrder.UploadStatus = UploadStatusTypes.NotStarted;
 			newFileOrder.AlbumOrder.UploadToFtp = false;
 			newFileOrder.AlbumOrder.UploadZipLocalFilePath = "";
-			newFileOrder.AlbumOrder.WasPaid = PaymentStatusTypes.None;
+			newFileOrder.AlbumOrder.WasPaid = PaymentStatusTypes.NotPaid;
 			newFileOrder.AlbumOrder.PaymentType = PaymentTypes.None;
 			newFileOrder.AlbumOrder.PaymentStatus = "";
 			newFileOrder.AlbumOrder.OrderData.TotalPrice = 0;
@@ -558,7 +558,7 @@ namespace AlbumMaker.Utils
 						string PCKFileName = Path.Combine(newPageFolder, Path.ChangeExtension(newAlbumPage.Name, ".pck"));
 						// Outside covers are rebuilt with a spine for the new cover size. All
 						// other pages are stretched from the old page size to the new one.
-						if (pageType == AlbumPageType.OutsideCover)
+						if (pageType == AlbumPageType.CoverPrinted)
 						{
 							if (!ResizeDynamicCoverPCK(origAlbum.AlbumTypeData, albumType, AlbumOrderData.CalcMiddlePagesNumber(origAlbum.AlbumOrderData, origAlbum.AlbumTypeData),
 								PCKFileName, TSResizeType.StretchAll))
@@ -583,7 +583,7 @@ namespace AlbumMaker.Utils
 						break;
 					}
 				}
-				else if (pageType == AlbumPageType.OutsideCover || 
+				else if (pageType == AlbumPageType.CoverPrinted || 
 					pageType == AlbumPageType.DynamicCover )
 				{
 					// A cover without folder is valid only for an external cover
@@ -648,13 +648,13 @@ namespace AlbumMaker.Utils
 		private bool ShouldCopyPage( AlbumPageType origPageType, AlbumTypeData newTypeData, AlbumCommonData origAlbum )
 		{
 			// If binding changed- remove not cover pages
-			if (origPageType != AlbumPageType.Regular && origAlbum.AlbumTypeData.BindingMethod != newTypeData.BindingMethod)
+			if (origPageType != AlbumPageType.MiddlePage && origAlbum.AlbumTypeData.BindingMethod != newTypeData.BindingMethod)
 			{
 				return false;
 			}
 
 			// Check if cover should be copied
-			if (origPageType == AlbumPageType.OutsideCover && !newTypeData.EditableCover)
+			if (origPageType == AlbumPageType.CoverPrinted && !newTypeData.EditableCover)
 			{
 				return false;
 			}
@@ -808,7 +808,7 @@ namespace AlbumMaker.Utils
 			{
 				// The outside cover goes in first at index 0, so the inside-cover indexes below
 				// add one to step past it.
-				AddPage(albumOrder, AlbumPageType.OutsideCover, 0, tsData);
+				AddPage(albumOrder, AlbumPageType.CoverPrinted, 0, tsData);
 			}
 
 			// Add interior cover
@@ -851,7 +851,7 @@ namespace AlbumMaker.Utils
 
 		protected bool IsCover(AlbumPageType pageType)
 		{
-			return (pageType == AlbumPageType.OutsideCover);
+			return (pageType == AlbumPageType.CoverPrinted);
 		}
 
 		protected bool AddTemplateSetPage(FileTemplateSet fileTemplateSet, AlbumPageType pageType, double coverW, double coverH, bool rightToLeft )
@@ -963,18 +963,18 @@ namespace AlbumMaker.Utils
 			}
 			else
 			{
-				if (pageType == AlbumPageType.OutsideCover)
+				if (pageType == AlbumPageType.CoverPrinted)
 				{
 					whereToAdd = 0;
 				}
 				else if (pageType == AlbumPageType.InsideCoverSpread)
 				{
 					// FindLastOfType returning -1 for a missing outside cover makes this index 0.
-					whereToAdd = GeneralUtils.FindLastOfType(tsData, AlbumPageType.OutsideCover) + 1;
+					whereToAdd = GeneralUtils.FindLastOfType(tsData, AlbumPageType.CoverPrinted) + 1;
 				}
 				else if (pageType == AlbumPageType.InsideCoverRight)
 				{
-					int pageNum = GeneralUtils.FindLastOfType(tsData, AlbumPageType.Regular);
+					int pageNum = GeneralUtils.FindLastOfType(tsData, AlbumPageType.MiddlePage);
 					if (pageNum >= 0)
 					{
 						whereToAdd = pageNum + 1;
@@ -996,7 +996,7 @@ namespace AlbumMaker.Utils
 			AlbumPageType pageType, string pageFolder, bool rightToLeft)
 		{
 			// Add element according page type
-			if (pageType == AlbumPageType.Regular)
+			if (pageType == AlbumPageType.MiddlePage)
 			{
 				//Picture
 				AddPicInMiddle(pageTmpl, newPage);
@@ -1017,7 +1017,7 @@ namespace AlbumMaker.Utils
 					pageType, 
 					rightToLeft);
 			}
-			else if (pageType == AlbumPageType.OutsideCover)
+			else if (pageType == AlbumPageType.CoverPrinted)
 			{
 				// This uses the m_rightToLeft field, not the rightToLeft argument.
 				AddPicInSpreadMiddle(pageTmpl, newPage, m_rightToLeft);
@@ -1043,7 +1043,7 @@ namespace AlbumMaker.Utils
 			txtEl.LeftReal = (int)(pageTmpl.SizeX - txtEl.WidthReal) / 2;
 			txtEl.TopReal = top - txtEl.HeightReal * 1.2;
 
-			txtEl.Alignment = TextAlignTypes.Middle;
+			txtEl.Alignment = TextAlignTypes.TextAlignType_Center;
 			txtEl.AutoFontSize = true;
 
 			pageTmpl.Elements.Add(txtEl);
@@ -1136,7 +1136,7 @@ namespace AlbumMaker.Utils
 			fileTS.ReadTemplateSet(m_commonData.ConfigData.TemplateSetFolder, templateSetName);
 
 			// Add cover page
-			AddTemplateSetPage(fileTS, AlbumPageType.OutsideCover, coverW, coverH, false);
+			AddTemplateSetPage(fileTS, AlbumPageType.CoverPrinted, coverW, coverH, false);
 
 			// Update TemplateSet
 			fileTS.WriteTemplateSet(m_commonData.ConfigData.TemplateSetFolder, templateSetName);

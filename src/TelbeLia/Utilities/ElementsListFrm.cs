@@ -19,7 +19,7 @@ namespace TelbeLia.Utilities
     /// key, so the list and this table must be cleared and changed together.
     /// </summary>
     Dictionary<TmplFileElement, System.Windows.Forms.ListViewItem> m_itemsTable = new Dictionary<TmplFileElement, System.Windows.Forms.ListViewItem>();
-    UnitTypes m_unitType = UnitTypes.cm;
+    UnitTypes m_unitType = UnitTypes.Centimeters;
 
     #region OnShadow
     private const int CS_DROPSHADOW = 0x00020000;
@@ -77,7 +77,7 @@ namespace TelbeLia.Utilities
     /// </summary>
     double CmToDisplayUnit(double value)
     {
-      if (m_unitType == UnitTypes.inch)
+      if (m_unitType == UnitTypes.Inches)
       {
         value = MeasureUnit.CmToInch(value);
       }
@@ -86,7 +86,7 @@ namespace TelbeLia.Utilities
 
     double DisplayUnitToCm(double value)
     {
-      if (m_unitType == UnitTypes.inch)
+      if (m_unitType == UnitTypes.Inches)
       {
         value = MeasureUnit.InchToCm(value);
       }
@@ -250,7 +250,7 @@ namespace TelbeLia.Utilities
     /// </summary>
     private string CmToString(double cm, UnitTypes unitType)
     {
-      if (unitType == UnitTypes.inch)
+      if (unitType == UnitTypes.Inches)
       {
         return string.Format("{0:0.000} {1}", TelbeLia.Objects.MeasureUnit.CmToInch(cm), ApplicationTexts.Global.Text(81));
       }

@@ -1,0 +1,7 @@
+namespace TelbeLia.Controls.FileBrowser
+{
+	/// <summary>
+	/// Handles FolderBrowser.SelectedFolderChanged.
+	/// </summary>
+	public delegate void SelectedFolderChangedEventHandler(object sender, SelectedFolderChangedEventArgs e);
+}

@@ -1,0 +1,41 @@
+namespace TelbeLia.Files
+{
+	/// <summary>What the user may do with a page template or one of its elements.</summary>
+	public enum EditTypes
+	{
+		Editable,
+		ActionsDisabled,
+		All,
+		DontEdit,
+		EditNotAllowed,
+		FileDisabled,
+		Fixed,
+		FixedMaskType,
+		Full_access,
+		FullyRestrict,
+		Half_access,
+		Hardware_crop,
+		Hidden,
+		ImageAndText,
+		ImageDxD,
+		ImageMaskEdit,
+		Locked,
+		Multiple,
+		MultipleBg,
+		No_access,
+		Photo,
+		ProLayoutEditable,
+		ReadOnly,
+		RemovableEditable,
+		Simple,
+		SinglePic,
+		StrongReadonly,
+		Template,
+		Text,
+		Tool,
+		UserProtected,
+		WeakReadonly,
+		pageEditForbidden,
+		pageEditForbiddenAddDelete
+	}
+}

@@ -1,0 +1,11 @@
+namespace TelbeLia.Files
+{
+	/// <summary>A rotation in quarter turns.</summary>
+	public enum RotateTypes
+	{
+		NonRotate,
+		Rotate90,
+		Rotate180,
+		Rotate270
+	}
+}

@@ -1,0 +1,11 @@
+using System.Collections;
+
+namespace TelbeLia.Utilities
+{
+	/// <summary>
+	/// A list of strings, handed out as an ArrayList.
+	/// </summary>
+	public class StringList : ArrayList
+	{
+	}
+}
