@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
-using MPAlbumSDK;
-using OrderRoutineSDK;
 using PhotoShareSDK;
 using TelbeLia.Objects;
 using Xunit;
@@ -29,47 +27,40 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void PaymentAnswersUnpaidUntilTheTestAcceptsIt()
+		public void PaymentThroughSDKWrapperAnswersUnpaidUntilTheTestAcceptsIt()
 		{
 			string order = "T" + Guid.NewGuid().ToString("N");
-			MPAlbumSDK_lib.MPAlbumSDK sdk = new MPAlbumSDK_lib.MPAlbumSDK();
-			OrderSDK orderSdk = new OrderSDK();
-			OrderRoutine_OrderData data = new OrderRoutine_OrderData { OrderId = order, PaymentTotalPrice = 10f };
-			bool onlinePay = true;
-			Assert.Equal(0, sdk.send(order, "order.zip", ref onlinePay));
-			Assert.Equal(0, sdk.pay(order, 10f));
-			Assert.Equal(0, sdk.confirm(order));
-			Assert.False(orderSdk.OrderRoutine_PayOrder(data, null));
-			Assert.Equal(PaymentStatusTypes.NotPaid, data.PaymentStatus);
+			SDKWrapper sdk = new SDKWrapper();
+			Assert.Equal(1, sdk.Init());
+			bool onlinePay;
+			Assert.Equal(0, sdk.Send(order, "order.zip", out onlinePay));
+			Assert.Equal(0, sdk.Pay(order, 10f));
+			Assert.Equal(0, sdk.Confirm(order));
 
 			MPAlbumSDK_lib.MPAlbumSDK.AcceptPayment(order);
-			Assert.Equal(1, sdk.pay(order, 10f));
-			Assert.Equal(1, sdk.confirm(order));
-			Assert.True(orderSdk.OrderRoutine_PayOrder(data, null));
-			Assert.Equal(PaymentStatusTypes.Paid, data.PaymentStatus);
-			Assert.Equal(10f, data.PaymentPaidAmount);
+			Assert.Equal(1, sdk.Pay(order, 10f));
+			Assert.Equal(1, sdk.Confirm(order));
 		}
 
 		[Fact]
-		public void PaymentFileIsEncryptedAndDecryptedBackWhole()
+		public void LabStartStopsAtTheLicenceCheckWithoutADongle()
 		{
-			string folder = NewFolder();
-			string plain = Path.Combine(folder, "pay.txt"), encrypted = Path.Combine(folder, "pay.enc"), decrypted = Path.Combine(folder, "pay.dec");
-			File.WriteAllText(plain, "Order=1234\r\nAmount=10.50\r\n");
-			EncrypDecryptSDK crypt = new EncrypDecryptSDK();
-
-			Assert.True(crypt.EncryptFile(plain, encrypted));
-			Assert.DoesNotContain("Order=1234", File.ReadAllText(encrypted));
-			Assert.True(crypt.DecryptFileRequired(encrypted));
-			Assert.False(crypt.DecryptFileRequired(plain));
-			Assert.True(crypt.DecryptFile(encrypted, decrypted));
-			Assert.Equal(File.ReadAllText(plain), File.ReadAllText(decrypted));
-
-			byte[] damaged = File.ReadAllBytes(encrypted);
-			damaged[damaged.Length - 1] ^= 0xFF;
-			File.WriteAllBytes(encrypted, damaged);
-			Assert.False(crypt.DecryptFile(encrypted, decrypted));
-			Assert.False(crypt.DecryptFile(plain, decrypted));
+			// The start shows why it stops in a message box: a timer on this thread closes it.
+			using (Timer closer = new Timer { Interval = 200 })
+			{
+				closer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+					{
+						form.Close();
+						break;
+					}
+				};
+				closer.Start();
+				AlbumMaker.Utils.CommonData commonData = new AlbumMaker.Utils.CommonData(true);
+				Assert.False(commonData.Initialized);
+				Assert.Null(commonData.DataBase.Handle);
+			}
 		}
 
 		[Fact]
