@@ -154,6 +154,10 @@ namespace AlbumMaker
 		private void ShowAlbum()
 		{
 			DisplayAlbum();
+			if (m_commonData.Page1 >= 0)
+			{
+				DisplayPage(m_commonData.Page1);
+			}
 		}
 
 		/// <summary>

@@ -1167,7 +1167,7 @@ namespace AlbumMaker.Utils
     public void ChangeOnePageTextStyle(int pageIndex, TxtInstance txt, bool onlySelected, bool onlyDesign)
     {
       TemplateFileSingle template = m_commonData.PageTemplate(pageIndex);
-      if (template.EditType != EditTypes.Text)
+      if (template.EditType != EditTypes.Editable)
         return; // error - no template or regular template
       for (int index = 0; index < template.Elements.Count; index++)
       {
@@ -1294,7 +1294,7 @@ namespace AlbumMaker.Utils
       if ((retVal = action != null))
       {
         PageData pageData = (PageData)m_commonData.PagesData[pageIndex];
-        if (pageData.TemplateFileSingle != null && pageData.TemplateFileSingle.EditType == EditTypes.Text)
+        if (pageData.TemplateFileSingle != null && pageData.TemplateFileSingle.EditType == EditTypes.Editable)
         {
           ApplyActionOnElements(action, pageData, elements);
         }
@@ -1308,7 +1308,7 @@ namespace AlbumMaker.Utils
       if ((retVal = action != null))
       {
         PageData pageData = (PageData)m_commonData.PagesData[pageIndex];
-        if (pageData.TemplateFileSingle != null && pageData.TemplateFileSingle.EditType == EditTypes.Text)
+        if (pageData.TemplateFileSingle != null && pageData.TemplateFileSingle.EditType == EditTypes.Editable)
         {
           ApplyActionOnElements(action, pageData, pageData.TemplateFileSingle.Elements);
         }

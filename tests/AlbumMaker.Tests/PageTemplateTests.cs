@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 using Xunit;
@@ -66,7 +67,7 @@ namespace AlbumMaker.Tests
 			Assert.Equal(new[] { typeof(PicInstance), typeof(TxtInstance), typeof(RTFTextInstance), typeof(HtmlTextInstance), typeof(BmpInstance), typeof(StampInstance), typeof(BarcodeInstance) },
 				new List<object>(read.Elements.ToArray()).ConvertAll(e => e.GetType()));
 			PicInstance pic = (PicInstance)read.Elements[0];
-			Assert.Equal(new[] { "ManualCrop;0.1;0;0;0.2" }, pic.Actions);
+			Assert.Equal(new[] { "ManualCrop;0.1;0;0;0.2" }, pic.Actions.Cast<string>());
 			Assert.Equal(Color.FromArgb(128, 1, 2, 3).ToArgb(), pic.FrameBorderColor.ToArgb());
 			TxtInstance txt = (TxtInstance)read.Elements[1];
 			Assert.Equal(FontStyle.Bold, txt.Font.Style);

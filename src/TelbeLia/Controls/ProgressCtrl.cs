@@ -20,6 +20,7 @@ namespace TelbeLia.Controls
 		private int m_value = 0;
 		private Image m_marker = null;
 		private Image m_delimiter = null;
+		private bool m_invalidatingParent = false;
 
 		#endregion
 
@@ -161,9 +162,12 @@ namespace TelbeLia.Controls
 			base.OnInvalidated (e);
 			// No background is painted here, so the parent must redraw the area beneath the
 			// control.
-			if(Parent != null)
+			// Mono's parent Invalidate invalidates this control again; the flag ends that loop.
+			if(Parent != null && !m_invalidatingParent)
 			{
+				m_invalidatingParent = true;
 				Parent.Invalidate(Bounds, true);
+				m_invalidatingParent = false;
 			}
 		}
 				

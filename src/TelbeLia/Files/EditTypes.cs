@@ -31,7 +31,6 @@ namespace TelbeLia.Files
 		SinglePic,
 		StrongReadonly,
 		Template,
-		Text,
 		Tool,
 		UserProtected,
 		WeakReadonly,

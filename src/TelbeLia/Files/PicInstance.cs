@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Xml.Serialization;
 
@@ -13,7 +13,7 @@ namespace TelbeLia.Files
 	public class PicInstance : FileElement
 	{
 		protected string m_fileName = string.Empty;
-		protected List<string> m_actions = new List<string>();
+		protected StringCollection m_actions = new StringCollection();
 		protected AutoTrimTypes m_trim = AutoTrimTypes.NoTrim;
 		protected string m_frameName = string.Empty;
 		protected double m_frameBorder = 0;
@@ -31,7 +31,7 @@ namespace TelbeLia.Files
 
 		/// <summary>The image actions done on the picture, in order.</summary>
 		[XmlArrayItem("Action")]
-		public List<string> Actions
+		public StringCollection Actions
 		{
 			get { return m_actions; }
 		}
@@ -108,7 +108,9 @@ namespace TelbeLia.Files
 			if (pic != null)
 			{
 				m_fileName = pic.m_fileName;
-				m_actions = new List<string>(pic.m_actions);
+				m_actions = new StringCollection();
+				foreach (string action in pic.m_actions)
+					m_actions.Add(action);
 				m_trim = pic.m_trim;
 				m_frameName = pic.m_frameName;
 				m_frameBorder = pic.m_frameBorder;

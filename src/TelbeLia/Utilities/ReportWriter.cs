@@ -45,7 +45,7 @@ namespace TelbeLia.Utilities
 		public PricesFile PriceFile { get; set; }
 		/// <summary>Currency of the prices.</summary>
 		public string Currency { get; set; }
-		/// <summary>Show the price.</summary>
+		/// <summary>Show the price (an order not priced yet has none to show).</summary>
 		public bool DisplayPrices { get; set; }
 		/// <summary>Show the customer.</summary>
 		public bool DisplayCustomer { get; set; }
@@ -118,7 +118,7 @@ namespace TelbeLia.Utilities
 				{
 					Row(html, 10537, AlbumOrderData.OrderData.RequestColorCorrect.ToString());
 				}
-				if (DisplayPrices)
+				if (DisplayPrices && AlbumOrderData.PriceData != null)
 				{
 					OrderPriceData prices = AlbumOrderData.PriceData;
 					double price = DisplayTaxes ? prices.OrderPriceIncludingTaxes : prices.OrderPrice;

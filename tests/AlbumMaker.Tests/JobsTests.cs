@@ -1,0 +1,282 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AlbumMaker.Dialogs;
+using AlbumMaker.Utils;
+using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.Utilities;
+using Xunit;
+
+namespace AlbumMaker.Tests
+{
+	/// <summary>
+	/// The customer's jobs through the program's own classes, called as MainForm and its dialogs
+	/// call them, on the program the fixture started.
+	/// </summary>
+	[Collection("Jobs")]
+	public class JobsTests
+	{
+		private readonly JobsFixture m_program;
+		private readonly CommonData m_data;
+		private readonly AlbumMakerIO m_io;
+
+		public JobsTests(JobsFixture program)
+		{
+			m_program = program;
+			m_data = program.CommonData;
+			m_io = program.MainForm?.AlbumIO;
+		}
+
+		/// <summary>A key's value in a shipped ini file of the test output folder.</summary>
+		private string Shipped(string file, string key)
+		{
+			return Regex.Match(File.ReadAllText(Path.Combine(m_program.Output, file)), "^" + key + @"=(.*?)\s*$", RegexOptions.Multiline).Groups[1].Value;
+		}
+
+		/// <summary>
+		/// The new album wizard's finish (NewAlbumDlg.TryToFinish: the shipped album type, its
+		/// template set, a body design of picsPerPage pictures, automatic fill) with pictures
+		/// made here, then the album opened from disk as File > Open does. Returns its number.
+		/// </summary>
+		private string MakeAndOpenAlbum(int pageCount, int picsPerPage, int pictureCount)
+		{
+			List<PictureFileData> pictures = new List<PictureFileData>();
+			for (int i = 0; i < pictureCount; i++)
+			{
+				PictureFileData picture = new PictureFileData();
+				picture.Path = Path.Combine(m_program.Temp, Path.GetRandomFileName() + ".jpg");
+				using (Bitmap bitmap = new Bitmap(60, 40))
+				{
+					bitmap.Save(picture.Path, ImageFormat.Jpeg);
+				}
+				picture.AdjustedFileName = "photo" + i + ".jpg";
+				pictures.Add(picture);
+			}
+			TemplateFileAlbumType albumType = (TemplateFileAlbumType)m_data.PhysAlbums[0];
+			FileTemplateSet templateSet = new FileTemplateSet();
+			Assert.True(templateSet.ReadTemplateSet(m_data.ConfigData.TemplateSetFolder, albumType.AlbumTypeData.TemplateSetName));
+			ArrayList designs = new ArrayList();
+			GeneralUtils.FindMatchingTemplates(templateSet.TemplateSet, m_data.ConfigData.TemplateSetFolder, picsPerPage, AlbumPageType.MiddlePage, designs, false);
+			string design = (string)designs[0];
+
+			AlbumCommonData album = new AlbumCommonData();
+			album.AlbumTypeData = albumType.AlbumTypeData;
+			album.TemplateSetData = templateSet.TemplateSet;
+			album.AlbumOrderData = new AlbumOrderData();
+			album.AlbumOrderData.FileVersion = 552;
+			string number = album.AlbumOrderData.OrderData.Number = m_io.GetNewOrderNumber();
+			album.AlbumOrderData.OrderData.CreatedTime = DateTime.Now;
+			album.AlbumOrderData.OrderData.CustomerNumber = m_data.CustomerData.Number;
+			album.AlbumOrderData.CoverName = album.AlbumOrderData.PhysicalAlbumName = albumType.AlbumTypeData.Name;
+			album.AlbumOrderData.TemplateSetName = templateSet.TemplateSet.Name;
+			album.AlbumOrderData.PhotoLabName = m_data.PhotoLab.Company;
+			album.PagesData = new ArrayList();
+			m_data.AlbumData = album;
+			Assert.True(m_io.NewOrder(album));
+			Assert.True(m_io.AddPictureFilesToAlbum(pictures, album));
+			album.AlbumOrderData.CoverColor = album.AlbumOrderData.CoverMaterial = string.Empty;
+			int nextPicture = 0;
+			for (int i = 0; i < pageCount; i++)
+			{
+				Assert.True(m_io.AddPage(Path.Combine(design, Path.GetFileName(design) + ".pck"), album.PagesData.Count - 1, false, AlbumPageType.MiddlePage, m_data.Files, ref nextPicture));
+			}
+			Assert.True(m_io.SaveAlbum(false));
+			Assert.True(m_io.CreateAlbumSampleImages(m_program.MainForm, true, 10133));
+			m_data.AlbumData = null;
+
+			ArrayList orders = new ArrayList();
+			Assert.True(m_io.ReadOrdersFromDisk(orders, false, true, false));
+			OpenAlbum(Assert.Single(orders.ToArray(), o => ((AlbumOrderData)o).OrderData.Number == number) as AlbumOrderData);
+			return number;
+		}
+
+		/// <summary>MainForm.OpenAlbum.</summary>
+		private void OpenAlbum(AlbumOrderData order)
+		{
+			m_program.MainForm.CloseDisplayedItem();
+			Assert.True(m_io.LockOrder(order.OrderData.Number));
+			m_io.AlbumData = new AlbumCommonData();
+			m_io.AlbumData.AlbumOrderData = order;
+			Assert.True(m_io.ReadOrderPages(true, m_program.MainForm, true), m_io.LastError);
+			Assert.True(m_io.ReadAlbumTemplateSet(), m_io.LastError);
+			m_program.MainForm.DisplayAlbum();
+		}
+
+		/// <summary>MainForm.SaveAlbum(true, true), as File > Save, Order and Backup call it.</summary>
+		private void SaveAlbum()
+		{
+			foreach (PageData page in m_data.PagesData)
+			{
+				page.ClearUndo();
+			}
+			Assert.True(m_io.SaveAlbum(true));
+			Assert.True(m_io.CreateAlbumSampleImages(m_program.MainForm, true, 10279));
+		}
+
+		/// <summary>The file names the pictures of the album's pages show, page by page.</summary>
+		private string PagePictures()
+		{
+			List<string> names = new List<string>();
+			foreach (PageData page in m_data.PagesData)
+			{
+				names.Add(string.Join(",", GeneralUtils.GetTemplateImages(new ArrayList(), page.TemplateFileSingle, false).ToArray()));
+			}
+			return string.Join("|", names.ToArray());
+		}
+
+		[Fact]
+		public void ClientStartReadsTheShippedSettingsAndContent()
+		{
+			using (m_program.NoModalBox())
+			{
+				Assert.True(m_data.Initialized);
+				Assert.True(m_program.Initialized);
+				Assert.False(m_data.IsLabUser);
+				Assert.Null(m_data.DataBase);
+				Assert.Equal(Shipped("LabConfig.ini", "Company"), m_data.PhotoLab.Company);
+				Assert.Equal(Shipped("LabConfig.ini", "Currency"), m_data.ConfigData.Currency);
+				Assert.Equal(Shipped("AlbumMaker.ini", "LANG"), m_data.Lang);
+				Assert.Equal(Path.Combine(m_program.Temp, "Albums"), m_data.LocalConfig.BaseFolder);
+				Assert.Equal(m_data.LocalConfig.BaseFolder, m_data.ConfigData.AlbumBaseFolder);
+				Assert.Equal(Application.StartupPath, m_data.ConfigData.CommonFolder);
+				Assert.NotEmpty(m_data.Fonts);
+				// MainForm.OnLoad stops the program when these folders hold files it can't use.
+				string invalid = string.Empty;
+				Assert.True(GeneralUtils.ValidateFolderFiles(m_data.BackgroundHiresFolder, CommonConfigData.BG_LOWRES_FOLDER, ref invalid), invalid);
+				Assert.True(GeneralUtils.ValidateFolderFiles(m_data.ConfigData.ClipartFolder, ref invalid), invalid);
+
+				// MainForm.Init read every shipped album type; the prices are those of Prices.dat.
+				string[] albumTypes = Directory.GetDirectories(Path.Combine(m_program.Output, Shipped("LabConfig.ini", "AlbumFolder")));
+				Assert.Equal(albumTypes.Length, m_data.PhysAlbums.Count);
+				AlbumTypeData albumType = ((TemplateFileAlbumType)m_data.PhysAlbums[0]).AlbumTypeData;
+				Assert.Contains(albumType.Name, Array.ConvertAll(albumTypes, Path.GetFileName));
+				AlbumPriceData price = OrderPriceData.GetAlbumPriceData(m_data.Prices, albumType.Name, m_data.CustomerData.Number);
+				Assert.StartsWith(m_data.GetPriceWithCurrency(price.BasicPrice), m_data.GetPrice(albumType));
+			}
+		}
+
+		[Fact]
+		public void NewAlbumIsMadeInTheBaseFolderAndOpensWhole()
+		{
+			using (m_program.NoModalBox())
+			{
+				string number = MakeAndOpenAlbum(3, 2, 5);
+				string folder = Path.Combine(m_data.LocalConfig.BaseFolder, number);
+				Assert.True(File.Exists(Path.Combine(folder, number + ".aorder")));
+				Assert.Equal(5, Directory.GetFiles(FileAlbumOrder.GetAlbumPicturesFolder(m_data.LocalConfig.BaseFolder, number)).Length);
+
+				Assert.Equal(DisplayTypes.Album, m_data.DisplayType);
+				Assert.Equal(((TemplateFileAlbumType)m_data.PhysAlbums[0]).AlbumTypeData.Name, m_data.AlbumData.AlbumTypeData.Name);
+				Assert.Equal(m_data.AlbumData.AlbumTypeData.TemplateSetName, m_data.AlbumData.TemplateSetData.Name);
+				Assert.Equal(3, m_data.AlbumOrderData.Pages.Count);
+				Assert.Equal(3, m_data.PagesData.Count);
+				for (int i = 0; i < 3; i++)
+				{
+					Assert.True(File.Exists(GeneralUtils.GetPckPath(m_data, i)));
+					Assert.True(File.Exists(GeneralUtils.GetSamplePath(m_data, i)));
+				}
+				// Filled automatically in the pictures' order, two a page, each picture's use counted.
+				Assert.Equal("photo0.jpg,photo1.jpg|photo2.jpg,photo3.jpg|photo4.jpg", PagePictures());
+				Assert.Equal(5, m_data.Files.Count);
+				foreach (AlbumPicFileData picture in m_data.Files)
+				{
+					// photoN.jpg is on page N / 2.
+					Assert.Equal(new object[] { int.Parse(Path.GetFileNameWithoutExtension(picture.Name).Substring(5)) / 2 }, picture.Used.ToArray());
+				}
+			}
+		}
+
+		[Fact]
+		public void PageLayoutChangeIsUndoneRedoneAndSavedAsShown()
+		{
+			using (m_program.NoModalBox())
+			{
+				MakeAndOpenAlbum(2, 2, 4);
+				string page = GeneralUtils.GetPckPath(m_data, 0);
+				ArrayList designs = new ArrayList();
+				GeneralUtils.FindMatchingTemplates(m_data.AlbumData.TemplateSetData, m_data.ConfigData.TemplateSetFolder, 4, AlbumPageType.MiddlePage, designs, false);
+				string design = (string)designs[0];
+				// A double click on a layout of the toolbox (MainToolBoxUtils.ChangePageTemplate).
+				m_program.MainForm.ActionsManager.ChangePageTemplate(Path.Combine(design, Path.GetFileName(design) + ".pck"));
+				Assert.Equal("photo0.jpg,photo1.jpg|photo2.jpg,photo3.jpg", PagePictures());
+				Assert.Equal(4, m_data.PageTemplate1.Elements.Count);
+
+				// Edit > Undo and Redo.
+				Assert.True(m_data.PageData1.Undo());
+				Assert.Equal(2, m_data.PageTemplate1.Elements.Count);
+				Assert.True(m_data.PageData1.Redo());
+				Assert.Equal(4, m_data.PageTemplate1.Elements.Count);
+				Assert.True(m_data.PageData1.Undo());
+
+				// Format > Flip > Horizontal on the selected pictures.
+				m_program.MainForm.MouseUtils.SelectAllElements(true);
+				m_program.MainForm.EditUtil.FlipSelectedElements(true);
+
+				// File > Save writes the page as it is shown.
+				SaveAlbum();
+				Assert.False(m_data.PageData1.CanUndo());
+				TemplateFileSingle saved = new TemplateFileSingle();
+				Assert.True(saved.ReadTemplate(page));
+				Assert.Equal(2, saved.Elements.Count);
+				Assert.Equal("photo1.jpg", ((PicInstance)saved.Elements[1]).FileName);
+				Assert.Equal(new[] { "Flip 1 0" }, ((PicInstance)saved.Elements[1]).Actions.Cast<string>());
+			}
+		}
+
+		[Fact]
+		public void OrderDialogPricesTheAlbumByItsPages()
+		{
+			using (m_program.NoModalBox())
+			{
+				MakeAndOpenAlbum(24, 1, 1);
+				AlbumPriceData price = OrderPriceData.GetAlbumPriceData(m_data.Prices, m_data.AlbumOrderData.PhysicalAlbumName, m_data.CustomerData.Number);
+				Assert.True(price.BasicPageCount < 24 && price.AddPageCount > 0);
+				double expected = price.BasicPrice + Math.Ceiling((24.0 - price.BasicPageCount) / price.AddPageCount) * price.AddPrice;
+				// Order: the album is saved, then the order dialog prices it as it loads.
+				SaveAlbum();
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					dialog.Show();
+					Assert.Equal(m_data.GetPriceWithCurrency(expected), dialog.Controls.Find("lblAlbumPrice", true)[0].Text);
+				}
+			}
+		}
+
+		[Fact]
+		public void BackupRestoresTheAlbumAsItWasBackedUp()
+		{
+			using (m_program.NoModalBox())
+			{
+				string number = MakeAndOpenAlbum(2, 2, 3);
+				string backup = Path.Combine(m_program.Temp, number + ".obf");
+				string albumFolder = Path.Combine(m_data.LocalConfig.BaseFolder, number);
+				string pictures = PagePictures();
+				// Order > Backup: the album saved, its folder zipped with the lab's name as password.
+				SaveAlbum();
+				new ZipCreator().CreateZip(backup, albumFolder, m_data.PhotoLab.Company, true, ApplicationTexts.Global.Text(10279), ApplicationTexts.Global.RightToLeft);
+				m_program.MainForm.CloseDisplayedItem();
+				Directory.Delete(albumFolder, true);
+
+				// Order > Restore: unzipped with the lab's name, the order folder copied back, opened.
+				string unzipped = Path.Combine(m_program.Temp, Path.GetRandomFileName());
+				Directory.CreateDirectory(unzipped);
+				Assert.True(new ZipCreator().UnZip(backup, m_data.PhotoLab.Company, unzipped, true, true, ApplicationTexts.Global.Text(10128), ApplicationTexts.Global.RightToLeft));
+				string order = Path.GetFileNameWithoutExtension(Assert.Single(Directory.GetFiles(unzipped, "*.aorder")));
+				Assert.Equal(number, order);
+				Assert.True(FileSupport.CopyDirectory(unzipped, albumFolder, true, true, null));
+				FileAlbumOrder fileAlbumOrder = new FileAlbumOrder();
+				Assert.True(fileAlbumOrder.ReadAlbumOrder(m_data.LocalConfig.BaseFolder, order, m_data.ConfigData.AlbumFolder));
+				OpenAlbum(fileAlbumOrder.AlbumOrder);
+				Assert.Equal(3, m_data.Files.Count);
+				Assert.Equal(pictures, PagePictures());
+			}
+		}
+	}
+}
