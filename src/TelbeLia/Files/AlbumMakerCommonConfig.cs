@@ -79,7 +79,7 @@ namespace TelbeLia.Files
 			m_orderIdCharLength = ReadInt(SECTION, "ORDER_ID_CHAR_LENGTH", m_orderIdCharLength, fileName);
 			m_orderIdDateBaseNum = ReadInt(SECTION, "ORDER_ID_DATE_BASE_NUM", m_orderIdDateBaseNum, fileName);
 			m_orderIdDateCharLength = ReadInt(SECTION, "ORDER_ID_DATE_CHAR_LENGTH", m_orderIdDateCharLength, fileName);
-			return File.Exists(LocalPath(fileName));
+			return File.Exists(Win32Api.ToLocalPath(fileName));
 		}
 
 		/// <summary>
@@ -118,15 +118,6 @@ namespace TelbeLia.Files
 		internal static void WriteInt(string section, string key, int value, string fileName)
 		{
 			Win32Api.WritePrivateProfileString(section, key, value.ToString(CultureInfo.InvariantCulture), fileName);
-		}
-
-		/// <summary>
-		/// The path with the Windows separators that the program's paths use turned into this
-		/// system's.
-		/// </summary>
-		internal static string LocalPath(string path)
-		{
-			return Path.DirectorySeparatorChar == '\\' || path == null ? path : path.Replace('\\', Path.DirectorySeparatorChar);
 		}
 
 		private static char ReadChar(string section, string key, char defaultValue, string fileName)

@@ -22,7 +22,7 @@ namespace TelbeLia.Files
 		/// </summary>
 		public static bool ReadContactData(string fileName, AlbumMakerEndCustomerData customer, bool withNumber)
 		{
-			if (!File.Exists(AlbumMakerCommonConfig.LocalPath(fileName)))
+			if (!File.Exists(Win32Api.ToLocalPath(fileName)))
 			{
 				return false;
 			}

@@ -25,7 +25,7 @@ namespace TelbeLia.Files
 		/// </summary>
 		public bool ReadLocalConfig(CommonConfigData config)
 		{
-			if (!System.IO.File.Exists(AlbumMakerCommonConfig.LocalPath(m_configFile)))
+			if (!System.IO.File.Exists(Win32Api.ToLocalPath(m_configFile)))
 			{
 				return false;
 			}

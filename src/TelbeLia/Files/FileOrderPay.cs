@@ -42,7 +42,7 @@ namespace TelbeLia.Files
 				Write(ORDER, "PHONE_PAYMENT", phonePayment ? 1 : 0, fileName);
 				Write(ORDER, "ORDER_PART_TYPE", uploadOrder ? 1 : 0, fileName);
 				Write(ORDER, "ALBUMMAKER_VERSION", albumOrder.FileVersion, fileName);
-				return File.Exists(AlbumMakerCommonConfig.LocalPath(fileName));
+				return File.Exists(Win32Api.ToLocalPath(fileName));
 			}
 			catch (Exception)
 			{
@@ -57,7 +57,7 @@ namespace TelbeLia.Files
 		/// </summary>
 		public static bool ReadFile(string fileName, ContactData customer, AlbumOrderData albumOrder, ref int orderPartType, ref int albumMakerVersion)
 		{
-			if (!File.Exists(AlbumMakerCommonConfig.LocalPath(fileName)))
+			if (!File.Exists(Win32Api.ToLocalPath(fileName)))
 			{
 				return false;
 			}

@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 
 using TelbeLia.Objects;
+using TelbeLia.Utilities;
 
 namespace TelbeLia.Files
 {
@@ -65,7 +66,7 @@ namespace TelbeLia.Files
 		internal static T ReadXml<T>(string path, params Type[] extraTypes) where T : class
 		{
 			T data = null;
-			path = AlbumMakerCommonConfig.LocalPath(path);
+			path = Win32Api.ToLocalPath(path);
 			try
 			{
 				if (File.Exists(path))
@@ -89,7 +90,7 @@ namespace TelbeLia.Files
 		internal static bool WriteXml(string path, object data, params Type[] extraTypes)
 		{
 			bool ok = false;
-			path = AlbumMakerCommonConfig.LocalPath(path);
+			path = Win32Api.ToLocalPath(path);
 			try
 			{
 				Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -75,7 +75,7 @@ namespace TelbeLia.Files
 		/// </summary>
 		public bool ReadLocalConfig()
 		{
-			if (string.IsNullOrEmpty(m_ftpConfigFile) || !System.IO.File.Exists(AlbumMakerCommonConfig.LocalPath(m_ftpConfigFile)))
+			if (string.IsNullOrEmpty(m_ftpConfigFile) || !System.IO.File.Exists(Win32Api.ToLocalPath(m_ftpConfigFile)))
 			{
 				return false;
 			}

@@ -17,7 +17,7 @@ namespace TelbeLia.Files
 		public static List<string> ReadShipmentMethods(string fileName)
 		{
 			List<string> methods = new List<string>();
-			int count = File.Exists(AlbumMakerCommonConfig.LocalPath(fileName)) ? AlbumMakerCommonConfig.ReadInt(SECTION, "COUNT", 0, fileName) : 0;
+			int count = File.Exists(Win32Api.ToLocalPath(fileName)) ? AlbumMakerCommonConfig.ReadInt(SECTION, "COUNT", 0, fileName) : 0;
 			for (int i = 1; i <= count; i++)
 			{
 				methods.Add(AlbumMakerCommonConfig.ReadString(SECTION, "METHOD_" + i, string.Empty, fileName));
@@ -33,7 +33,7 @@ namespace TelbeLia.Files
 			try
 			{
 				// The old file goes first, so no method of a longer old list stays behind.
-				File.Delete(AlbumMakerCommonConfig.LocalPath(fileName));
+				File.Delete(Win32Api.ToLocalPath(fileName));
 			}
 			catch (IOException)
 			{

@@ -249,9 +249,9 @@ namespace TelbeLia.Utilities
 		/// <summary>
 		/// The path with the Windows separators of the code's paths turned into this system's.
 		/// </summary>
-		private static string ToLocalPath(string path)
+		internal static string ToLocalPath(string path)
 		{
-			return Path.DirectorySeparatorChar == '\\' ? path : path.Replace('\\', Path.DirectorySeparatorChar);
+			return Path.DirectorySeparatorChar == '\\' || path == null ? path : path.Replace('\\', Path.DirectorySeparatorChar);
 		}
 
 		/// <summary>
