@@ -852,6 +852,8 @@ namespace AlbumMaker
 		private void picDisplayedPage_Paint(object sender, WinForms.PaintEventArgs e)
 		{
             this.m_mouseUtils.OnPaint(e);
+            // Under Mono the page drawn above reaches the window only once the graphics is flushed.
+            e.Graphics.Flush();
 		}
 
 		private void picDisplayedPage_MouseLeave(object sender, EventArgs e)
