@@ -121,7 +121,7 @@ namespace AlbumMaker.Tests
 			Assert.False(read.ReadAlbumOrder(baseFolder, "Missing", albumTypesFolder));
 
 			Assert.Equal(Path.Combine(baseFolder, "A1B2C", "Pictures"), FileAlbumOrder.GetAlbumPicturesFolder(baseFolder, "A1B2C"));
-			Assert.Equal(Path.Combine(baseFolder, "A1B2C", "Thumbs"), FileAlbumOrder.GetAlbumThumbsFolder(baseFolder, "A1B2C"));
+			Assert.Equal(Path.Combine(baseFolder, "A1B2C", "Pictures", "Thumbs"), FileAlbumOrder.GetAlbumThumbsFolder(baseFolder, "A1B2C"));
 		}
 
 		[Fact]

@@ -6,8 +6,8 @@ namespace TelbeLia.Files
 {
 	/// <summary>
 	/// The album order file: &lt;base folder&gt;\&lt;order number&gt;\&lt;order number&gt;.aorder, the album
-	/// order in XML. The album's pictures and their thumbnails live in the Pictures and Thumbs
-	/// subfolders of the same album folder.
+	/// order in XML. The album's pictures live in its Pictures subfolder, their thumbnails in the
+	/// Thumbs subfolder of Pictures, so that a copy of the pictures folder takes the thumbnails along.
 	/// </summary>
 	public class FileAlbumOrder
 	{
@@ -15,7 +15,7 @@ namespace TelbeLia.Files
 		public const string EXTENSION = ".aorder";
 		/// <summary>Album subfolder of the pictures.</summary>
 		public const string PICTURES_FOLDER = "Pictures";
-		/// <summary>Album subfolder of the picture thumbnails.</summary>
+		/// <summary>Subfolder of the album's pictures folder holding their thumbnails.</summary>
 		public const string THUMBS_FOLDER = "Thumbs";
 
 		protected AlbumOrderData m_albumOrder = new AlbumOrderData();
@@ -42,7 +42,7 @@ namespace TelbeLia.Files
 		/// <summary>The folder of the thumbnails of the album's pictures.</summary>
 		public static string GetAlbumThumbsFolder(string baseFolder, string orderNumber)
 		{
-			return Path.Combine(Path.Combine(baseFolder, orderNumber), THUMBS_FOLDER);
+			return Path.Combine(GetAlbumPicturesFolder(baseFolder, orderNumber), THUMBS_FOLDER);
 		}
 
 		/// <summary>
