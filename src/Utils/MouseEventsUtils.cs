@@ -79,7 +79,7 @@ namespace AlbumMaker.Utils
             }
         }
 		//holds the elements that are selected on the screen
-        private ArrayList m_selectedElements = new ArrayList();
+        private ArrayList m_selectedElements = new SelectedElementsList();
 
 		//holds the elements that are copied from selected elements
         public ArrayList m_copiedElements = new ArrayList();

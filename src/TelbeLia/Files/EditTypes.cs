@@ -1,17 +1,18 @@
 namespace TelbeLia.Files
 {
-	/// <summary>What the user may do with a page template or one of its elements.</summary>
+	/// <summary>
+	/// What the user may do with a page template or one of its elements. The callers spell the
+	/// value of a normal editable page in several ways: each of these spellings is Editable.
+	/// </summary>
 	public enum EditTypes
 	{
 		Editable,
 		ActionsDisabled,
-		All,
 		DontEdit,
 		EditNotAllowed,
 		FileDisabled,
 		Fixed,
 		FixedMaskType,
-		Full_access,
 		FullyRestrict,
 		Half_access,
 		Hardware_crop,
@@ -20,21 +21,23 @@ namespace TelbeLia.Files
 		ImageDxD,
 		ImageMaskEdit,
 		Locked,
-		Multiple,
 		MultipleBg,
 		No_access,
-		Photo,
 		ProLayoutEditable,
 		ReadOnly,
-		RemovableEditable,
-		Simple,
-		SinglePic,
 		StrongReadonly,
 		Template,
-		Tool,
 		UserProtected,
 		WeakReadonly,
 		pageEditForbidden,
-		pageEditForbiddenAddDelete
+		pageEditForbiddenAddDelete,
+		All = Editable,
+		Full_access = Editable,
+		Multiple = Editable,
+		Photo = Editable,
+		RemovableEditable = Editable,
+		Simple = Editable,
+		SinglePic = Editable,
+		Tool = Editable
 	}
 }

@@ -18,7 +18,6 @@ namespace TelbeLia.Objects
 		AlbumCover,
 		BackSide,
 		Body,
-		BorderFull,
 		BoundCover,
 		CoverBack,
 		CoverBackWithExternalImage,
@@ -64,6 +63,8 @@ namespace TelbeLia.Objects
 		SoftCover,
 		SoftCoverWrap,
 		SplineAlignment,
-		Spread
+		Spread,
+		/// <summary>The menu's spelling of a middle page, the one page type that is duplicated.</summary>
+		BorderFull = MiddlePage
 	}
 }
