@@ -66,7 +66,8 @@ namespace AlbumMaker.Tests
 		}
 
 		/// <summary>
-		/// Runs job while each modal dialog it shows is closed with result; returns their number.
+		/// Runs job while each modal dialog it shows is filled in by fill (when given) and closed
+		/// with result; returns how many were shown.
 		/// </summary>
 		private static int Answering(DialogResult result, Action<Form> fill, Action job)
 		{
@@ -113,12 +114,13 @@ namespace AlbumMaker.Tests
 			Menu("miDesignTextAdd").PerformClick();
 			Assert.Equal(MouseEventsUtils.DragType.AddElement, m_form.MouseUtils.m_dragType);
 			PointAtPage();
-			Assert.Equal(1, Answering(DialogResult.OK, form => form.Controls.Find("txtText", true).Concat(AllTextBoxes(form)).First().Text = "Hello", m_form.MouseUtils.ExitTextDragMode));
+			Assert.Equal(1, Answering(DialogResult.OK, form => AllTextBoxes(form).First().Text = "Hello", m_form.MouseUtils.ExitTextDragMode));
 			RTFTextInstance text = Assert.IsType<RTFTextInstance>(m_data.PageTemplate1.Elements[elements]);
 			Assert.Contains("Hello", text.Text);
 			Assert.Same(text, m_form.MouseUtils.SelectedElement);
 		}
 
+		/// <summary>The text boxes on parent and inside its controls.</summary>
 		private static IEnumerable<Control> AllTextBoxes(Control parent)
 		{
 			foreach (Control control in parent.Controls)
