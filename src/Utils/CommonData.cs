@@ -112,13 +112,10 @@ namespace AlbumMaker.Utils
 
 			if (ok && m_labUser)
 			{
-				// A lab start needs a hasp that initializes, passes Check and has the module;
-				// anything else shows why and stops startup.
-				if (!(ok = m_hasp.Initialize()))
-				{
-					MessageBox.Show ("Your Hasp is not valid.\r\nNo Hasp was found.", Path.GetFileName(Application.ExecutablePath), MessageBoxButtons.OK, MessageBoxIcon.Error);
-				}
-				else
+				// If the hasp cannot be initialized at all, ok stays true and startup goes on
+				// without the licence check. Only a key that initializes but then fails Check or
+				// lacks the module stops startup.
+				if (m_hasp.Initialize())
 				{
 					string errorMsg = string.Empty;
 					if (ok = m_hasp.Check())
