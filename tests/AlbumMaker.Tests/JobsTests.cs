@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AlbumMaker.Dialogs;
@@ -249,34 +250,63 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>
+		/// Clicks MainForm's menu item of handler, typing path into the file dialog it shows and
+		/// pressing its Save or Open button as a user does. Returns the other modal forms shown,
+		/// which are closed.
+		/// </summary>
+		private List<string> ClickWithFile(string handler, string path)
+		{
+			List<string> shown = new List<string>();
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+					{
+						ComboBox name = form.Controls.OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+						if (name != null && form.AcceptButton != null)
+						{
+							name.Text = path;
+							form.AcceptButton.PerformClick();
+						}
+						else
+						{
+							shown.Add(form.GetType().Name);
+							form.Close();
+						}
+					}
+				};
+				timer.Start();
+				typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_program.MainForm, new object[] { null, EventArgs.Empty });
+			}
+			return shown;
+		}
+
 		[Fact]
 		public void BackupRestoresTheAlbumAsItWasBackedUp()
 		{
+			string number;
+			string pictures;
 			using (m_program.NoModalBox())
 			{
-				string number = MakeAndOpenAlbum(2, 2, 3);
-				string backup = Path.Combine(m_program.Temp, number + ".obf");
-				string albumFolder = Path.Combine(m_data.LocalConfig.BaseFolder, number);
-				string pictures = PagePictures();
-				// Order > Backup: the album saved, its folder zipped with the lab's name as password.
-				SaveAlbum();
-				new ZipCreator().CreateZip(backup, albumFolder, m_data.PhotoLab.Company, true, ApplicationTexts.Global.Text(10279), ApplicationTexts.Global.RightToLeft);
-				m_program.MainForm.CloseDisplayedItem();
-				Directory.Delete(albumFolder, true);
-
-				// Order > Restore: unzipped with the lab's name, the order folder copied back, opened.
-				string unzipped = Path.Combine(m_program.Temp, Path.GetRandomFileName());
-				Directory.CreateDirectory(unzipped);
-				Assert.True(new ZipCreator().UnZip(backup, m_data.PhotoLab.Company, unzipped, true, true, ApplicationTexts.Global.Text(10128), ApplicationTexts.Global.RightToLeft));
-				string order = Path.GetFileNameWithoutExtension(Assert.Single(Directory.GetFiles(unzipped, "*.aorder")));
-				Assert.Equal(number, order);
-				Assert.True(FileSupport.CopyDirectory(unzipped, albumFolder, true, true, null));
-				FileAlbumOrder fileAlbumOrder = new FileAlbumOrder();
-				Assert.True(fileAlbumOrder.ReadAlbumOrder(m_data.LocalConfig.BaseFolder, order, m_data.ConfigData.AlbumFolder));
-				OpenAlbum(fileAlbumOrder.AlbumOrder);
-				Assert.Equal(3, m_data.Files.Count);
-				Assert.Equal(pictures, PagePictures());
+				number = MakeAndOpenAlbum(2, 2, 3);
+				pictures = PagePictures();
 			}
+			string backup = Path.Combine(m_program.Temp, number + ".obf");
+			string albumFolder = Path.Combine(m_data.LocalConfig.BaseFolder, number);
+			// Order > Backup: the album saved and its folder zipped into the file chosen.
+			Assert.Empty(ClickWithFile("miBackupOrder_Click", backup));
+			Assert.True(File.Exists(backup));
+			m_program.MainForm.CloseDisplayedItem();
+			Directory.Delete(albumFolder, true);
+
+			// Order > Restore: the chosen backup unzipped into the base folder and opened.
+			Assert.Empty(ClickWithFile("miRestoreOrder_Click", backup));
+			Assert.Equal(DisplayTypes.Album, m_data.DisplayType);
+			Assert.Equal(number, m_data.AlbumOrderData.OrderData.Number);
+			Assert.Equal(3, m_data.Files.Count);
+			Assert.Equal(pictures, PagePictures());
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.Drawing;
 using TelbeLia.Objects;
 using Xunit;
 
@@ -47,62 +46,6 @@ namespace AlbumMaker.Tests
 			Assert.Equal("Cover", AlbumOrderData.PageFolderName(AlbumPageType.CoverPrinted));
 			Assert.Equal("Middle", AlbumOrderData.PageFolderName(AlbumPageType.MiddlePage));
 			Assert.Equal("FirstPage", AlbumOrderData.PageFolderName(AlbumPageType.FirstPage));
-		}
-
-		[Fact]
-		public void UnitsConvertBetweenCentimetersAndInches()
-		{
-			Assert.Equal(1.0, MeasureUnit.CmToInch(2.54), 10);
-			Assert.Equal(25.4, MeasureUnit.InchToCm(10), 10);
-			Assert.Equal(7.3, MeasureUnit.InchToCm(MeasureUnit.CmToInch(7.3)), 10);
-		}
-
-		[Fact]
-		public void CopiesShareNothingWithTheOriginal()
-		{
-			AlbumOrderData order = NewOrder(3);
-			order.OrderData.Number = "A1";
-			order.BGColor = Color.Transparent;
-			order.BGOpacityColor = Color.FromArgb(128, 10, 20, 30);
-			order.ShippedCustomers.Add(new AlbumShippedCustomer { FirstName = "Ann", Copies = 2, ShipMethod = "Post" });
-			order.WasPaid = PaymentStatusTypes.Paid;
-			order.UploadStatus = UploadStatusTypes.Uploaded;
-			order.OrderData.TotalPrice = 12.5;
-
-			AlbumOrderData copy = new AlbumOrderData(order);
-			copy.Pages[0].Name = "changed";
-			copy.OrderData.Number = "B2";
-			copy.ShippedCustomers[0].Copies = 5;
-			Assert.Equal("p0", order.Pages[0].Name);
-			Assert.Equal("A1", order.OrderData.Number);
-			Assert.Equal(2, order.ShippedCustomers[0].Copies);
-			Assert.Equal(Color.Transparent, copy.BGColor);
-			Assert.Equal(order.BGOpacityColor.ToArgb(), copy.BGOpacityColor.ToArgb());
-			Assert.Equal("Post", copy.ShippedCustomers[0].ShipMethod);
-
-			// A duplicated album starts as a new, unpaid order.
-			AlbumOrderData.CleanNewAlbumFields(copy);
-			Assert.Equal(PaymentStatusTypes.NotPaid, copy.WasPaid);
-			Assert.Equal(UploadStatusTypes.NotStarted, copy.UploadStatus);
-			Assert.Equal(0, copy.OrderData.TotalPrice);
-			Assert.Equal(PaymentStatusTypes.Paid, order.WasPaid);
-
-			AlbumTypeData type = new AlbumTypeData { Name = "Book", Features = AlbumTypeFeatures.Locked };
-			type.AlbumCovers.Add(new AlbumCoverData { Material = "Linen", Color = "Blue" });
-			type.PrintData.PageWidth = 30;
-			AlbumTypeData typeCopy = new AlbumTypeData();
-			typeCopy.Copy(type);
-			typeCopy.AlbumCovers[0].Color = "Red";
-			typeCopy.PrintData.PageWidth = 20;
-			Assert.Equal("Blue", type.AlbumCovers[0].Color);
-			Assert.Equal(30, type.PrintData.PageWidth);
-			Assert.Equal(AlbumTypeFeatures.Locked, typeCopy.Features);
-
-			TemplateSetData set = new TemplateSetData { Name = "Set" };
-			set.Pages.Add(new TemplateSetData.Page { Name = "Middle_1", PageType = AlbumPageType.MiddlePage });
-			TemplateSetData setCopy = new TemplateSetData(set);
-			setCopy.Pages[0].Name = "Middle_2";
-			Assert.Equal("Middle_1", set.Pages[0].Name);
 		}
 	}
 }

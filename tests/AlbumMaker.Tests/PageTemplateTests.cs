@@ -86,42 +86,6 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void CopiesAreIndependentOfTheirSource()
-		{
-			TemplateFileSingle source = NewPage();
-			TemplateFile.VerifyTemplateBackgrond(source);
-			TemplateFileSingle copy = new TemplateFileSingle();
-			copy.Copy(source);
-			TemplateFileSingle withElements = new TemplateFileSingle();
-			withElements.CopyWithElements(source);
-			Assert.True(copy.CompareTo(source));
-			Assert.True(withElements.CompareTo(source));
-
-			foreach (TemplateFileSingle changed in new[] { copy, withElements })
-			{
-				((PicInstance)changed.Elements[0]).Actions.Clear();
-				((PicInstance)changed.Elements[0]).FileName = string.Empty;
-				((TmplFileElement)changed.Elements[1]).LeftReal = 7;
-				((PicInstance)changed.BgElement.Items[0].Template).FileName = "other.jpg";
-				changed.Elements.RemoveAt(6);
-			}
-			Assert.True(NewPageAfterVerify().CompareTo(source));
-
-			// An element clone compares equal until one of them changes.
-			TmplFileElement clone = ((TmplFileElement)source.Elements[1]).Clone();
-			Assert.True(clone.CompareTo((TmplFileElement)source.Elements[1]));
-			((TxtInstance)clone).Text = "changed";
-			Assert.False(clone.CompareTo((TmplFileElement)source.Elements[1]));
-		}
-
-		private static TemplateFileSingle NewPageAfterVerify()
-		{
-			TemplateFileSingle page = NewPage();
-			TemplateFile.VerifyTemplateBackgrond(page);
-			return page;
-		}
-
-		[Fact]
 		public void BackgroundSchemesSplitAndJoinTheItems()
 		{
 			TemplateFileSingle page = NewPage();

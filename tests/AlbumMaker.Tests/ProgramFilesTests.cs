@@ -105,6 +105,9 @@ namespace AlbumMaker.Tests
 				order.Pages.Add(page);
 			}
 			order.MiddlePageCount = -1;
+			order.WasPaid = PaymentStatusTypes.Paid;
+			order.UploadStatus = UploadStatusTypes.Uploaded;
+			order.OrderData.TotalPrice = 12.5;
 			Assert.True(written.WriteAlbumOrder(baseFolder));
 			Assert.True(File.Exists(Path.Combine(baseFolder, "A1B2C", "A1B2C.aorder")));
 
@@ -114,6 +117,12 @@ namespace AlbumMaker.Tests
 			order.MiddlePageCount = read.AlbumOrder.MiddlePageCount;
 			Assert.Equal(Xml(order), Xml(read.AlbumOrder));
 			Assert.Equal(order.BGColor.ToArgb(), read.AlbumOrder.BGColor.ToArgb());
+			// A duplicate (AlbumMakerIO.DuplicateCurrentAlbum) is read from the copied file and
+			// starts as a new, unpaid order.
+			AlbumOrderData.CleanNewAlbumFields(read.AlbumOrder);
+			Assert.Equal(PaymentStatusTypes.NotPaid, read.AlbumOrder.WasPaid);
+			Assert.Equal(UploadStatusTypes.NotStarted, read.AlbumOrder.UploadStatus);
+			Assert.Equal(0, read.AlbumOrder.OrderData.TotalPrice);
 
 			// Without its album type the count stays as the file has it.
 			Assert.True(read.ReadAlbumOrder(baseFolder, "A1B2C", NewFolder()));
@@ -196,12 +205,14 @@ namespace AlbumMaker.Tests
 		{
 			TemplateFileSingle template = new TemplateFileSingle();
 			template.SizeX = 10;
+			template.Elements.Add(new PicInstance { FileName = "a.jpg" });
 			PageData page = new PageData(template);
 			Assert.False(page.CanUndo());
 			Assert.False(page.Undo());
 
 			page.AddUndo();
 			page.TemplateFileSingle.SizeX = 20;
+			((PicInstance)page.TemplateFileSingle.Elements[0]).FileName = "b.jpg";
 			page.AddUndo();
 			page.TemplateFileSingle.SizeX = 30;
 
@@ -209,6 +220,8 @@ namespace AlbumMaker.Tests
 			Assert.Equal(20, page.TemplateFileSingle.SizeX);
 			Assert.True(page.Undo());
 			Assert.Equal(10, page.TemplateFileSingle.SizeX);
+			// The recorded page has elements of its own: one changed after it comes back as it was.
+			Assert.Equal("a.jpg", ((PicInstance)page.TemplateFileSingle.Elements[0]).FileName);
 			Assert.False(page.CanUndo());
 			Assert.True(page.CanRedo());
 

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -43,24 +44,26 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void LabStartStopsAtTheLicenceCheckWithoutADongle()
+		public void LabStartEndsAtTheLicenceCheckWithoutADongle()
 		{
-			// The start shows why it stops in a message box: a timer on this thread closes it.
-			using (Timer closer = new Timer { Interval = 200 })
+			// The built program, in a copy of its folder, started as the lab starts it. With no
+			// dongle MainForm.Init's licence check (GeneralUtils.InitHaspData) ends the process
+			// with -1 before the main form shows; a program still running is killed and fails.
+			string folder = NewFolder();
+			Assert.True(TelbeLia.Utilities.FileSupport.CopyDirectory(AppDomain.CurrentDomain.BaseDirectory, folder, true, true, null));
+			ProcessStartInfo start = new ProcessStartInfo("mono", "AlbumMaker.exe /lab") { WorkingDirectory = folder, UseShellExecute = false };
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process lab = Process.Start(start))
 			{
-				closer.Tick += delegate
+				bool ended = lab.WaitForExit(60000);
+				if (!ended)
 				{
-					foreach (Form form in Application.OpenForms)
-					{
-						form.Close();
-						break;
-					}
-				};
-				closer.Start();
-				AlbumMaker.Utils.CommonData commonData = new AlbumMaker.Utils.CommonData(true);
-				Assert.False(commonData.Initialized);
-				Assert.Null(commonData.DataBase.Handle);
+					lab.Kill();
+				}
+				Assert.True(ended);
+				Assert.Equal(255, lab.ExitCode);
 			}
+			Directory.Delete(folder, true);
 		}
 
 		[Fact]

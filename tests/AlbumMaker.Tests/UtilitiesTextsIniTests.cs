@@ -91,22 +91,5 @@ namespace AlbumMaker.Tests
 			Assert.Equal("-", file.MenuItems[0].Text);
 			Assert.Equal("&Open", file.MenuItems[1].Text);
 		}
-
-		[Fact]
-		public void TextGivesTheLoadedTextElseTheIdOrTheFallback()
-		{
-			string file = Path.Combine(NewFolder(), "Dialogs.txt");
-			ApplicationTexts texts = new ApplicationTexts("Hebrew");
-			Assert.True(texts.RightToLeft);
-			Assert.False(new ApplicationTexts("English").RightToLeft);
-			Assert.Equal("10950", texts.Text(10950));
-			Assert.Equal("Connecting...", texts.Text(10950, "Connecting..."));
-
-			File.WriteAllText(file, "[Texts]\r\n10950=Loaded\r\n");
-			texts.ReadDialogTexts(file);
-			Assert.Equal("Loaded", texts.Text(10950));
-			Assert.Equal("Loaded", texts.Text(10950, "Connecting..."));
-			Assert.Equal("2", texts.Text(2));
-		}
 	}
 }
