@@ -12,7 +12,6 @@ using AlbumMaker.Dialogs;
 using AlbumMaker.Utils;
 using TelbeLia.Files;
 using TelbeLia.Objects;
-using TelbeLia.Utilities;
 using Xunit;
 
 namespace AlbumMaker.Tests
