@@ -242,6 +242,7 @@ namespace AlbumMaker.Dialogs
         _orderType = AlbumOrderLoader.OrderType.OLDStandard;
         _orderPath = string.Empty;
         _orderRoot = folder;
+        buildView = true;
       }
 
       if (buildView)

@@ -1,6 +1,6 @@
 // Stand-in for the print engine (TelbeLia.Utilities.JobsList), an external program that prints the
 // lab's jobs and shows their list. The print engine is not here: no job is printed and no window
-// is shown.
+// is shown; each job handed to it is written to the trace.
 namespace TelbeLia.Utilities
 {
 	/// <summary>
@@ -9,10 +9,12 @@ namespace TelbeLia.Utilities
 	public class JobsList
 	{
 		/// <summary>
-		/// Runs the print job. The print engine is not here, so nothing is printed.
+		/// Runs the print job. The print engine is not here, so nothing is printed: the job's id
+		/// is written to the trace.
 		/// </summary>
 		public static void RunJob(long jobId, bool show)
 		{
+			System.Diagnostics.Trace.WriteLine("JobsList.RunJob " + jobId);
 		}
 
 		/// <summary>

@@ -308,7 +308,14 @@ namespace TelbeLia.Utilities
 			}
 			JobData job = new JobData();
 			job.Copies = (int)m_albumOrderData.OrderData.Copies;
-			return new DBJob(m_connection).NewJob(orderId, job, DBJob.OldJobTypes.Album);
+			DBJob dbJob = new DBJob(m_connection);
+			if (!dbJob.NewJob(orderId, job, DBJob.OldJobTypes.Album))
+			{
+				return false;
+			}
+			// Made from no other job, the album's print job is its own parent: the job Print Album runs.
+			job.ParentId = job.ID;
+			return dbJob.UpdateJob(job);
 		}
 
 		/// <summary>
@@ -637,12 +644,6 @@ namespace TelbeLia.Utilities
 					Directory.CreateDirectory(orderFolder);
 					string stage = Path.Combine(stageBase, orderNumber);
 					StageOrder(albumFolder, images, paymentFilePath, stage, jpegQuality, false);
-					FileAlbumOrder file = new FileAlbumOrder();
-					file.AlbumOrder = albumOrderData;
-					if (!file.WriteAlbumOrder(stageBase))
-					{
-						return false;
-					}
 					new ZipCreator().CreateZip(Path.Combine(orderFolder, orderNumber + ".zip"), stage, zipPassword, false, null, false);
 					StagePictures(Path.Combine(albumFolder, FileAlbumOrder.PICTURES_FOLDER), images, Path.Combine(orderFolder, FileAlbumOrder.PICTURES_FOLDER), jpegQuality);
 					WriteCrcList(orderFolder);
