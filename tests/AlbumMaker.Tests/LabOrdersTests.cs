@@ -26,12 +26,20 @@ namespace AlbumMaker.Tests
 		private readonly JobsFixture m_program;
 		private readonly CommonData m_data;
 		private readonly string m_submitFolder;
+		private const string Password = "lab-secret";
 
 		public LabOrdersTests(JobsFixture program)
 		{
 			m_program = program;
 			m_data = program.CommonData;
 			m_submitFolder = Path.Combine(program.Temp, Path.GetRandomFileName());
+		}
+
+		private void SetSubmitFolder(string folder)
+		{
+			string settings = Path.Combine(m_program.Temp, "submit.ini");
+			File.WriteAllText(settings, "[GENERAL]\nBASE_SUBMIT_FOLDER=" + folder + "\n");
+			Assert.True(m_data.LocalConfig.ReadFromFile(settings));
 		}
 
 		/// <summary>
@@ -42,24 +50,31 @@ namespace AlbumMaker.Tests
 		private string Order(int copies, bool internet)
 		{
 			string number = new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
-			string settings = Path.Combine(m_program.Temp, "submit.ini");
-			File.WriteAllText(settings, "[GENERAL]\nBASE_SUBMIT_FOLDER=" + m_submitFolder + "\n");
-			m_data.LocalConfig.ReadFromFile(settings);
-			m_data.ConfigData.ZipPassword = "lab-secret";
-			using (SubmitDlg dialog = new SubmitDlg(m_data))
+			// The submit folder of the local settings, the zip password of the lab's profile.
+			string submitFolder = m_data.LocalConfig.BaseSubmitFolder, password = m_data.ConfigData.ZipPassword;
+			SetSubmitFolder(m_submitFolder);
+			m_data.ConfigData.ZipPassword = Password;
+			try
 			{
-				dialog.Show();
-				((NumericUpDown)dialog.Controls.Find("numCopies", true)[0]).Value = copies;
-				((RadioButton)dialog.Controls.Find(internet ? "radInternetOrder" : "radCDOrder", true)[0]).Checked = true;
-				MethodInfo createPaymentFile = typeof(SubmitDlg).GetMethod("CreatePaymentFile", BindingFlags.NonPublic | BindingFlags.Instance);
-				object[] paymentArgs = { null };
-				Assert.True((bool)createPaymentFile.Invoke(dialog, paymentArgs));
-				Assert.Contains("COPIES=" + copies, File.ReadAllText((string)paymentArgs[0]));
-				// Without the FTP uploader the internet order is made but not handed on.
-				object[] submitArgs = { internet, paymentArgs[0], null, null };
-				typeof(SubmitDlg).GetMethod("SubmitOrder", BindingFlags.NonPublic | BindingFlags.Instance, null,
-					new[] { typeof(bool), typeof(string), typeof(string).MakeByRefType(), typeof(string).MakeByRefType() }, null).Invoke(dialog, submitArgs);
-				Assert.StartsWith(Path.Combine(m_submitFolder, number), (string)submitArgs[2]);
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					dialog.Show();
+					((NumericUpDown)dialog.Controls.Find("numCopies", true)[0]).Value = copies;
+					((RadioButton)dialog.Controls.Find(internet ? "radInternetOrder" : "radCDOrder", true)[0]).Checked = true;
+					object[] paymentArgs = { null };
+					Assert.True((bool)typeof(SubmitDlg).GetMethod("CreatePaymentFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, paymentArgs));
+					Assert.Contains("COPIES=" + copies, File.ReadAllText((string)paymentArgs[0]));
+					// Without the FTP uploader the internet order is made but not handed on.
+					object[] submitArgs = { internet, paymentArgs[0], null, null };
+					typeof(SubmitDlg).GetMethod("SubmitOrder", BindingFlags.NonPublic | BindingFlags.Instance, null,
+						new[] { typeof(bool), typeof(string), typeof(string).MakeByRefType(), typeof(string).MakeByRefType() }, null).Invoke(dialog, submitArgs);
+					Assert.StartsWith(Path.Combine(m_submitFolder, number), (string)submitArgs[2]);
+				}
+			}
+			finally
+			{
+				SetSubmitFolder(submitFolder);
+				m_data.ConfigData.ZipPassword = password;
 			}
 			m_program.MainForm.CloseDisplayedItem();
 			return number;
@@ -68,8 +83,8 @@ namespace AlbumMaker.Tests
 		/// <summary>
 		/// The lab program behind the licence check: CommonData(true) stops at it (its message box
 		/// closed); the start's steps after it are done on a new database holding the lab's
-		/// configuration (that of the profile the customer's program has), with an albums folder
-		/// of its own, and the main form is initialized.
+		/// configuration (that of the profile the customer's program has, with its zip password),
+		/// with an albums folder of its own, and the main form is initialized.
 		/// </summary>
 		private MainForm StartLab()
 		{
@@ -95,6 +110,7 @@ namespace AlbumMaker.Tests
 			Assert.True(lab.DataBase.Open());
 			Assert.True(new DBCommonConfig(lab.DataBase.Handle).SaveConfig(m_data.ConfigData));
 			Assert.True(new DBCommonConfig(lab.DataBase.Handle).ReadConfig(lab.ConfigData));
+			lab.ConfigData.ZipPassword = Password;
 			lab.LocalConfig.BaseFolder = lab.ConfigData.AlbumBaseFolder = Path.Combine(m_program.Temp, Path.GetRandomFileName());
 			Directory.CreateDirectory(lab.LocalConfig.BaseFolder);
 			MainForm labForm = new MainForm(lab);
@@ -187,7 +203,7 @@ namespace AlbumMaker.Tests
 				CommonData lab = labForm.CommonData;
 				lab.ConfigData.ZipPassword = "another";
 				Assert.False(Load(labForm, number));
-				lab.ConfigData.ZipPassword = m_data.ConfigData.ZipPassword;
+				lab.ConfigData.ZipPassword = Password;
 				byte[] bytes = File.ReadAllBytes(zip);
 				Array.Resize(ref bytes, bytes.Length / 2);
 				File.WriteAllBytes(zip, bytes);

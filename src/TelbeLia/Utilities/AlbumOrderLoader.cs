@@ -624,8 +624,8 @@ namespace TelbeLia.Utilities
 		public static class FtpOrderUtil
 		{
 			/// <summary>
-			/// Makes the FTP order folder of albumOrderData (its album in albumFolder) in
-			/// saveFolder; orderPath gets its path. images are the album's pictures with the
+			/// Makes the FTP order folder of albumOrderData (its album in albumFolder, with the
+			/// order file that the order dialog wrote there) in saveFolder; orderPath gets its path. images are the album's pictures with the
 			/// longest side each is reduced to (0: kept as it is), saved at jpegQuality. False
 			/// when it can't be made.
 			/// </summary>
