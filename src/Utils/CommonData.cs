@@ -469,6 +469,10 @@ namespace AlbumMaker.Utils
 				{
 					Directory.CreateDirectory(m_config.TempFolder);
 				}
+				if (!Directory.Exists(m_config.VersionsFolder))
+				{
+					Directory.CreateDirectory(m_config.VersionsFolder);
+				}
 			}
 			catch
 			{
