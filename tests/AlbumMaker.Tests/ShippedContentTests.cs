@@ -1,0 +1,182 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlbumMaker.Config;
+using AlbumMaker.Dialogs;
+using AlbumMaker.Utils;
+using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.Utilities;
+using Xunit;
+
+namespace AlbumMaker.Tests
+{
+	/// <summary>
+	/// The jobs that rest on a file that src/Content ships: the customer's on the program the
+	/// fixture started, the lab's behind the licence check.
+	/// </summary>
+	[Collection("Jobs")]
+	public class ShippedContentTests
+	{
+		private readonly JobsFixture m_program;
+		private readonly CommonData m_data;
+
+		public ShippedContentTests(JobsFixture program)
+		{
+			m_program = program;
+			m_data = program.CommonData;
+		}
+
+		/// <summary>
+		/// The lab's common data as its start leaves it: CommonData(true) stops at the licence
+		/// check, then the folders are those of the default configuration in the program folder
+		/// and the resources folder is the shipped skin's.
+		/// </summary>
+		private sealed class LabData : CommonData
+		{
+			public LabData(string programFolder) : base(true)
+			{
+				m_config = CommonConfigData.GetDefCommonConfig();
+				m_config.RelativeToAbsoluteFolders(programFolder);
+				m_bgHiresFolder = m_config.BackgroundFolder;
+				SkinConfig skin = new SkinConfig();
+				Assert.True(skin.Load(Path.Combine(m_config.SkinsFolder, "Default", ConfigurationConfig.CONFIG_FILE_NAME)));
+				m_resourcesFolder = skin.ResourcesFolder;
+			}
+		}
+
+		/// <summary>A lab's data; the licence check's message box is closed.</summary>
+		private LabData StartLab()
+		{
+			using (Timer closer = new Timer { Interval = 200 })
+			{
+				closer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+					{
+						form.Close();
+					}
+				};
+				closer.Start();
+				return new LabData(m_program.Output);
+			}
+		}
+
+		[Fact]
+		public void ToolboxListsOfferTheShippedItemsAndApplyThemToTheSelectedPicture()
+		{
+			using (m_program.NoModalBox())
+			{
+				MainForm form = m_program.MainForm;
+				new JobsTests(m_program).MakeAndOpenAlbum(1, 1, 1);
+				// The end of MainForm.OnLoad.
+				Assert.True(form.m_toolBoxUtil.InitTools());
+				// The white border comes first after "no frame", whatever the folders' order.
+				Assert.Equal(ApplicationTexts.Global.Text(484), form.listViewFrames.GetLabelAt(1));
+				Assert.Equal("Plain", form.listViewFrames.GetLabelAt(2));
+				Assert.Equal("Plain.png", form.listViewMasks.GetLabelAt(1));
+				Assert.Equal("Plain", form.listViewEffects.GetLabelAt(1));
+				Assert.Equal("Plain.png", form.listViewClipart.GetLabelAt(0));
+				Assert.Equal("Plain.jpg", form.listViewBG.GetLabelAt(0));
+
+				// A double click on an item applies it to the selected picture.
+				form.MouseUtils.SelectAllElements(true);
+				form.listViewFrames.SetImageSelected(2, true);
+				form.listViewFrames_DoubleClick(null, EventArgs.Empty);
+				form.listViewMasks.SetImageSelected(1, true);
+				form.listViewMasks_DoubleClick(null, EventArgs.Empty);
+				form.listViewEffects.SetImageSelected(1, true);
+				form.listViewEffects_DoubleClick(null, EventArgs.Empty);
+				PicInstance picture = m_data.PageTemplate1.Elements.OfType<PicInstance>().Single();
+				Assert.Equal("Plain", picture.FrameName);
+				Assert.Equal("Plain.png", picture.Mask);
+				Assert.Equal("Plain", picture.Effect);
+			}
+		}
+
+		[Fact]
+		public void RefusedPictureShowsTheShippedPlaceholder()
+		{
+			string picture = Path.Combine(m_program.Temp, "._photo.jpg");
+			File.WriteAllText(picture, "resource fork");
+			Assert.Equal(PictureFileData.PictureFileState.MacFile, PictureFileData.CheckPictureFileState(picture));
+			// SelectImagesCtrl takes the thumbnails from the customer's resources folder, the program folder.
+			string saved = PictureFileData.ResourcesFolder;
+			PictureFileData.ResourcesFolder = m_program.Output;
+			try
+			{
+				foreach (string thumbnail in new[] { PictureFileData.MacFileThumbnail, PictureFileData.HugeFileThumbnail,
+					PictureFileData.IncorrectFileThumbnail, PictureFileData.IncorrectNameThumbnail })
+				{
+					Assert.NotNull(ImageUtil.SafeOpenBitmap(thumbnail));
+				}
+			}
+			finally
+			{
+				PictureFileData.ResourcesFolder = saved;
+			}
+		}
+
+		[Fact]
+		public void HelpAndAboutOpenFromTheShippedFiles()
+		{
+			// Help > Show help opens this file of the language folder.
+			Assert.True(File.Exists(m_data.GetHelpFileFullPath("AlbumMakerHelp.htm")));
+
+			// Help > About is offered when the skin names its picture (MainForm's constructor).
+			string saved = AlbumMakerRuntimeEnvironment.CustomUIFileName;
+			AlbumMakerRuntimeEnvironment.CustomUIFileName = Path.Combine(m_program.Output, "UIConfig.dat");
+			try
+			{
+				using (AboutDlg dialog = new AboutDlg(AlbumMakerRuntimeEnvironment.GetElementImage("MainScreen.AboutImage")))
+				{
+					dialog.Show();
+					Assert.NotNull(((PictureBox)dialog.Controls.Find("picAbout", true).Single()).Image);
+				}
+			}
+			finally
+			{
+				AlbumMakerRuntimeEnvironment.CustomUIFileName = saved;
+			}
+		}
+
+		[Fact]
+		public void LabShipmentMethodsAreSavedAndReadBack()
+		{
+			LabData lab = StartLab();
+			// MainForm.OnShipment's file.
+			string methodFile = Path.Combine(lab.ConfigData.CommonConfigFolder, "ShipmentMethodFile.ini");
+			string shipped = File.Exists(methodFile) ? File.ReadAllText(methodFile) : null;
+			try
+			{
+				Assert.Empty(ShipmentMethodFile.ReadShipmentMethods(methodFile));
+				Assert.True(ShipmentMethodFile.SaveShipmentMethods(methodFile, new List<string> { "Post", "Courier" }));
+				Assert.Equal(new[] { "Post", "Courier" }, ShipmentMethodFile.ReadShipmentMethods(methodFile));
+			}
+			finally
+			{
+				if (shipped != null)
+				{
+					File.WriteAllText(methodFile, shipped);
+				}
+			}
+		}
+
+		[Fact]
+		public void LabNewAlbumTypeOpensWithTheSkinsAlbumPicture()
+		{
+			LabData lab = StartLab();
+			using (m_program.NoModalBox())
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, new AlbumTypeData(), true, new ArrayList()))
+			{
+				dialog.Show();
+				PictureBox albumImage = (PictureBox)typeof(DefineAlbumTypeDLG).GetField("albumImageCtl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+				Assert.NotNull(albumImage.Image);
+			}
+		}
+	}
+}
