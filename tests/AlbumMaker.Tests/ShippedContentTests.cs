@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AlbumMaker.Config;
 using AlbumMaker.Dialogs;
 using AlbumMaker.Utils;
+using TelbeLia.Database;
 using TelbeLia.Files;
 using TelbeLia.Objects;
 using TelbeLia.Utilities;
@@ -33,19 +34,22 @@ namespace AlbumMaker.Tests
 
 		/// <summary>
 		/// The lab's common data as its start leaves it: CommonData(true) stops at the licence
-		/// check, then the folders are those of the default configuration in the program folder
-		/// and the resources folder is the shipped skin's.
+		/// check, then a new database, the folders of the default configuration in the program
+		/// folder (made as the start makes them) and the shipped skin's resources folder.
 		/// </summary>
 		private sealed class LabData : CommonData
 		{
-			public LabData(string programFolder) : base(true)
+			public LabData(string programFolder, string database) : base(true)
 			{
+				m_dataBase = new DBDatabase { ConnectionString = "Driver=SQLite3;Database=" + database };
+				Assert.True(m_dataBase.Open());
 				m_config = CommonConfigData.GetDefCommonConfig();
 				m_config.RelativeToAbsoluteFolders(programFolder);
 				m_bgHiresFolder = m_config.BackgroundFolder;
 				SkinConfig skin = new SkinConfig();
 				Assert.True(skin.Load(Path.Combine(m_config.SkinsFolder, "Default", ConfigurationConfig.CONFIG_FILE_NAME)));
 				m_resourcesFolder = skin.ResourcesFolder;
+				CreateFolders();
 			}
 		}
 
@@ -62,7 +66,7 @@ namespace AlbumMaker.Tests
 					}
 				};
 				closer.Start();
-				return new LabData(m_program.Output);
+				return new LabData(m_program.Output, Path.Combine(m_program.Temp, Path.GetRandomFileName() + ".db"));
 			}
 		}
 
@@ -167,16 +171,49 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void LabNewAlbumTypeOpensWithTheSkinsAlbumPicture()
+		public void LabConfigurationMenuBuildsItsSubmenus()
 		{
 			LabData lab = StartLab();
 			using (m_program.NoModalBox())
-			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, new AlbumTypeData(), true, new ArrayList()))
+			using (MainForm form = new MainForm(lab))
+			{
+				typeof(MainForm).GetMethod("miConfiguration_Popup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				Func<string, string[]> items = name => ((MenuItem)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))
+					.MenuItems.Cast<MenuItem>().Select(item => item.Text).ToArray();
+				// The shipped skin and configuration, each with "-", create and delete; no customer version yet.
+				Assert.Equal(new[] { "Default", "-" }, items("miConfigSkins").Take(2));
+				Assert.Equal(new[] { "Default", "-" }, items("miConfigConfigs").Take(2));
+				Assert.Equal("-", items("miConfigCustomerVersions").First());
+			}
+		}
+
+		[Fact]
+		public void LabNewAlbumTypeOpensTakesANameAndIsSaved()
+		{
+			LabData lab = StartLab();
+			lab.ConfigData.AlbumFolder = Path.Combine(m_program.Temp, "LabAlbumTypes");
+			lab.ConfigData.TemplateSetFolder = Path.Combine(m_program.Temp, "LabTemplateSets");
+			Directory.CreateDirectory(lab.ConfigData.AlbumFolder);
+			Directory.CreateDirectory(lab.ConfigData.TemplateSetFolder);
+			// The page size as the print tab's size dialog sets it.
+			AlbumTypeData albumType = new AlbumTypeData();
+			albumType.Width = albumType.Height = albumType.PrintData.PageWidth = albumType.PrintData.PageHeight = 20;
+			using (m_program.NoModalBox())
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, albumType, true, new ArrayList()))
 			{
 				dialog.Show();
-				PictureBox albumImage = (PictureBox)typeof(DefineAlbumTypeDLG).GetField("albumImageCtl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-				Assert.NotNull(albumImage.Image);
+				Func<string, object> control = name => typeof(DefineAlbumTypeDLG).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+				Assert.NotNull(((PictureBox)control("albumImageCtl")).Image);
+				((Control)control("albumNameCtl")).Text = "Square";
+				((Control)control("maxNumPagesCtl")).Text = "40";
+				((Control)control("textBox1")).Text = "1";
+				((Control)control("textBox2")).Text = "1";
+				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}
+			// Read again as the album types dialog does after OK.
+			Assert.True(new AlbumTypeUtils(lab).ReadPhysicalAlbumsData());
+			Assert.Equal("Square", ((TemplateFileAlbumType)Assert.Single(lab.PhysAlbums.ToArray())).AlbumTypeData.Name);
 		}
 	}
 }
