@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using AlbumMaker.Dialogs;
 using AlbumMaker.Utils;
-using TelbeLia.Objects;
 using TelbeLia.Utilities;
 using Xunit;
 
