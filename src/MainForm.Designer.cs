@@ -2347,6 +2347,7 @@ namespace AlbumMaker
 			this.picDisplayedPage1.Size = new System.Drawing.Size(582, 403);
 			this.picDisplayedPage1.TabIndex = 0;
 			this.picDisplayedPage1.TabStop = false;
+			this.picDisplayedPage1.Visible = false;
 			this.picDisplayedPage1.DoubleClick += new System.EventHandler(this.picDisplayedPage_DoubleClick);
 			this.picDisplayedPage1.Paint += new System.Windows.Forms.PaintEventHandler(this.picDisplayedPage_Paint);
 			this.picDisplayedPage1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.picDisplayedPage_MouseDown);
