@@ -858,7 +858,10 @@ namespace AlbumMaker
 		private ListViewItem AddAlbPicThumbnailItem(AlbumPicFileData albPicFileData, string itemKey, string imageKey)
 		{
 			ListViewItem item = null;
-			(item = ltvAlbPicThumbnails.Items.Add(imageKey, GetAlbPicThumbnailItemText(albPicFileData), imageKey)).Tag = albPicFileData;
+			// The item carries its picture before it is added: the list sorts on Add, by the pictures.
+			(item = new ListViewItem(GetAlbPicThumbnailItemText(albPicFileData), imageKey)).Tag = albPicFileData;
+			item.Name = imageKey;
+			ltvAlbPicThumbnails.Items.Add(item);
 			return item;
 		}
 
