@@ -223,8 +223,12 @@ namespace TelbeLia.Utilities
 				}
 				else
 				{
-					DrawText(graphics, string.IsNullOrEmpty(text.SimpleText) ? RtfToPlainText(text.Text) : text.SimpleText,
-						new Font("Arial", 12), Color.Black, text.Opacity, bounds, scale, new StringFormat());
+					Color color;
+					using (Font font = RtfFont(text.Text, out color))
+					{
+						DrawText(graphics, string.IsNullOrEmpty(text.SimpleText) ? RtfToPlainText(text.Text) : text.SimpleText,
+							font, color, text.Opacity, bounds, scale, new StringFormat());
+					}
 				}
 			}
 			else if (element is HtmlTextInstance)
@@ -384,6 +388,29 @@ namespace TelbeLia.Utilities
 		private static int Clamp(int opacity)
 		{
 			return Math.Max(0, Math.Min(100, opacity));
+		}
+
+		/// <summary>
+		/// The font and colour an RTF text starts in, from the control words before its first
+		/// text: \f (in the font table; else \deff), \fs (half points; 12 points without one),
+		/// \b, \i and \cf (in the colour table; its first colour without one, black if "auto").
+		/// </summary>
+		internal static Font RtfFont(string rtf, out Color color)
+		{
+			rtf = rtf ?? string.Empty;
+			string start = Regex.Match(Regex.Replace(rtf, @"\{\\(\*|fonttbl|colortbl|stylesheet|info)[^{}]*(\{[^{}]*\}[^{}]*)*\}", string.Empty),
+				@"^(\s|[{}]|\\[a-zA-Z]+-?\d* ?)*").Value;
+			Match font = Regex.Match(start, @"\\f(\d+)");
+			font = Regex.Match(rtf, @"\{\\f" + (font.Success ? font.Groups[1].Value : Regex.Match(rtf, @"\\deff(\d+)").Groups[1].Value) + @"(?!\d)(\\[a-zA-Z]+-?\d*)* ?([^;{}\\]+);");
+			Match size = Regex.Match(start, @"\\fs(\d+)");
+			FontStyle style = (Regex.IsMatch(start, @"\\b(?![a-zA-Z0])") ? FontStyle.Bold : FontStyle.Regular)
+				| (Regex.IsMatch(start, @"\\i(?![a-zA-Z0])") ? FontStyle.Italic : FontStyle.Regular);
+			string[] colors = Regex.Match(rtf, @"\{\\colortbl([^{}]*)\}").Groups[1].Value.Split(';');
+			Match index = Regex.Match(start, @"\\cf(\d+)");
+			int entry = index.Success ? int.Parse(index.Groups[1].Value) : 0;
+			Match red = Regex.Match(entry < colors.Length - 1 ? colors[entry] : string.Empty, @"\\red(\d+)\\green(\d+)\\blue(\d+)");
+			color = red.Success ? Color.FromArgb(int.Parse(red.Groups[1].Value), int.Parse(red.Groups[2].Value), int.Parse(red.Groups[3].Value)) : Color.Black;
+			return new Font(font.Success ? font.Groups[2].Value.Trim() : "Arial", size.Success ? int.Parse(size.Groups[1].Value) / 2f : 12, style);
 		}
 
 		/// <summary>
