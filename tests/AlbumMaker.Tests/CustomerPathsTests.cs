@@ -45,7 +45,7 @@ namespace AlbumMaker.Tests
 			File.WriteAllText(firstStart, "[GENERAL]\r\nINSTALL_INITIALIZED=0\r\nASK_FOR_USER_NUMBER=1\r\n");
 			List<Exception> errors = new List<Exception>();
 			System.Threading.ThreadExceptionEventHandler onError = (sender, e) => errors.Add(e.Exception);
-			bool? wrongAccepted = null;
+			bool? wrongAccepted = null, pageShownWhileAsking = null;
 			Application.ThreadException += onError;
 			try
 			{
@@ -65,6 +65,10 @@ namespace AlbumMaker.Tests
 								open.Close();
 								continue;
 							}
+							// Mono paints the main form's visible controls during the dialog's loop,
+							// before Init has made what the page picture paints with.
+							pageShownWhileAsking = form.picDisplayedPage1.Visible;
+							form.picDisplayedPage1.Refresh();
 							TextBox code = (TextBox)dlg.Controls.Find("txtCode", true)[0];
 							Button ok = (Button)dlg.Controls.Find("btnOK", true)[0];
 							code.Text = "X99";
@@ -77,6 +81,7 @@ namespace AlbumMaker.Tests
 					form.Show();
 					Application.DoEvents();
 					Assert.Empty(errors);
+					Assert.False(pageShownWhileAsking);
 					Assert.False(wrongAccepted);
 					Assert.True(form.Visible);
 					Assert.Contains("NUMBER=C100", File.ReadAllText(userIni));
