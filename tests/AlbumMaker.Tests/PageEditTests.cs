@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlbumMaker.Utils;
 using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.Utilities;
 using Xunit;
 
 namespace AlbumMaker.Tests
@@ -167,31 +169,46 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void ClipartDroppedOnThePageIsAdded()
+		public void ClipartDroppedOnThePageIsAddedAndDrawn()
 		{
-			using (m_program.NoModalBox())
+			// A red clipart of a theme (a subfolder of the clipart folder).
+			string theme = Path.Combine(m_data.ConfigData.ClipartFolder, "Test"), clipart = Path.Combine(theme, "star.png");
+			Directory.CreateDirectory(theme);
+			try
 			{
-				// A clipart of the clipart folder (made there when none ships).
-				string clipart = Directory.GetFiles(m_data.ConfigData.ClipartFolder, "*.png", SearchOption.AllDirectories).FirstOrDefault();
-				if (clipart == null)
+				using (m_program.NoModalBox())
 				{
-					Directory.CreateDirectory(Path.Combine(m_data.ConfigData.ClipartFolder, "Test"));
-					clipart = Path.Combine(m_data.ConfigData.ClipartFolder, "Test", "star.png");
-					using (Bitmap bitmap = new Bitmap(20, 20, PixelFormat.Format32bppArgb))
+					using (Bitmap bitmap = new Bitmap(20, 20))
 					{
-						bitmap.SetPixel(10, 10, Color.Red);
+						using (Graphics graphics = Graphics.FromImage(bitmap))
+						{
+							graphics.Clear(Color.Red);
+						}
 						bitmap.Save(clipart, ImageFormat.Png);
 					}
+					OpenAlbum(1);
+					int elements = m_data.PageTemplate1.Elements.Count;
+					m_form.listViewClipart.AddImage(clipart, Path.GetFileName(clipart));
+					m_form.listViewClipart.SetImageSelected(m_form.listViewClipart.Count - 1, true);
+					m_form.MouseUtils.m_dragType = MouseEventsUtils.DragType.Clipart;
+					PointAtPage();
+					typeof(MouseEventsUtils).GetMethod("HandleDragImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_form.MouseUtils, null);
+					StampInstance stamp = Assert.IsType<StampInstance>(m_data.PageTemplate1.Elements[elements]);
+					Assert.Equal(Path.GetFileName(clipart), stamp.Path);
+					// The page as the program draws it, before it is saved.
+					SampleImageData page = new SampleImageData();
+					page.m_commonData = m_data.ConfigData;
+					page.m_pck = Path.Combine(m_program.Temp, "page.pck");
+					page.m_tmpl = m_data.PageTemplate1;
+					page.m_maxImageSize = new Size(300, 300);
+					Assert.True(TemplateMakerUtils.CreateAlbumPage(page));
+					Bitmap image = page.m_image;
+					Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).ToArgb() == Color.Red.ToArgb());
 				}
-				OpenAlbum(1);
-				int elements = m_data.PageTemplate1.Elements.Count;
-				m_form.listViewClipart.AddImage(clipart, Path.GetFileName(clipart));
-				m_form.listViewClipart.SetImageSelected(m_form.listViewClipart.Count - 1, true);
-				m_form.MouseUtils.m_dragType = MouseEventsUtils.DragType.Clipart;
-				PointAtPage();
-				typeof(MouseEventsUtils).GetMethod("HandleDragImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_form.MouseUtils, null);
-				StampInstance stamp = Assert.IsType<StampInstance>(m_data.PageTemplate1.Elements[elements]);
-				Assert.Equal(Path.GetFileName(clipart), stamp.Path);
+			}
+			finally
+			{
+				Directory.Delete(theme, true);
 			}
 		}
 

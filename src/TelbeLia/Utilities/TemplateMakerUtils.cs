@@ -458,7 +458,13 @@ namespace TelbeLia.Utilities
 
 			public string FindClipart(string name)
 			{
-				return Find(name, m_pageFolder, m_config == null ? null : m_config.ClipartFolder);
+				string path = Find(name, m_pageFolder, m_config == null ? null : m_config.ClipartFolder);
+				// A clipart of a theme lies in a subfolder of the clipart folder until the page is saved.
+				if (path == null && !string.IsNullOrEmpty(name) && m_config != null && Directory.Exists(m_config.ClipartFolder))
+				{
+					path = Directory.GetFiles(m_config.ClipartFolder, Path.GetFileName(NativePath(name)), SearchOption.AllDirectories).FirstOrDefault();
+				}
+				return path;
 			}
 
 			public string FindMask(string name)
