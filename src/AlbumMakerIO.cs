@@ -1872,6 +1872,7 @@ namespace AlbumMaker
             AlbumOrderLoader albumOrderLoader = new AlbumOrderLoader(m_commonData.DataBase.Handle, m_commonData.ConfigData,
                 m_commonData.LocalConfig.BaseFolder, m_commonData.ConfigData.AlbumFolder, m_commonData.LocalConfig.MaxImgSize, true);
 
+            albumOrderLoader.LabSDK = m_commonData.LabSDK;
             if (!albumOrderLoader.UnzipAndLoadAlbum(orderZipPath))
             {
                 return false;
@@ -1911,6 +1912,7 @@ namespace AlbumMaker
             AlbumOrderLoader albumOrderLoader = new AlbumOrderLoader(m_commonData.DataBase.Handle, m_commonData.ConfigData,
                 m_commonData.LocalConfig.BaseFolder, m_commonData.ConfigData.AlbumFolder, m_commonData.LocalConfig.MaxImgSize, true);
 
+            albumOrderLoader.LabSDK = m_commonData.LabSDK;
             if (!albumOrderLoader.LoadFtpOrderAlbum(folder))
             {
                 return false;

@@ -320,26 +320,14 @@ namespace AlbumMaker
 		private void miViewHtmlPreview_Click( object sender, System.EventArgs e )
 		{
 			// The album is saved first so the sample images reflect the current state. A failed
-			// sample only shows a message, and the dialog still opens.
+			// sample only shows a message, and the preview is still made: its pages (Album.htm in
+			// <order number>_Preview of the temp folder) are shown in the HTML viewer.
 			SaveAlbum( true, true, true );
 
 			if( !m_albumIo.CreateAlbumSampleImages( this, true, TelbeLia.Messages.ID.AlbumHasNoImages ) )
 				CultureSupport.ShowMessageBox( ApplicationTexts.Global.Text( TelbeLia.Messages.ID.ErrPageSample ), ApplicationTexts.Global.Text( TelbeLia.Messages.ID.ErrPageSampleTitle ) );
 
-			TemplateFileAlbumType curPhysAlbum = null;
-			// The last valid physical album whose name matches, ignoring case, is used. If none
-			// matches, the dialog gets null.
-			foreach( TemplateFileAlbumType physAlbum in m_commonData.PhysAlbums )
-			{
-				if( GeneralUtils.ValidatePhysicalAlbum( physAlbum.AlbumTypeData, m_commonData ) &&
-					string.Compare( physAlbum.AlbumTypeData.Name, m_commonData.AlbumData.AlbumTypeData.Name, true, CultureInfo.InvariantCulture ) == 0 )
-				{
-					curPhysAlbum = physAlbum;
-				}
-			}
-
-			AlbumViewDlg albumViewDlg = new AlbumViewDlg( curPhysAlbum, m_commonData.AlbumOrderData, m_commonData, m_albumIo );
-			albumViewDlg.ShowDialog();
+			GeneralUtils.ShowHtml( new AlbumMaker.Tools.HTMLPreviewCreator( m_commonData, m_commonData.ConfigData.TempFolder ).CreateHTMLPreview() );
 		}
 
 		private void miViewReport_Click( object sender, System.EventArgs e )

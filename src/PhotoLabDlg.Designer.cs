@@ -70,11 +70,18 @@ namespace AlbumMaker
 			this.txtFtpPayDir = new System.Windows.Forms.TextBox();
 			this.lblFtpPayResultDir = new System.Windows.Forms.Label();
 			this.txtFtpPayResultDir = new System.Windows.Forms.TextBox();
+			this.lblSmtpServer = new System.Windows.Forms.Label();
+			this.txtSmtpServer = new System.Windows.Forms.TextBox();
+			this.lblSmtpPort = new System.Windows.Forms.Label();
+			this.numSmtpPort = new System.Windows.Forms.NumericUpDown();
+			this.btnMailContent = new System.Windows.Forms.Button();
+			this.btnTestMail = new System.Windows.Forms.Button();
 			this.grpLab = new System.Windows.Forms.GroupBox();
 			this.grpOrders = new System.Windows.Forms.GroupBox();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.numFtpPort)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numSmtpPort)).BeginInit();
 			this.grpLab.SuspendLayout();
 			this.grpOrders.SuspendLayout();
 			this.SuspendLayout();
@@ -405,6 +412,55 @@ namespace AlbumMaker
 			this.txtFtpPayResultDir.Size = new System.Drawing.Size(160, 20);
 			this.txtFtpPayResultDir.TabIndex = 42;
 			// 
+			// lblSmtpServer
+			// 
+			this.lblSmtpServer.Location = new System.Drawing.Point(10, 257);
+			this.lblSmtpServer.Name = "lblSmtpServer";
+			this.lblSmtpServer.Size = new System.Drawing.Size(120, 20);
+			this.lblSmtpServer.TabIndex = 47;
+			this.lblSmtpServer.Text = "SMTP server:";
+			// 
+			// txtSmtpServer
+			// 
+			this.txtSmtpServer.Location = new System.Drawing.Point(136, 254);
+			this.txtSmtpServer.Name = "txtSmtpServer";
+			this.txtSmtpServer.Size = new System.Drawing.Size(160, 20);
+			this.txtSmtpServer.TabIndex = 48;
+			// 
+			// lblSmtpPort
+			// 
+			this.lblSmtpPort.Location = new System.Drawing.Point(10, 283);
+			this.lblSmtpPort.Name = "lblSmtpPort";
+			this.lblSmtpPort.Size = new System.Drawing.Size(120, 20);
+			this.lblSmtpPort.TabIndex = 49;
+			this.lblSmtpPort.Text = "SMTP port:";
+			// 
+			// numSmtpPort
+			// 
+			this.numSmtpPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+			this.numSmtpPort.Location = new System.Drawing.Point(136, 280);
+			this.numSmtpPort.Name = "numSmtpPort";
+			this.numSmtpPort.Size = new System.Drawing.Size(160, 20);
+			this.numSmtpPort.TabIndex = 50;
+			// 
+			// btnMailContent
+			// 
+			this.btnMailContent.Location = new System.Drawing.Point(10, 312);
+			this.btnMailContent.Name = "btnMailContent";
+			this.btnMailContent.Size = new System.Drawing.Size(140, 23);
+			this.btnMailContent.TabIndex = 51;
+			this.btnMailContent.Text = "Mail content...";
+			this.btnMailContent.Click += new System.EventHandler(this.btnMailContent_Click);
+			// 
+			// btnTestMail
+			// 
+			this.btnTestMail.Location = new System.Drawing.Point(156, 312);
+			this.btnTestMail.Name = "btnTestMail";
+			this.btnTestMail.Size = new System.Drawing.Size(140, 23);
+			this.btnTestMail.TabIndex = 52;
+			this.btnTestMail.Text = "Test mail...";
+			this.btnTestMail.Click += new System.EventHandler(this.btnTestMail_Click);
+			// 
 			// grpLab
 			// 
 			this.grpLab.Controls.Add(this.lblCompany);
@@ -459,6 +515,12 @@ namespace AlbumMaker
 			this.grpOrders.Controls.Add(this.txtFtpPayDir);
 			this.grpOrders.Controls.Add(this.lblFtpPayResultDir);
 			this.grpOrders.Controls.Add(this.txtFtpPayResultDir);
+			this.grpOrders.Controls.Add(this.lblSmtpServer);
+			this.grpOrders.Controls.Add(this.txtSmtpServer);
+			this.grpOrders.Controls.Add(this.lblSmtpPort);
+			this.grpOrders.Controls.Add(this.numSmtpPort);
+			this.grpOrders.Controls.Add(this.btnMailContent);
+			this.grpOrders.Controls.Add(this.btnTestMail);
 			this.grpOrders.Location = new System.Drawing.Point(334, 8);
 			this.grpOrders.Name = "grpOrders";
 			this.grpOrders.Size = new System.Drawing.Size(310, 370);
@@ -502,6 +564,7 @@ namespace AlbumMaker
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Lab Properties";
 			((System.ComponentModel.ISupportInitialize)(this.numFtpPort)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numSmtpPort)).EndInit();
 			this.grpLab.ResumeLayout(false);
 			this.grpLab.PerformLayout();
 			this.grpOrders.ResumeLayout(false);
@@ -555,6 +618,12 @@ namespace AlbumMaker
 		private System.Windows.Forms.TextBox txtFtpPayDir;
 		private System.Windows.Forms.Label lblFtpPayResultDir;
 		private System.Windows.Forms.TextBox txtFtpPayResultDir;
+		private System.Windows.Forms.Label lblSmtpServer;
+		private System.Windows.Forms.TextBox txtSmtpServer;
+		private System.Windows.Forms.Label lblSmtpPort;
+		private System.Windows.Forms.NumericUpDown numSmtpPort;
+		private System.Windows.Forms.Button btnMailContent;
+		private System.Windows.Forms.Button btnTestMail;
 		private System.Windows.Forms.GroupBox grpLab;
 		private System.Windows.Forms.GroupBox grpOrders;
 		private System.Windows.Forms.Button btnOK;

@@ -8,13 +8,16 @@ namespace AlbumMaker
 {
 	/// <summary>
 	/// The lab's properties: its contact details and web site, and the order settings of the
-	/// common configuration (currency, zip password, FTP account). The caller hands in both, they
-	/// are edited in place on OK, and it copies them on with GetPhotoLabData and GetCommonData.
+	/// common configuration (currency, zip password, FTP account, the SMTP server of the lab's
+	/// mail). The caller hands in both, they are edited in place on OK, and it copies them on with
+	/// GetPhotoLabData and GetCommonData. The lab's mail content is edited and test-mailed from here.
 	/// </summary>
 	public partial class PhotoLabDlg : Form
 	{
 		private PhotoLabData m_photoLab = new PhotoLabData();
 		private CommonConfigData m_comnonData = new CommonConfigData();
+		// Id of the lab's mail content (a file of MailContentUtil.DefaultContentPath).
+		private const string MAIL_CONTENT_ID = "Order";
 
 		public PhotoLabDlg()
 		{
@@ -64,6 +67,8 @@ namespace AlbumMaker
 			config.FtpUseRelativePath = m_comnonData.FtpUseRelativePath;
 			config.FtpPayDir = m_comnonData.FtpPayDir;
 			config.FtpPayResultDir = m_comnonData.FtpPayResultDir;
+			config.SmtpServer = m_comnonData.SmtpServer;
+			config.SmtpPort = m_comnonData.SmtpPort;
 		}
 
 		/// <summary>
@@ -95,6 +100,8 @@ namespace AlbumMaker
 			chkFtpUseRelativePath.Checked = m_comnonData.FtpUseRelativePath;
 			txtFtpPayDir.Text = m_comnonData.FtpPayDir;
 			txtFtpPayResultDir.Text = m_comnonData.FtpPayResultDir;
+			txtSmtpServer.Text = m_comnonData.SmtpServer;
+			numSmtpPort.Value = Math.Max(numSmtpPort.Minimum, Math.Min(numSmtpPort.Maximum, m_comnonData.SmtpPort));
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -122,6 +129,28 @@ namespace AlbumMaker
 			m_comnonData.FtpUseRelativePath = chkFtpUseRelativePath.Checked;
 			m_comnonData.FtpPayDir = txtFtpPayDir.Text;
 			m_comnonData.FtpPayResultDir = txtFtpPayResultDir.Text;
+			m_comnonData.SmtpServer = txtSmtpServer.Text;
+			m_comnonData.SmtpPort = (int)numSmtpPort.Value;
+		}
+
+		private void btnMailContent_Click(object sender, EventArgs e)
+		{
+			using (EmailConfigDlg dlg = new EmailConfigDlg(MAIL_CONTENT_ID))
+			{
+				dlg.ShowDialog();
+			}
+		}
+
+		/// <summary>
+		/// Sends the saved mail content from the lab's email through the SMTP server shown.
+		/// </summary>
+		private void btnTestMail_Click(object sender, EventArgs e)
+		{
+			MailContentUtil content = MailContentUtil.OpenMailContent(MAIL_CONTENT_ID, true);
+			using (TestMailDlg dlg = new TestMailDlg(new MailUtil(txtSmtpServer.Text, (int)numSmtpPort.Value, txtEmail.Text, content)))
+			{
+				dlg.ShowDialog();
+			}
 		}
 	}
 }

@@ -284,9 +284,11 @@ namespace AlbumMaker.Dialogs
         protected override void OnShown(EventArgs e)
         {
             // SdkWorkflow takes precedence over OrderSDK: when both are set, internet upload is
-            // allowed without logging in and the saved contact details are left untouched.
+            // allowed without logging in and the saved contact details are left untouched. The
+            // payment component is started here, before SubmitOrder calls Send, Pay and Confirm.
             if (m_commonData.LocalConfig.SdkWorkflow)
             {
+                m_commonData.SDKWrapper.Init();
                 m_allowUploadOrder = true;
             }
             else if (m_commonData.LocalConfig.OrderSDK)

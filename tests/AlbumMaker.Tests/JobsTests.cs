@@ -45,7 +45,7 @@ namespace AlbumMaker.Tests
 		/// template set, a body design of picsPerPage pictures, automatic fill) with pictures
 		/// made here, then the album opened from disk as File > Open does. Returns its number.
 		/// </summary>
-		private string MakeAndOpenAlbum(int pageCount, int picsPerPage, int pictureCount)
+		internal string MakeAndOpenAlbum(int pageCount, int picsPerPage, int pictureCount)
 		{
 			List<PictureFileData> pictures = new List<PictureFileData>();
 			for (int i = 0; i < pictureCount; i++)

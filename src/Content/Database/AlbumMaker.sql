@@ -15,7 +15,7 @@ CREATE TABLE CommonConfig (
 	Lang TEXT, Currency TEXT, Unit INTEGER, LowDPI INTEGER, MediumDPI INTEGER, SentPicDPI INTEGER,
 	SentPicJpgCompression INTEGER, ZipPassword TEXT,
 	FtpAddress TEXT, FtpPort INTEGER, FtpUser TEXT, FtpPwd TEXT, FtpUseRelativePath INTEGER,
-	FtpPayDir TEXT, FtpPayResultDir TEXT
+	FtpPayDir TEXT, FtpPayResultDir TEXT, SmtpServer TEXT, SmtpPort INTEGER
 );
 INSERT INTO CommonConfig (ID) VALUES (1);
 

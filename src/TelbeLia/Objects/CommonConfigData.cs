@@ -50,6 +50,8 @@ namespace TelbeLia.Objects
 		protected bool m_ftpUseRelativePath = false;
 		protected string m_ftpPayDir = string.Empty;
 		protected string m_ftpPayResultDir = string.Empty;
+		protected string m_smtpServer = string.Empty;
+		protected int m_smtpPort = 25;
 
 		/// <summary>
 		/// The default configuration: every folder is named relative to the program folder.
@@ -383,6 +385,22 @@ namespace TelbeLia.Objects
 		{
 			get { return m_ftpPayResultDir; }
 			set { m_ftpPayResultDir = value; }
+		}
+		/// <summary>
+		/// SMTP server the lab's mail is sent through.
+		/// </summary>
+		public string SmtpServer
+		{
+			get { return m_smtpServer; }
+			set { m_smtpServer = value; }
+		}
+		/// <summary>
+		/// Port of the SMTP server.
+		/// </summary>
+		public int SmtpPort
+		{
+			get { return m_smtpPort; }
+			set { m_smtpPort = value; }
 		}
 	}
 }

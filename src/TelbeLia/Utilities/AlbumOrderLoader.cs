@@ -54,6 +54,7 @@ namespace TelbeLia.Utilities
 		protected string m_albumTypesFolder;
 		protected int m_maxImgSize = 1024;
 		protected bool m_overwrite;
+		protected AlbumMaker.LabSideSDK m_labSDK;
 
 		/// <summary>
 		/// A loader of albumOrderData, an order of baseFolder whose album type is in
@@ -88,6 +89,16 @@ namespace TelbeLia.Utilities
 		public AlbumOrderData AlbumOrderData
 		{
 			get { return m_albumOrderData; }
+		}
+
+		/// <summary>
+		/// The lab-side photo-sharing SDK that gives the shared pictures of a loaded order (none:
+		/// they are downloaded from the addresses the order names).
+		/// </summary>
+		public AlbumMaker.LabSideSDK LabSDK
+		{
+			get { return m_labSDK; }
+			set { m_labSDK = value; }
 		}
 
 		#region Loading
@@ -250,7 +261,8 @@ namespace TelbeLia.Utilities
 			return CreateSampleImages(orderNumber);
 		}
 
-		// Downloads the shared pictures of sharedImagesFile that picturesFolder lacks.
+		// Downloads the shared pictures of sharedImagesFile that picturesFolder lacks, from where
+		// the lab-side SDK has them, else from the address the order names.
 		protected bool DownloadSharedImages(string sharedImagesFile, string picturesFolder)
 		{
 			if (!File.Exists(sharedImagesFile))
@@ -266,7 +278,8 @@ namespace TelbeLia.Utilities
 				{
 					AlbumPicFileData picture = new AlbumPicFileData(entry.Key, picturesFolder, picturesFolder);
 					picture.FileSharingFromString(entry.Value);
-					using (Bitmap image = DownloadImage(picture.ImageUri))
+					PhotoShareSDK.PhotoShare_Image labImage = m_labSDK != null ? m_labSDK.PhotoShare_GetFile(picture.SharedFileId) : null;
+					using (Bitmap image = DownloadImage(labImage != null ? labImage.ImageUri : picture.ImageUri))
 					{
 						if (!SaveImageAsJpeg(image, string.Empty, path, (int)m_config.SentPicJpgCompression))
 						{

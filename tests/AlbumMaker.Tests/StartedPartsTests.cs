@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlbumMaker.Dialogs;
+using AlbumMaker.Utils;
+using TelbeLia.Controls;
+using TelbeLia.Files;
+using TelbeLia.Objects;
+using TelbeLia.Utilities;
+using Xunit;
+
+namespace AlbumMaker.Tests
+{
+	/// <summary>
+	/// The parts that the program starts from its menus and dialogs: the SDK payment of an order,
+	/// the HTML preview, the lab's mail dialogs and its photo-share SDK.
+	/// </summary>
+	[Collection("Jobs")]
+	public class StartedPartsTests
+	{
+		private readonly JobsFixture m_program;
+		private readonly CommonData m_data;
+
+		public StartedPartsTests(JobsFixture program)
+		{
+			m_program = program;
+			m_data = program.CommonData;
+		}
+
+		/// <summary>
+		/// Runs job on this thread, closing the message boxes it shows; returns their texts.
+		/// </summary>
+		private static List<string> Boxes(Action job)
+		{
+			List<string> shown = new List<string>();
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+					{
+						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+						shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
+						form.Close();
+					}
+				};
+				timer.Start();
+				job();
+			}
+			return shown;
+		}
+
+		/// <summary>
+		/// Clicks the button of owner and works the modal dialog T it opens: step is called on it
+		/// every 200 ms until it answers true (or 20 s have passed), then the dialog is closed.
+		/// </summary>
+		private static void WorkModal<T>(Form owner, string button, Func<T, bool> step) where T : Form
+		{
+			int ticks = 0;
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += delegate
+				{
+					T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+					if (dialog != null && (step(dialog) || ++ticks > 100))
+					{
+						dialog.Close();
+					}
+				};
+				timer.Start();
+				((Button)owner.Controls.Find(button, true)[0]).PerformClick();
+			}
+		}
+
+		/// <summary>The text box (or other control) named name of form.</summary>
+		private static Control Find(Form form, string name)
+		{
+			return form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Sets the local settings' key of [PAYMENT] as AlbumMaker.ini would.</summary>
+		private void SetPayment(string key, int value)
+		{
+			string ini = Path.Combine(m_program.Temp, "payment.ini");
+			File.WriteAllText(ini, "[PAYMENT]\n" + key + "=" + value + "\n");
+			Assert.True(m_data.LocalConfig.Init(ini));
+		}
+
+		[Fact]
+		public void SdkOrderReachesThePaymentServiceWhichRefusesIt()
+		{
+			new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
+			SetPayment("SDK_WORKFLOW", 1);
+			try
+			{
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					// Order > Order album, up to the wizard's Finish on its last panel.
+					List<string> boxes = Boxes(delegate
+					{
+						dialog.Show();
+						Application.DoEvents();
+						WizardCtrl wizard = (WizardCtrl)dialog.Controls.Find("wizardCtrl1", true)[0];
+						wizard.GoTo(wizard.Panels.Count - 1);
+						wizard.GoToNext();
+					});
+					// The service refuses the order: the order is not sent, and says so once.
+					Assert.Equal(new[] { ApplicationTexts.Global.Text(10005) }, boxes);
+					Assert.Equal(PaymentTypes.Offline, m_data.AlbumOrderData.PaymentType);
+					Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+				}
+			}
+			finally
+			{
+				SetPayment("SDK_WORKFLOW", 0);
+			}
+		}
+
+		[Fact]
+		public void HtmlPreviewShowsTheAlbumsPagesWithTheirTurning()
+		{
+			using (m_program.NoModalBox())
+			{
+				new JobsTests(m_program).MakeAndOpenAlbum(3, 2, 5);
+				// View > HTML preview.
+				typeof(MainForm).GetMethod("miViewHtmlPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_program.MainForm, new object[] { null, EventArgs.Empty });
+				string preview = Path.Combine(m_data.ConfigData.TempFolder, m_data.AlbumOrderData.OrderData.Number + "_Preview");
+				Assert.True(File.Exists(Path.Combine(preview, "Album.htm")));
+				string files = Path.Combine(preview, "Album_files");
+				foreach (string name in new[] { "Style.css", "left.gif", "left_end.gif", "right.gif", "right_end.gif", "script.js", "1.jpg", "2.jpg", "3.jpg" })
+				{
+					Assert.True(File.Exists(Path.Combine(files, name)), name);
+				}
+				Assert.Contains("var numPics  = 3;", File.ReadAllText(Path.Combine(files, "script_params.js")));
+			}
+		}
+
+		[Fact]
+		public void LabPropertiesEditTheLabsMailContentAndTestMailIt()
+		{
+			string contents = MailContentUtil.DefaultContentPath;
+			MailContentUtil.DefaultContentPath = Path.Combine(m_program.Temp, "MailSettings");
+			try
+			{
+				using (SmtpTestSink sink = new SmtpTestSink())
+				using (PhotoLabDlg dialog = new PhotoLabDlg())
+				{
+					// Configuration > Lab properties, as the lab's start hands it the lab and its settings.
+					dialog.PhotoLab.Email = "lab@example.com";
+					dialog.ComnonData.SmtpServer = "127.0.0.1";
+					dialog.ComnonData.SmtpPort = sink.Port;
+					dialog.Show();
+					WorkModal<EmailConfigDlg>(dialog, "btnMailContent", delegate(EmailConfigDlg mail)
+					{
+						Find(mail, "m_MailSubjectText").Text = "Your album";
+						((Button)Find(mail, "m_OKButton")).PerformClick();
+						return false;
+					});
+					bool started = false;
+					WorkModal<TestMailDlg>(dialog, "btnTestMail", delegate(TestMailDlg test)
+					{
+						if (!started)
+						{
+							started = true;
+							Find(test, "m_ToText").Text = "someone@example.com";
+							((Button)Find(test, "m_CheckButton")).PerformClick();
+						}
+						return sink.Messages.Count > 0;
+					});
+					SmtpTestSink.Message message = Assert.Single(sink.Messages);
+					Assert.Equal("lab@example.com", message.From);
+					Assert.Equal(new[] { "someone@example.com" }, message.Recipients.ToArray());
+					Assert.Contains("Subject: Your album", message.Data);
+				}
+			}
+			finally
+			{
+				MailContentUtil.DefaultContentPath = contents;
+			}
+		}
+
+		[Fact]
+		public void LabLoadingAnOrderTakesItsSharedPictureFromTheLabSideSDK()
+		{
+			// The customer's order: its picture photo1.jpg was taken from the photo share, whose
+			// folder holds it as Trip/b.jpg; the order names an address that can't be had.
+			string number = new JobsTests(m_program).MakeAndOpenAlbum(1, 2, 2);
+			string order = Path.Combine(m_program.Temp, Path.GetRandomFileName()), share = Path.Combine(m_program.Temp, Path.GetRandomFileName());
+			FileSupport.CopyDirectory(Path.Combine(m_data.LocalConfig.BaseFolder, number), order, true, true, null);
+			File.Delete(Path.Combine(FileAlbumOrder.GetAlbumPicturesFolder(Path.GetDirectoryName(order), Path.GetFileName(order)), "photo1.jpg"));
+			AlbumOrderLoader.WriteSharedImagesProperties(new Dictionary<string, string> { { "photo1.jpg", "Trip/b.jpg|30|20|file:///nowhere/b.jpg" } }, Path.Combine(order, AlbumOrderLoader.SHARED_IMAGES_FILE));
+			string zip = order + ".zip";
+			new ZipCreator().CreateZip(zip, order, m_data.ConfigData.ZipPassword, false, null, false);
+			Directory.CreateDirectory(Path.Combine(share, "Trip"));
+			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(30, 20))
+			{
+				picture.Save(Path.Combine(share, "Trip", "b.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
+			// The lab-side plug-in is put into the program folder (the test host's) for the test.
+			string output = AppDomain.CurrentDomain.BaseDirectory, plugin = Path.Combine(Application.StartupPath, "PhotoShareLabSideSDK.dll");
+			bool away = Path.GetFullPath(Application.StartupPath).TrimEnd('/') != Path.GetFullPath(output).TrimEnd('/');
+			string shipped = File.ReadAllText(Path.Combine(output, "PhotoShareLabSideSDK.dll.config"));
+			if (away)
+			{
+				File.Copy(Path.Combine(output, "PhotoShareLabSideSDK.dll"), plugin, true);
+			}
+			try
+			{
+				File.WriteAllText(plugin + ".config", "<configuration><appSettings><add key=\"PicturesFolder\" value=\"" + share + "\" /></appSettings></configuration>");
+				// The lab, behind its licence check, loads the order zip as AlbumMakerIO.UnzipAndLoadAlbum does.
+				CommonData lab = null;
+				Boxes(delegate { lab = new CommonData(true); });
+				string albums = Path.Combine(m_program.Temp, Path.GetRandomFileName());
+				AlbumOrderLoader loader = new AlbumOrderLoader(null, m_data.ConfigData, albums, m_data.ConfigData.AlbumFolder, 1024, true);
+				loader.LabSDK = lab.LabSDK;
+				Assert.True(loader.UnzipAndLoadAlbum(zip));
+				using (System.Drawing.Image picture = System.Drawing.Image.FromFile(Path.Combine(FileAlbumOrder.GetAlbumPicturesFolder(albums, number), "photo1.jpg")))
+				{
+					Assert.Equal(30, picture.Width);
+				}
+			}
+			finally
+			{
+				if (away)
+				{
+					File.Delete(plugin);
+					File.Delete(plugin + ".config");
+				}
+				else
+				{
+					File.WriteAllText(plugin + ".config", shipped);
+				}
+			}
+		}
+	}
+}
