@@ -81,11 +81,11 @@ namespace AlbumMaker.Tests
 			return form.Controls.Find(name, true)[0];
 		}
 
-		/// <summary>Sets the local settings' key of [PAYMENT] as AlbumMaker.ini would.</summary>
-		private void SetPayment(string key, int value)
+		/// <summary>Reads the local settings of text, as AlbumMaker.ini would give them.</summary>
+		private void SetLocal(string text)
 		{
-			string ini = Path.Combine(m_program.Temp, "payment.ini");
-			File.WriteAllText(ini, "[PAYMENT]\n" + key + "=" + value + "\n");
+			string ini = Path.Combine(m_program.Temp, "local.ini");
+			File.WriteAllText(ini, text);
 			Assert.True(m_data.LocalConfig.Init(ini));
 		}
 
@@ -93,48 +93,75 @@ namespace AlbumMaker.Tests
 		public void SdkOrderReachesThePaymentServiceWhichRefusesIt()
 		{
 			new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
-			SetPayment("SDK_WORKFLOW", 1);
+			// The SDK payment workflow; orders are kept in a folder of the test, and no contact
+			// details are asked for.
+			string local = string.Format("[GENERAL]\nBASE_SUBMIT_FOLDER={0}\n[CUSTOMER]\nUSER_DETAILS={1}\n[PAYMENT]\nSDK_WORKFLOW={2}\n",
+				m_data.LocalConfig.BaseSubmitFolder, m_data.LocalConfig.UserDetails ? 1 : 0, m_data.LocalConfig.SdkWorkflow ? 1 : 0);
+			SetLocal(string.Format("[GENERAL]\nBASE_SUBMIT_FOLDER={0}\n[CUSTOMER]\nUSER_DETAILS=0\n[PAYMENT]\nSDK_WORKFLOW=1\n", Path.Combine(m_program.Temp, "Submitted")));
 			try
 			{
 				using (SubmitDlg dialog = new SubmitDlg(m_data))
 				{
-					// Order > Order album, up to the wizard's Finish on its last panel.
+					// Order > Order album, through the wizard's panels to its Finish.
 					List<string> boxes = Boxes(delegate
 					{
 						dialog.Show();
 						Application.DoEvents();
 						WizardCtrl wizard = (WizardCtrl)dialog.Controls.Find("wizardCtrl1", true)[0];
-						wizard.GoTo(wizard.Panels.Count - 1);
-						wizard.GoToNext();
+						for (int i = 0; i < wizard.Panels.Count; i++)
+						{
+							wizard.GoToNext();
+						}
 					});
-					// The service refuses the order: the order is not sent, and says so once.
+					// The order is made and sent to the payment service, which refuses it: the order
+					// is not sent, and the program says so once.
+					Assert.Single(Directory.GetFiles(Path.Combine(m_program.Temp, "Submitted"), m_data.AlbumOrderData.OrderData.Number + "*.zip"));
 					Assert.Equal(new[] { ApplicationTexts.Global.Text(10005) }, boxes);
-					Assert.Equal(PaymentTypes.Offline, m_data.AlbumOrderData.PaymentType);
 					Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
 				}
 			}
 			finally
 			{
-				SetPayment("SDK_WORKFLOW", 0);
+				SetLocal(local);
 			}
 		}
 
 		[Fact]
 		public void HtmlPreviewShowsTheAlbumsPagesWithTheirTurning()
 		{
-			using (m_program.NoModalBox())
+			// The preview's files are copied from the program folder (the test host's): they are
+			// put there for the test.
+			string[] shipped = { "Style.css", "left.gif", "left_end.gif", "right.gif", "right_end.gif", "script.js" };
+			List<string> put = new List<string>();
+			foreach (string name in shipped)
 			{
-				new JobsTests(m_program).MakeAndOpenAlbum(3, 2, 5);
-				// View > HTML preview.
-				typeof(MainForm).GetMethod("miViewHtmlPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_program.MainForm, new object[] { null, EventArgs.Empty });
-				string preview = Path.Combine(m_data.ConfigData.TempFolder, m_data.AlbumOrderData.OrderData.Number + "_Preview");
-				Assert.True(File.Exists(Path.Combine(preview, "Album.htm")));
-				string files = Path.Combine(preview, "Album_files");
-				foreach (string name in new[] { "Style.css", "left.gif", "left_end.gif", "right.gif", "right_end.gif", "script.js", "1.jpg", "2.jpg", "3.jpg" })
+				string path = Path.Combine(Application.StartupPath, name);
+				if (!File.Exists(path))
 				{
-					Assert.True(File.Exists(Path.Combine(files, name)), name);
+					File.Copy(Path.Combine(m_program.Output, name), path);
+					put.Add(path);
 				}
-				Assert.Contains("var numPics  = 3;", File.ReadAllText(Path.Combine(files, "script_params.js")));
+			}
+			try
+			{
+				using (m_program.NoModalBox())
+				{
+					new JobsTests(m_program).MakeAndOpenAlbum(3, 2, 5);
+					// View > HTML preview.
+					typeof(MainForm).GetMethod("miViewHtmlPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_program.MainForm, new object[] { null, EventArgs.Empty });
+					string preview = Path.Combine(m_data.ConfigData.TempFolder, m_data.AlbumOrderData.OrderData.Number + "_Preview");
+					Assert.True(File.Exists(Path.Combine(preview, "Album.htm")));
+					string files = Path.Combine(preview, "Album_files");
+					foreach (string name in shipped.Concat(new[] { "1.jpg", "2.jpg", "3.jpg" }))
+					{
+						Assert.True(File.Exists(Path.Combine(files, name)), name);
+					}
+					Assert.Contains("var numPics  = 3;", File.ReadAllText(Path.Combine(files, "script_params.js")));
+				}
+			}
+			finally
+			{
+				put.ForEach(File.Delete);
 			}
 		}
 
@@ -168,7 +195,7 @@ namespace AlbumMaker.Tests
 							Find(test, "m_ToText").Text = "someone@example.com";
 							((Button)Find(test, "m_CheckButton")).PerformClick();
 						}
-						return sink.Messages.Count > 0;
+						return sink.Messages.Any();
 					});
 					SmtpTestSink.Message message = Assert.Single(sink.Messages);
 					Assert.Equal("lab@example.com", message.From);
