@@ -1,6 +1,7 @@
-// Page turning of the HTML preview (Album.htm, written by AlbumMaker.Tools.HTMLPreviewCreator):
+﻿// Page turning of the HTML preview (Album.htm, written by AlbumMaker.Tools.HTMLPreviewCreator):
 // page n is the picture Album_files/n.jpg, named labels[n - 1]; numPics and labels come from
-// script_params.js.
+// script_params.js. Saved with a UTF-8 byte-order mark: Album.htm is UTF-16, which a script
+// without one is read as.
 var current = 1;
 
 function Show(page)
