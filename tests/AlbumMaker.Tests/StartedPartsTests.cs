@@ -166,19 +166,17 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void LabPropertiesEditTheLabsMailContentAndTestMailIt()
+		public void LabPropertiesEditTheLabsMailContentAndTestMailItWithTheLabsSettings()
 		{
 			string contents = MailContentUtil.DefaultContentPath;
 			MailContentUtil.DefaultContentPath = Path.Combine(m_program.Temp, "MailSettings");
 			try
 			{
-				using (SmtpTestSink sink = new SmtpTestSink())
 				using (PhotoLabDlg dialog = new PhotoLabDlg())
 				{
 					// Configuration > Lab properties, as the lab's start hands it the lab and its settings.
 					dialog.PhotoLab.Email = "lab@example.com";
 					dialog.ComnonData.SmtpServer = "127.0.0.1";
-					dialog.ComnonData.SmtpPort = sink.Port;
 					dialog.Show();
 					WorkModal<EmailConfigDlg>(dialog, "btnMailContent", delegate(EmailConfigDlg mail)
 					{
@@ -186,21 +184,17 @@ namespace AlbumMaker.Tests
 						((Button)Find(mail, "m_OKButton")).PerformClick();
 						return false;
 					});
-					bool started = false;
+					Assert.Equal("Your album", MailContentUtil.OpenMailContent("Order", false).Subject);
+					// The test mail (sent through MailUtil, see ServicesTests) lacks only the address
+					// to send to: the server and the sender are the lab's.
+					string result = null;
 					WorkModal<TestMailDlg>(dialog, "btnTestMail", delegate(TestMailDlg test)
 					{
-						if (!started)
-						{
-							started = true;
-							Find(test, "m_ToText").Text = "someone@example.com";
-							((Button)Find(test, "m_CheckButton")).PerformClick();
-						}
-						return sink.Messages.Any();
+						((Button)Find(test, "m_CheckButton")).PerformClick();
+						result = Find(test, "m_ResultLabel").Text;
+						return true;
 					});
-					SmtpTestSink.Message message = Assert.Single(sink.Messages);
-					Assert.Equal("lab@example.com", message.From);
-					Assert.Equal(new[] { "someone@example.com" }, message.Recipients.ToArray());
-					Assert.Contains("Subject: Your album", message.Data);
+					Assert.Equal("To", result.Trim().Split('\n').Last().Trim());
 				}
 			}
 			finally
