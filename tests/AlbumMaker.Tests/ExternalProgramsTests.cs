@@ -149,23 +149,7 @@ namespace AlbumMaker.Tests
 			// The lab's start behind the licence check (CommonData(true) stops at it; its box is
 			// closed), then as Initialize goes on past it: the database opened, its configuration
 			// read, the folders made absolute (here in a temp folder).
-			CommonData lab;
-			using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
-			{
-				closer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms)
-					{
-						if (form.Modal)
-						{
-							form.Close();
-							break;
-						}
-					}
-				};
-				closer.Start();
-				lab = new CommonData(true);
-			}
+			CommonData lab = JobsFixture.StartLab();
 			string folder = Path.Combine(m_program.Temp, Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
 			lab.DataBase.ConnectionString = "Driver=SQLite3;Database=" + Path.Combine(folder, "lab.db");

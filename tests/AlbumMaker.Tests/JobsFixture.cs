@@ -100,6 +100,29 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>
+		/// The lab's CommonData(true): its start stops at the licence check, whose box is closed.
+		/// </summary>
+		public static CommonData StartLab()
+		{
+			using (Timer closer = new Timer { Interval = 200 })
+			{
+				closer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+					{
+						if (form.Modal)
+						{
+							form.Close();
+							break;
+						}
+					}
+				};
+				closer.Start();
+				return new CommonData(true);
+			}
+		}
+
 		private void Put(string name, string text)
 		{
 			Put(name, Encoding.UTF8.GetBytes(text));

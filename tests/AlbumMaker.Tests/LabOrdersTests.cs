@@ -88,23 +88,7 @@ namespace AlbumMaker.Tests
 		/// </summary>
 		private MainForm StartLab()
 		{
-			CommonData lab;
-			using (Timer closer = new Timer { Interval = 200 })
-			{
-				closer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms)
-					{
-						if (form.Modal)
-						{
-							form.Close();
-							break;
-						}
-					}
-				};
-				closer.Start();
-				lab = new CommonData(true);
-			}
+			CommonData lab = JobsFixture.StartLab();
 			Assert.False(lab.Initialized);
 			lab.DataBase.ConnectionString = "Driver=SQLite3;Database=" + Path.Combine(m_program.Temp, Path.GetRandomFileName() + ".db");
 			Assert.True(lab.DataBase.Open());
