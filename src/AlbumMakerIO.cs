@@ -2055,6 +2055,7 @@ namespace AlbumMaker
                         af.ImageWidth = files[i].ImageWidth;
                         af.ImageHeight = files[i].ImageHeight;
                     }
+                    af.CalculateSize();
                     result.Add(af);
                 }
             }

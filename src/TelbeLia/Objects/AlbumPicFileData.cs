@@ -27,15 +27,13 @@ namespace TelbeLia.Objects
 		protected int m_imageHeight = 0;
 
 		/// <summary>
-		/// The picture called name, its thumbnail in folder and the picture in picturesFolder; its
-		/// size is read from the picture file.
+		/// The picture called name, its thumbnail in folder and the picture in picturesFolder.
 		/// </summary>
 		public AlbumPicFileData(string name, string folder, string picturesFolder)
 		{
 			m_name = name;
 			m_folder = folder;
 			m_picturesFolder = picturesFolder;
-			CalculateSize();
 		}
 
 		/// <summary>File name of the picture (the same in both folders).</summary>
@@ -48,12 +46,12 @@ namespace TelbeLia.Objects
 		{
 			get { return m_folder; }
 		}
-		/// <summary>Width of the picture in pixels (0 while its file can't be read).</summary>
+		/// <summary>Width of the picture in pixels (0 until CalculateSize).</summary>
 		public int RealWidth
 		{
 			get { return m_realWidth; }
 		}
-		/// <summary>Height of the picture in pixels (0 while its file can't be read).</summary>
+		/// <summary>Height of the picture in pixels (0 until CalculateSize).</summary>
 		public int RealHeight
 		{
 			get { return m_realHeight; }

@@ -638,9 +638,9 @@ namespace TelbeLia.Utilities
 		{
 			/// <summary>
 			/// Makes the FTP order folder of albumOrderData (its album in albumFolder, with the
-			/// order file that the order dialog wrote there) in saveFolder; orderPath gets its path. images are the album's pictures with the
-			/// longest side each is reduced to (0: kept as it is), saved at jpegQuality. False
-			/// when it can't be made.
+			/// order file that the order dialog wrote there) in saveFolder; orderPath gets its
+			/// path. images are the album's pictures with the longest side each is reduced to (0:
+			/// kept as it is), saved at jpegQuality. False when it can't be made.
 			/// </summary>
 			public static bool CreateOrder(string saveFolder, string albumFolder, AlbumOrderData albumOrderData,
 				Dictionary<string, int> images, string paymentFilePath, string zipPassword, ref string orderPath, int jpegQuality)
