@@ -187,12 +187,18 @@ namespace AlbumMaker.Tests
 			}
 		}
 
-		[Fact]
-		public void LabNewAlbumTypeOpensTakesANameAndIsSaved()
+		/// <summary>
+		/// A new album type of each binding, as the dialog's binding buttons choose it, gets a
+		/// template set that opens with the binding's pages.
+		/// </summary>
+		[Theory]
+		[InlineData("singlePageWithBack", "FirstPage MiddlePage LastPage")]
+		[InlineData("doublePageWithoutBack", "BGp MiddlePage BGa")]
+		public void LabNewAlbumTypeIsSavedWithATemplateSetOfItsPages(string binding, string pages)
 		{
 			LabData lab = StartLab();
-			lab.ConfigData.AlbumFolder = Path.Combine(m_program.Temp, "LabAlbumTypes");
-			lab.ConfigData.TemplateSetFolder = Path.Combine(m_program.Temp, "LabTemplateSets");
+			lab.ConfigData.AlbumFolder = Path.Combine(m_program.Temp, binding, "AlbumTypes");
+			lab.ConfigData.TemplateSetFolder = Path.Combine(m_program.Temp, binding, "TemplateSets");
 			Directory.CreateDirectory(lab.ConfigData.AlbumFolder);
 			Directory.CreateDirectory(lab.ConfigData.TemplateSetFolder);
 			// The page size as the print tab's size dialog sets it.
@@ -208,12 +214,21 @@ namespace AlbumMaker.Tests
 				((Control)control("maxNumPagesCtl")).Text = "40";
 				((Control)control("textBox1")).Text = "1";
 				((Control)control("textBox2")).Text = "1";
+				((RadioButton)control(binding)).Checked = true;
 				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}
 			// Read again as the album types dialog does after OK.
 			Assert.True(new AlbumTypeUtils(lab).ReadPhysicalAlbumsData());
 			Assert.Equal("Square", ((TemplateFileAlbumType)Assert.Single(lab.PhysAlbums.ToArray())).AlbumTypeData.Name);
+			// Opened as the album types dialog's template set is (MainForm_EditNPages).
+			FileTemplateSet templateSet = new FileTemplateSet();
+			Assert.True(templateSet.ReadTemplateSet(lab.ConfigData.TemplateSetFolder, "Square"));
+			Assert.Equal(pages, string.Join(" ", templateSet.TemplateSet.Pages.Cast<TemplateSetData.Page>().Select(page => page.PageType)));
+			lab.FileTemplateSet = templateSet;
+			AlbumMakerIO io = new AlbumMakerIO(lab, new PictureBox());
+			io.TemplateSetData = lab.TemplateSetData;
+			Assert.True(io.ReadTemplateSetPages());
 		}
 	}
 }

@@ -1,16 +1,16 @@
 namespace TelbeLia.Objects
 {
 	/// <summary>
-	/// How the pages of an album are bound.
+	/// How the pages of an album are bound. The callers spell the two bindings of the album type
+	/// dialog in several ways: single pages (first, middle and last page) are
+	/// BindingMethodBySinglePage; spreads (BGp, middle and BGa pages), a new template set's
+	/// default, are BindingMethodByCouple.
 	/// </summary>
 	public enum BindingMethodTypes
 	{
 		None,
-		Default,
 		BindingMethodBySinglePage,
 		BindingMethodByCouple,
-		Paper,
-		Cloth,
 		Add_Pages,
 		BINDING_POST,
 		Coveral,
@@ -25,6 +25,9 @@ namespace TelbeLia.Objects
 		Standard,
 		Staple,
 		TwoSheetBinding,
-		WireBound
+		WireBound,
+		Default = BindingMethodByCouple,
+		Paper = BindingMethodBySinglePage,
+		Cloth = BindingMethodByCouple
 	}
 }
