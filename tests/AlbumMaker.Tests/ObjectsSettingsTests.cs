@@ -152,7 +152,7 @@ namespace AlbumMaker.Tests
 			Assert.Equal(Path.Combine(programFolder, "Data", "Sets"), config.TemplateSetFolder);
 			Assert.Equal(Path.Combine(programFolder, "Backgrounds"), config.BackgroundFolder);
 			Assert.Equal(rooted, config.FrameFolder);
-			Assert.Equal(string.Empty, config.CommonFolder);
+			Assert.Equal(programFolder, config.CommonFolder);
 		}
 	}
 }

@@ -168,8 +168,13 @@ namespace AlbumMaker.Tests
 		[Fact]
 		public void LabPropertiesEditTheLabsMailContentAndTestMailItWithTheLabsSettings()
 		{
+			// The lab's start behind the licence check (its box closed) has read the configuration
+			// and made its folders absolute under the program folder; as Initialize goes on past it,
+			// the mail content is kept under the common folder.
+			CommonData lab = JobsFixture.StartLab();
+			string folder = Path.Combine(Application.StartupPath, "MailSettings");
 			string contents = MailContentUtil.DefaultContentPath;
-			MailContentUtil.DefaultContentPath = Path.Combine(m_program.Temp, "MailSettings");
+			MailContentUtil.DefaultContentPath = Path.Combine(lab.ConfigData.CommonFolder, "MailSettings");
 			try
 			{
 				using (PhotoLabDlg dialog = new PhotoLabDlg())
@@ -184,6 +189,8 @@ namespace AlbumMaker.Tests
 						((Button)Find(mail, "m_OKButton")).PerformClick();
 						return false;
 					});
+					// Saved in the program folder, where the next start reads it.
+					Assert.True(File.Exists(Path.Combine(folder, "Order.xml")));
 					Assert.Equal("Your album", MailContentUtil.OpenMailContent("Order", false).Subject);
 					// The test mail (sent through MailUtil, see ServicesTests) lacks only the address
 					// to send to: the server and the sender are the lab's.
@@ -200,6 +207,10 @@ namespace AlbumMaker.Tests
 			finally
 			{
 				MailContentUtil.DefaultContentPath = contents;
+				if (Directory.Exists(folder))
+				{
+					Directory.Delete(folder, true);
+				}
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace TelbeLia.Objects
 		/// </summary>
 		public const string BG_LOWRES_FOLDER = "LowRes";
 
-		protected string m_commonFolder = string.Empty;
+		protected string m_commonFolder = ".";
 		protected string m_commonConfigFolder = "Config";
 		protected string m_commonDataFolder = "Data";
 		protected string m_albumBaseFolder = "Albums";
