@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -184,6 +185,30 @@ namespace AlbumMaker.Tests
 				Assert.Equal(new[] { "Default", "-" }, items("miConfigSkins").Take(2));
 				Assert.Equal(new[] { "Default", "-" }, items("miConfigConfigs").Take(2));
 				Assert.Equal("-", items("miConfigCustomerVersions").First());
+			}
+		}
+
+		[Fact]
+		public void LabTemplateSetPagesShowTheShippedSamplePicture()
+		{
+			LabData lab = StartLab();
+			// The start's sample picture (CommonData.Initialize), in the lab's resources folder.
+			string saved = TemplateMakerUtils.SAMPLE_MAKER_FILE_NAME;
+			TemplateMakerUtils.SAMPLE_MAKER_FILE_NAME = Path.Combine(lab.ResourcesFolder, "AlbumSample.jpg");
+			try
+			{
+				// A page of the shipped template set as the lab shows it: its empty picture slot
+				// holds the grey sample picture, not the white page.
+				SampleImageData page = new SampleImageData();
+				page.m_commonData = lab.ConfigData;
+				page.m_pck = Path.Combine(lab.ConfigData.TemplateSetFolder, "Classic", "Middle_1", "Middle_1.pck");
+				page.m_maxImageSize = new Size(300, 200);
+				Assert.True(TemplateMakerUtils.CreateAlbumPage(page));
+				Assert.Equal(Color.FromArgb(200, 200, 200), page.m_image.GetPixel(150, 100));
+			}
+			finally
+			{
+				TemplateMakerUtils.SAMPLE_MAKER_FILE_NAME = saved;
 			}
 		}
 
