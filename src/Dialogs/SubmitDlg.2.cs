@@ -133,14 +133,14 @@ namespace AlbumMaker.Dialogs
 				m_hideWebIntegrationCtrl = true;
 				m_phonePayment = !m_commonData.LocalConfig.AllowCreditCardPayment;
 				// Outside SDK workflows, FtpPay shows the web integration page only if credit
-				// cards are allowed. Without FtpPay, allowing credit cards hides the payment
-				// parameters page.
+				// cards are allowed. Without FtpPay, allowing credit cards shows the payment
+				// parameters page, where the card is entered.
 				if (!m_commonData.LocalConfig.SdkWorkflow && !m_commonData.LocalConfig.OrderSDK)
 				{
 					if (m_commonData.LocalConfig.FtpPay)
 						m_hideWebIntegrationCtrl = !m_commonData.LocalConfig.AllowCreditCardPayment;
-					else if (!m_hidePaymenParamCtrl)
-						m_hidePaymenParamCtrl = m_commonData.LocalConfig.AllowCreditCardPayment;
+					else if (m_hidePaymenParamCtrl)
+						m_hidePaymenParamCtrl = !m_commonData.LocalConfig.AllowCreditCardPayment;
 				}
 				if (m_hidePaymenParamCtrl)
 				{

@@ -426,9 +426,10 @@ namespace AlbumMaker.Dialogs
             }
             else if (eventArgs.CurrentPanelIndex == wizardCtrl1.Panels.IndexOf(wizardCtrlPanel5))//third panel
             {
-                // With phone payment the check runs only when the current and new index are equal;
-                // otherwise it runs only when moving forward.
-                if ((m_phonePayment && eventArgs.CurrentPanelIndex == eventArgs.NewPanelIndex) || (!m_phonePayment && eventArgs.CurrentPanelIndex < eventArgs.NewPanelIndex))//pressed on 'next' - we need to store the user input in the album data object
+                // The check runs on Finish (current and new index equal) when this is the last
+                // page; when the web integration page follows it (card payment under FtpPay), it
+                // runs only when moving forward.
+                if (((m_phonePayment || m_hideWebIntegrationCtrl) && eventArgs.CurrentPanelIndex == eventArgs.NewPanelIndex) || (!m_phonePayment && !m_hideWebIntegrationCtrl && eventArgs.CurrentPanelIndex < eventArgs.NewPanelIndex))//pressed on 'next' - we need to store the user input in the album data object
                 {
                     bool ret = false;
                         bool dataIsValid = false;

@@ -454,13 +454,15 @@ namespace AlbumMaker.Dialogs
 
         private void radOrderSending_CheckedChanged(object sender, EventArgs e)
         {
-            // Panel 5 is inserted right after panel 4 only when shipment, pickup points or phone
-            // payment give it something to show. The progress maximum is kept at panel count + 1.
+            // Panel 5 is inserted right after panel 4 only when shipment, pickup points, phone
+            // payment or the card to be entered give it something to show. The progress maximum
+            // is kept at panel count + 1.
             m_uploadOrder = radInternetOrder.Checked;
             if (!m_hidePaymenParamCtrl)
             {
                 if (m_commonData.LocalConfig.AllowOrderShipment || 
-                    ((m_commonData.LocalConfig.AllowOrderSelfPickup ? m_commonData.LocalConfig.AllowOrderSelfPickupPoints : false) || AllowPhonePayment(m_uploadOrder)))
+                    ((m_commonData.LocalConfig.AllowOrderSelfPickup ? m_commonData.LocalConfig.AllowOrderSelfPickupPoints : false) || AllowPhonePayment(m_uploadOrder)) ||
+                    (m_commonData.LocalConfig.AllowCreditCardPayment && !(m_commonData.LocalConfig.SdkWorkflow || m_commonData.LocalConfig.OrderSDK || m_commonData.LocalConfig.FtpPay)))
                 {
                     if (!wizardCtrl1.Panels.Contains(wizardCtrlPanel5))
                     {

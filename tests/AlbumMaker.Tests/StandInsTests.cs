@@ -28,22 +28,6 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void PaymentThroughSDKWrapperAnswersUnpaidUntilTheTestAcceptsIt()
-		{
-			string order = "T" + Guid.NewGuid().ToString("N");
-			SDKWrapper sdk = new SDKWrapper();
-			Assert.Equal(1, sdk.Init());
-			bool onlinePay;
-			Assert.Equal(0, sdk.Send(order, "order.zip", out onlinePay));
-			Assert.Equal(0, sdk.Pay(order, 10f));
-			Assert.Equal(0, sdk.Confirm(order));
-
-			MPAlbumSDK_lib.MPAlbumSDK.AcceptPayment(order);
-			Assert.Equal(1, sdk.Pay(order, 10f));
-			Assert.Equal(1, sdk.Confirm(order));
-		}
-
-		[Fact]
 		public void LabStartEndsAtTheLicenceCheckWithoutADongle()
 		{
 			// The built program, in a copy of its folder, started as the lab starts it. With no

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,9 +32,10 @@ namespace AlbumMaker.Tests
 		}
 
 		/// <summary>
-		/// Runs job on this thread, closing the message boxes it shows; returns their texts.
+		/// Runs job on this thread, closing the message boxes it shows, except those that answer
+		/// (if given) answers itself and returns true for; returns their texts.
 		/// </summary>
-		private static List<string> Boxes(Action job)
+		private static List<string> Boxes(Action job, Func<Form, bool> answer = null)
 		{
 			List<string> shown = new List<string>();
 			using (Timer timer = new Timer { Interval = 200 })
@@ -44,7 +46,10 @@ namespace AlbumMaker.Tests
 					{
 						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 						shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-						form.Close();
+						if (answer == null || !answer(form))
+						{
+							form.Close();
+						}
 					}
 				};
 				timer.Start();
@@ -118,6 +123,74 @@ namespace AlbumMaker.Tests
 					Assert.Single(Directory.GetFiles(Path.Combine(m_program.Temp, "Submitted"), m_data.AlbumOrderData.OrderData.Number + "*.zip"));
 					Assert.Equal(new[] { ApplicationTexts.Global.Text(10005) }, boxes);
 					Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+				}
+			}
+			finally
+			{
+				SetLocal(local);
+			}
+		}
+
+		[Fact]
+		public void CardOrderAsksForTheCardAndPutsTheGatewaysRefusalToTheCustomer()
+		{
+			new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
+			// Card payment to the lab's gateway, nothing else of the payment settings; orders are
+			// kept in a folder of the test, and no contact details are asked for.
+			string local = string.Format("[GENERAL]\nBASE_SUBMIT_FOLDER={0}\n[CUSTOMER]\nUSER_DETAILS={1}\n[PAYMENT]\nALLOW_CREDIT_CARD_PAYMENT={2}\nPAYMENT_SUPPLIER={3}\n",
+				m_data.LocalConfig.BaseSubmitFolder, m_data.LocalConfig.UserDetails ? 1 : 0, m_data.LocalConfig.AllowCreditCardPayment ? 1 : 0, m_data.LocalConfig.PaymentSupplier);
+			string submitted = Path.Combine(m_program.Temp, "CardSubmitted");
+			SetLocal(string.Format("[GENERAL]\nBASE_SUBMIT_FOLDER={0}\n[CUSTOMER]\nUSER_DETAILS=0\n[PAYMENT]\nALLOW_CREDIT_CARD_PAYMENT=1\nPAYMENT_SUPPLIER=pelecard\n", submitted));
+			try
+			{
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					dialog.Show();
+					Application.DoEvents();
+					WizardCtrl wizard = (WizardCtrl)Find(dialog, "wizardCtrl1");
+					TextBox number = (TextBox)Find(dialog, "txtCreditCardNumber");
+					ComboBox month = (ComboBox)Find(dialog, "cmbExpDateMonth"), year = (ComboBox)Find(dialog, "cmbExtDateYear");
+					int asked = 0;
+					List<string> boxes = Boxes(delegate
+					{
+						// Order > Order album, Next up to the wizard's last page: the card's.
+						while (wizard.Index < wizard.Panels.Count - 1)
+						{
+							wizard.GoToNext();
+						}
+						Assert.True(number.Visible);
+						// Finish without a card number: refused there, the number marked.
+						wizard.GoToNext();
+						Assert.Equal(Color.Red, number.BackColor);
+						// A card that ran out last month (in January the year list, from this year
+						// on, has no such date: last year is put in).
+						number.Text = "4580000000000000";
+						DateTime expired = DateTime.Now.AddMonths(-1);
+						if (!year.Items.Contains(expired.Year.ToString()))
+						{
+							year.Items.Insert(0, expired.Year.ToString());
+						}
+						year.SelectedItem = expired.Year.ToString();
+						month.SelectedItem = expired.Month.ToString("00");
+						wizard.GoToNext();
+						Assert.Equal(Color.Red, year.BackColor);
+						// A card still valid goes to the gateway, which refuses it: the customer is
+						// asked, retries and is asked again, cancels and is told the refusal.
+						year.SelectedItem = (DateTime.Now.Year + 1).ToString();
+						wizard.GoToNext();
+					}, delegate (Form form)
+					{
+						if (form is AskUserDlg && ++asked == 1)
+						{
+							((Button)Find(form, "btnRetry")).PerformClick();
+							return true;
+						}
+						return false;
+					});
+					Assert.Equal(new[] { "AskUserDlg", "AskUserDlg", ApplicationTexts.Global.Text(10278) }, boxes);
+					// No order is made.
+					Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+					Assert.False(Directory.Exists(submitted));
 				}
 			}
 			finally
