@@ -256,6 +256,9 @@ namespace AlbumMaker.Tests
 		/// </summary>
 		private List<string> ClickWithFile(string handler, string path)
 		{
+			// Mono's file dialog opens in the Desktop folder and refuses to go on, in a message box
+			// opened inside this timer's tick, when it doesn't exist (a fresh user, as under CI).
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 			List<string> shown = new List<string>();
 			using (Timer timer = new Timer { Interval = 200 })
 			{
