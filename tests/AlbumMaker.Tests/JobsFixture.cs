@@ -123,6 +123,39 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>
+		/// Runs test with the plug-in name, which the program loads from Application.StartupPath (under
+		/// dotnet test the test host's folder), put there with config as its settings, and takes it
+		/// away (or puts the shipped settings back) after it.
+		/// </summary>
+		public static void WithPlugin(string name, string config, Action test)
+		{
+			string output = AppDomain.CurrentDomain.BaseDirectory, plugin = Path.Combine(Application.StartupPath, name);
+			bool away = Path.GetFullPath(Application.StartupPath).TrimEnd('/') != Path.GetFullPath(output).TrimEnd('/');
+			string shipped = File.ReadAllText(Path.Combine(output, name + ".config"));
+			if (away)
+			{
+				File.Copy(Path.Combine(output, name), plugin, true);
+			}
+			try
+			{
+				File.WriteAllText(plugin + ".config", config);
+				test();
+			}
+			finally
+			{
+				if (away)
+				{
+					File.Delete(plugin);
+					File.Delete(plugin + ".config");
+				}
+				else
+				{
+					File.WriteAllText(plugin + ".config", shipped);
+				}
+			}
+		}
+
 		private void Put(string name, string text)
 		{
 			Put(name, Encoding.UTF8.GetBytes(text));

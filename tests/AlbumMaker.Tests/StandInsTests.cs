@@ -58,19 +58,10 @@ namespace AlbumMaker.Tests
 			SavePicture(Path.Combine(folder, "a.jpg"));
 			SavePicture(Path.Combine(folder, "Trip", "b.jpg"));
 			File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a picture");
-			// UserSideSDK loads the plug-in from Application.StartupPath, which under dotnet test is
-			// the test host's folder: the plug-in is put there for the test and taken away after it.
-			string output = AppDomain.CurrentDomain.BaseDirectory, plugin = Path.Combine(Application.StartupPath, "PhotoShareUserSideSDK.dll");
-			bool away = Path.GetFullPath(Application.StartupPath).TrimEnd('/') != Path.GetFullPath(output).TrimEnd('/');
-			string shipped = File.ReadAllText(Path.Combine(output, "PhotoShareUserSideSDK.dll.config"));
-			if (away)
+			// UserSideSDK loads the plug-in from the program folder, where it is put for the test.
+			JobsFixture.WithPlugin("PhotoShareUserSideSDK.dll", "<configuration><appSettings><add key=\"PicturesFolder\" value=\"" + folder +
+				"\" /><add key=\"UserName\" value=\"tester\" /></appSettings></configuration>", delegate
 			{
-				File.Copy(Path.Combine(output, "PhotoShareUserSideSDK.dll"), plugin, true);
-			}
-			try
-			{
-				File.WriteAllText(plugin + ".config", "<configuration><appSettings><add key=\"PicturesFolder\" value=\"" + folder +
-					"\" /><add key=\"UserName\" value=\"tester\" /></appSettings></configuration>");
 				string stranger = "someone";
 				Assert.False(new UserSideSDK().PhotoShare_Init(ref stranger));
 
@@ -87,19 +78,7 @@ namespace AlbumMaker.Tests
 				PhotoShare_Folder trip = Assert.Single(sdk.PhotoShare_GetFolders());
 				Assert.Equal("Trip", trip.Label);
 				Assert.Equal("b.jpg", Assert.Single(sdk.PhotoShare_GetFiles(trip.Id)).Label);
-			}
-			finally
-			{
-				if (away)
-				{
-					File.Delete(plugin);
-					File.Delete(plugin + ".config");
-				}
-				else
-				{
-					File.WriteAllText(plugin + ".config", shipped);
-				}
-			}
+			});
 		}
 
 		[Fact]

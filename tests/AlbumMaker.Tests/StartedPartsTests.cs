@@ -305,16 +305,8 @@ namespace AlbumMaker.Tests
 				picture.Save(Path.Combine(share, "Trip", "b.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
 			}
 			// The lab-side plug-in is put into the program folder (the test host's) for the test.
-			string output = AppDomain.CurrentDomain.BaseDirectory, plugin = Path.Combine(Application.StartupPath, "PhotoShareLabSideSDK.dll");
-			bool away = Path.GetFullPath(Application.StartupPath).TrimEnd('/') != Path.GetFullPath(output).TrimEnd('/');
-			string shipped = File.ReadAllText(Path.Combine(output, "PhotoShareLabSideSDK.dll.config"));
-			if (away)
+			JobsFixture.WithPlugin("PhotoShareLabSideSDK.dll", "<configuration><appSettings><add key=\"PicturesFolder\" value=\"" + share + "\" /></appSettings></configuration>", delegate
 			{
-				File.Copy(Path.Combine(output, "PhotoShareLabSideSDK.dll"), plugin, true);
-			}
-			try
-			{
-				File.WriteAllText(plugin + ".config", "<configuration><appSettings><add key=\"PicturesFolder\" value=\"" + share + "\" /></appSettings></configuration>");
 				// The lab, behind its licence check, loads the order zip as AlbumMakerIO.UnzipAndLoadAlbum does.
 				CommonData lab = null;
 				Boxes(delegate { lab = new CommonData(true); });
@@ -326,19 +318,7 @@ namespace AlbumMaker.Tests
 				{
 					Assert.Equal(30, picture.Width);
 				}
-			}
-			finally
-			{
-				if (away)
-				{
-					File.Delete(plugin);
-					File.Delete(plugin + ".config");
-				}
-				else
-				{
-					File.WriteAllText(plugin + ".config", shipped);
-				}
-			}
+			});
 		}
 	}
 }
