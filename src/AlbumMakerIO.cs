@@ -333,6 +333,8 @@ namespace AlbumMaker
         public void GetParentJobIds(ref long job1, ref long job2, ref long job3)
         {
             System.Collections.ArrayList jobs = ReadJobs();
+            if (jobs == null)
+                return;
             System.Collections.ArrayList parentIds = new System.Collections.ArrayList();
 
             TelbeLia.Database.DBJob dbJob = new TelbeLia.Database.DBJob(m_commonData.DataBase.Handle);
@@ -920,10 +922,16 @@ namespace AlbumMaker
 
             AlbumData.AlbumOrderData.LockAlbumPages = origAlbum.LockAlbumPages;
 
+            bool hasMiddlePage = false;
+            foreach (AlbumOrderData.AlbumPage middleCandidate in origAlbum.Pages)
+            {
+                if (middleCandidate.PageType == AlbumPageType.MiddlePage)
+                    hasMiddlePage = true;
+            }
+
             // New middle pages are copied round-robin from the original's middle pages until the
-            // page count reaches pageNum. If the original has no Middle page and nPages is below
-            // pageNum, this loop never ends.
-            while (nPages < pageNum)
+            // page count reaches pageNum. If the original has no Middle page, no pages are added.
+            while (hasMiddlePage && nPages < pageNum)
             {
                 AlbumOrderData.AlbumPage page = (AlbumOrderData.AlbumPage)origAlbum.Pages[index1];
                 AlbumPageType pageType = page.PageType;
@@ -1353,9 +1361,11 @@ namespace AlbumMaker
 
                     if (File.Exists(coverPicture))
                     {
-                        FileStream imgStream = new FileStream(coverPicture, FileMode.Open, FileAccess.Read, FileShare.Read);
-                        pageData.m_image = new Bitmap(imgStream);
-                        imgStream.Close();
+                        using (FileStream imgStream = new FileStream(coverPicture, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        using (Bitmap streamImage = new Bitmap(imgStream))
+                        {
+                            pageData.m_image = new Bitmap(streamImage);
+                        }
                     }
                 }
                 catch
@@ -1700,7 +1710,7 @@ namespace AlbumMaker
                 dbOrder.RemoveOrderFile(orderId, fileId);
 
                 System.Collections.ArrayList jobs = ReadJobs();
-                for (int i = 0; i < jobs.Count; i++)
+                for (int i = 0; jobs != null && i < jobs.Count; i++)
                 {
                     JobData job = (JobData)jobs[i];
                     dbJob.RemoveJobFile(job.ID, fileId);
@@ -1825,7 +1835,12 @@ namespace AlbumMaker
             AlbumData = new AlbumCommonData();
             AlbumData.AlbumOrderData = albumOrderLoader.AlbumOrderData;
 
-            ReadOrderPages(true, form, false);
+            if (!ReadOrderPages(true, form, false))
+            {
+                CultureSupport.ShowMessageBox(m_lastError, ApplicationTexts.Global.Text(2));
+                m_commonData.AlbumData = null;
+                return false;
+            }
 
             if (!ReadAlbumTemplateSet())
             {
@@ -1882,7 +1897,12 @@ namespace AlbumMaker
             AlbumData = new AlbumCommonData();
             AlbumData.AlbumOrderData = albumOrderLoader.AlbumOrderData;
             
-            ReadOrderPages(true, form, false);
+            if (!ReadOrderPages(true, form, false))
+            {
+                CultureSupport.ShowMessageBox(m_lastError, ApplicationTexts.Global.Text(2));
+                m_commonData.AlbumData = null;
+                return false;
+            }
                         
             if (!ReadAlbumTemplateSet())
             {
@@ -1922,7 +1942,12 @@ namespace AlbumMaker
             AlbumData = new AlbumCommonData();
             AlbumData.AlbumOrderData = albumOrderLoader.AlbumOrderData;
 
-            ReadOrderPages(true, form, false);
+            if (!ReadOrderPages(true, form, false))
+            {
+                CultureSupport.ShowMessageBox(m_lastError, ApplicationTexts.Global.Text(2));
+                m_commonData.AlbumData = null;
+                return false;
+            }
 
             if (!ReadAlbumTemplateSet())
             {
@@ -2921,12 +2946,11 @@ namespace AlbumMaker
                 }
                 foreach (TmplFileElement tmp in newTemplate.Elements)
                 {
-                    // Coordinates are always computed with the cover display size, even for
-                    // non-cover pages.
-                    tmp.Left = ToPixelW(tmp.LeftReal, newTemplate.SizeX, true);
-                    tmp.Top = ToPixelH(tmp.TopReal, newTemplate.SizeY, true);
-                    tmp.Width = ToPixelW(tmp.WidthReal, newTemplate.SizeX, true);
-                    tmp.Height = ToPixelH(tmp.HeightReal, newTemplate.SizeY, true);
+                    // Coordinates are computed with the display size that matches the page type.
+                    tmp.Left = ToPixelW(tmp.LeftReal, newTemplate.SizeX, GeneralUtils.IsAlbumCover(pageType));
+                    tmp.Top = ToPixelH(tmp.TopReal, newTemplate.SizeY, GeneralUtils.IsAlbumCover(pageType));
+                    tmp.Width = ToPixelW(tmp.WidthReal, newTemplate.SizeX, GeneralUtils.IsAlbumCover(pageType));
+                    tmp.Height = ToPixelH(tmp.HeightReal, newTemplate.SizeY, GeneralUtils.IsAlbumCover(pageType));
                 }
                 if (pageType == AlbumPageType.CoverPrinted)
                 {
@@ -3691,6 +3715,7 @@ namespace AlbumMaker
                         Math.Abs(templateSingle.SizeY - fts.TemplateSet.SizeY) > 0.01)
                     {
                         pagesToRemove.Add(i);
+                        continue;
                     }
                 }
 
