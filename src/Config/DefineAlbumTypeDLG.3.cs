@@ -194,8 +194,8 @@ namespace AlbumMaker.Config
         }
 
         /// <summary>
-        /// An empty box is rewritten to "0", so empty counts as zero. Text that cannot be parsed,
-        /// and negative values, are marked red and rejected.
+        /// An empty box is rewritten to "0", so empty counts as zero. Text that cannot be parsed
+        /// as a whole number, and negative values, are marked red and rejected.
         /// </summary>
         private bool CheckControl(TextBox control)
         {
@@ -206,7 +206,7 @@ namespace AlbumMaker.Config
             double num = 0.0;
             try
             {
-                num = Convert.ToDouble(control.Text);
+                num = Convert.ToInt32(control.Text);
             }
             catch
             {
@@ -312,13 +312,15 @@ namespace AlbumMaker.Config
             }
             // The maximum page count must be between 1 and 1000 (0x3e8), and the minimum must be
             // between 1 and that maximum.
-            if ((Convert.ToInt32(this.maxNumPagesCtl.Text) > 0) && (Convert.ToInt32(this.maxNumPagesCtl.Text) <= 0x3e8))
+            int maxPages;
+            if (int.TryParse(this.maxNumPagesCtl.Text, out maxPages) && (maxPages > 0) && (maxPages <= 0x3e8))
             {
                 if ((Convert.ToInt32(this.minNumPagesCtl.Text) > 0) && (Convert.ToInt32(this.minNumPagesCtl.Text) <= Convert.ToInt32(this.maxNumPagesCtl.Text)))
                 {
                     // textBox1 and textBox2 are stored as the minimum order quantity and its
                     // increment, and both must be at least 1.
-                    if (Convert.ToInt32(this.textBox1.Text) <= 0)
+                    int minQuantity;
+                    if (!int.TryParse(this.textBox1.Text, out minQuantity) || (minQuantity <= 0))
                     {
                         CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(56011), ApplicationTexts.Global.Text(2));
                         this.tabControl1.SelectedIndex = 0;
@@ -326,7 +328,8 @@ namespace AlbumMaker.Config
                         this.textBox1.Focus();
                         return false;
                     }
-                    if (Convert.ToInt32(this.textBox2.Text) <= 0)
+                    int quantityIncrement;
+                    if (!int.TryParse(this.textBox2.Text, out quantityIncrement) || (quantityIncrement <= 0))
                     {
                         CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(56012), ApplicationTexts.Global.Text(2));
                         this.tabControl1.SelectedIndex = 0;
@@ -478,7 +481,7 @@ namespace AlbumMaker.Config
             {
                 this.m_albumData.BackgroundFolder = string.Empty;
             }
-            if (string.Compare(str, BackgroundUtils.SOLID_COLOR.Trim(), true, CultureInfo.InvariantCulture) == 0)
+            else if (string.Compare(str, BackgroundUtils.SOLID_COLOR.Trim(), true, CultureInfo.InvariantCulture) == 0)
             {
                 this.m_albumData.BackgroundFolder = BackgroundUtils.SOLID_COLOR_STR;
             }
