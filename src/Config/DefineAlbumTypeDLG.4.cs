@@ -20,9 +20,9 @@ namespace AlbumMaker.Config
 			OutputSetDlg dlg = new OutputSetDlg(m_commonData, m_albumData);
 			dlg.Outputset.Height = m_albumData.PrintData.CoverHeight;
 			dlg.Outputset.Width = m_albumData.PrintData.CoverWidth;
-			// For a spiral cover the stored width spans both sides. For a spiral scrapbook the
-			// size dialog is given a single side, so 600 is shown as 300.
-			if (SelectedProductType == TelbeLia.Objects.AlbumProductTypes.Scrapbook && this.spiralCoverYN.Checked)
+			// For a spiral cover the stored width spans both sides. The size dialog is given a
+			// single side, so 600 is shown as 300.
+			if (this.spiralCoverYN.Checked)
 				dlg.Outputset.Width /=2;
 
 			DialogResult dlgRes = dlg.ShowDialog();
@@ -84,7 +84,7 @@ namespace AlbumMaker.Config
 			double height = m_albumData.PrintData.CoverHeight;
 			string UnitStr = m_commonData.UnitStr;
 
-			// Sizes are stored in millimeters. Other units divide by 2.54. A spiral cover shows
+			// Sizes are stored in centimeters. Other units divide by 2.54. A spiral cover shows
 			// one side first and the full spread in parentheses.
 			if (m_commonData.ConfigData.Unit == TelbeLia.Objects.UnitTypes.Centimeters)
 			{
@@ -231,6 +231,8 @@ namespace AlbumMaker.Config
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				this.Cursor = Cursors.Default;
+				return false;
 			}
 
 			return true;
