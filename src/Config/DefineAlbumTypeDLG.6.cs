@@ -804,9 +804,9 @@ namespace AlbumMaker.Config
                 if (enu.Current != null)
                 {
                     System.Collections.DictionaryEntry de = (System.Collections.DictionaryEntry)enu.Current;
-                    // Keys marked as new or deleted are passed through untouched, so the branch
-                    // below that tests for deletion can never be reached. As a result, no rename
-                    // is applied to the finishing methods.
+                    // Keys marked as new or deleted are passed through untouched. Any other key
+                    // whose value differs from it is applied below as a rename of the finishing
+                    // methods.
                     if (dictonary.KeyMarkedAsNew((string)de.Key) || dictonary.KeyMarkedAsDeleted((string)de.Key))
                     {
                         //handled elswhare
@@ -815,7 +815,7 @@ namespace AlbumMaker.Config
                     }
                     try
                     {
-                        if (dictonary.KeyMarkedAsDeleted((string)de.Key))
+                        if ((string)de.Key != (string)de.Value)
                         {
                             try
                             {
