@@ -73,6 +73,9 @@ namespace AlbumMaker.Controls
         // DestroyIcon
         [DllImport("User32.dll")]
         private static extern bool DestroyIcon(System.IntPtr hIcon);
+        // DeleteObject
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(System.IntPtr hObject);
         #endregion
 
         #region Local Variables
@@ -114,9 +117,11 @@ namespace AlbumMaker.Controls
         {
             // Create another bitmap with the bitmap's parameters.
             System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            // The new bitmap wraps the locked pixel memory. The locked pixel data is read-only,
+            // The new bitmap is a copy of the locked pixel memory. The locked pixel data is read-only,
             // and the per-pixel loop below reads its colours from the source, not from bmp.
-            Bitmap bmp = new Bitmap(bitmap.Width, bitmap.Height, data.Stride, data.PixelFormat, data.Scan0);
+            Bitmap wrapped = new Bitmap(bitmap.Width, bitmap.Height, data.Stride, data.PixelFormat, data.Scan0);
+            Bitmap bmp = new Bitmap(wrapped);
+            wrapped.Dispose();
             bitmap.UnlockBits(data);
 
             // Paint bitmap using transparent color and alpha.
@@ -218,11 +223,14 @@ namespace AlbumMaker.Controls
 		/// <returns>a handle to the Icon</returns>
         protected static System.IntPtr CreateIcon(Bitmap bitmap, Point hotspot, Color transparentColor, byte alpha)
         {
-            System.IntPtr hBitmap = CreateBitmap(bitmap, transparentColor, alpha).GetHbitmap();
+            Bitmap colorBitmap = CreateBitmap(bitmap, transparentColor, alpha);
+            System.IntPtr hBitmap = colorBitmap.GetHbitmap();
+            colorBitmap.Dispose();
             // The same colour bitmap is passed as both the mask and the colour handle. The fIcon
             // value of false makes the result a cursor that uses the given hotspot.
             ICONINFO iconInfo = new ICONINFO(false, (uint)hotspot.X, (uint)hotspot.Y, hBitmap, hBitmap);
             System.IntPtr hIcon = CreateIconIndirect(ref iconInfo);
+            DeleteObject(hBitmap);
 
             return(hIcon);
         }
@@ -243,9 +251,14 @@ namespace AlbumMaker.Controls
         {
             Point point = new Point(hotspot.X, hotspot.Y);
             Bitmap normalizedMap = bitmap == null ? null : NormalizeBitmap(bitmap);
-            System.IntPtr hBitmap = CreateBitmap(normalizedMap, ref point, text, font, foreColor, backColor, borderColor, cursor).GetHbitmap();
+            Bitmap resultBitmap = CreateBitmap(normalizedMap, ref point, text, font, foreColor, backColor, borderColor, cursor);
+            System.IntPtr hBitmap = resultBitmap.GetHbitmap();
+            resultBitmap.Dispose();
+            if (normalizedMap != null)
+                normalizedMap.Dispose();
             ICONINFO iconInfo = new ICONINFO(false, (uint)hotspot.X, (uint)hotspot.Y, hBitmap, hBitmap);
             System.IntPtr hIcon = CreateIconIndirect(ref iconInfo);
+            DeleteObject(hBitmap);
             return(hIcon);
         }
 
@@ -264,6 +277,7 @@ namespace AlbumMaker.Controls
             // The hotspot is scaled by the same factor as the picture. For example, a 200x100
             // source with hotspot (100,50) is normalised to 96x48 with hotspot (48,24).
             System.IntPtr hIcon = CreateIcon(normalizedMap, new Point(hotspot.X * normalizedMap.Width / bitmap.Width, hotspot.Y * normalizedMap.Height / bitmap.Height), transparentColor, alpha);
+            normalizedMap.Dispose();
             // A zero handle means the icon could not be created, and the caller then receives null
             // rather than a cursor.
             if (hIcon == System.IntPtr.Zero)
