@@ -788,9 +788,9 @@ namespace AlbumMaker.Dialogs
 		protected void RefreshShipmentCtrl()
 		{
 			long copies;
-			// Assigns and then tests: shipment depends only on price data existing. Slots and
+			// Shipment or pickup stays as the user chose it. While shipment is possible, slots and
 			// recipients are grown or trimmed one for one with the copy count.
-			if (m_albumOrderData.Shipment = (m_commonData.Prices.ShipmentPrices.Count > 0))
+			if (m_commonData.LocalConfig.AllowOrderShipment && m_commonData.Prices.ShipmentPrices.Count > 0)
 			{
 				copies = m_commonData.LocalConfig.AllowMultipleShipment ? m_albumOrderData.OrderData.Copies : 1;
 				if (copies > cmbShipment.Items.Count)
