@@ -416,9 +416,12 @@ namespace AlbumMaker.Dialogs
                 fs = null;
                 try
                 {
-                    // The stream is closed right after decoding while the Bitmap may still refer
-                    // to it. FileShare.Read lets other readers open the file during the load.
-                    bitMap = Bitmap.FromStream(fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read)) as Bitmap;
+                    // The pixels are copied into a new Bitmap, which does not need the stream closed
+                    // below. FileShare.Read lets other readers open the file during the load.
+                    using (Image image = Bitmap.FromStream(fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read)))
+                    {
+                        bitMap = image is Bitmap ? new Bitmap(image) : null;
+                    }
                 }
                 catch (System.Exception)
                 {
