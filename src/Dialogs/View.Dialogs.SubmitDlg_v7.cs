@@ -184,7 +184,7 @@ namespace AlbumMaker.Dialogs
                 if (m_commonData.LocalConfig.MandatoryState ||
                     m_commonData.LocalConfig.MandatoryCountry)
                 {
-                    checkedControls.Add(txtShipState);
+                    checkedControls.Add(cmbShipCountry);
                 }
             }
             else
