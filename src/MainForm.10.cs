@@ -561,7 +561,7 @@ namespace AlbumMaker
 				}
 			}
 			else
-				result = true;
+				result = false;
 			// When result is false, the base class still gets the key.
 			return result || base.ProcessKeyPreview(ref m);
 		}
