@@ -15,6 +15,7 @@ using AlbumMaker.Utils;
 using TelbeLia.Utilities;
 using TelbeLia.Files;
 using Microsoft.Win32;
+using System.Runtime.InteropServices;
 
 #endregion
 
@@ -412,9 +413,9 @@ namespace AlbumMaker
                     {
                         Directory.Move(aorderFolder, aorderBck);
                     }
-                    catch (Exception exp)
+                    catch (Exception)
                     {
-                        string message = exp.Message;
+                        throw;
                     }
                 }
 
@@ -618,9 +619,19 @@ namespace AlbumMaker
             tmp.xHotspot = 0;
             tmp.yHotspot = 0;
             tmp.fIcon = false;
-            hIcon = CreateIconIndirect(ref tmp);
-            return new Cursor(hIcon);
+            IntPtr hCursor = CreateIconIndirect(ref tmp);
+            DestroyDragIcon(hIcon);
+            DeleteDragBitmap(tmp.hbmMask);
+            DeleteDragBitmap(tmp.hbmColor);
+            bmpPic.Dispose();
+            return new Cursor(hCursor);
         }
+
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyDragIcon(IntPtr hIcon);
+
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteDragBitmap(IntPtr hObject);
 
         ///<summary>
         /// This method Enable the Opacity,Transparency of an image.
