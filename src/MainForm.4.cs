@@ -47,8 +47,9 @@ namespace AlbumMaker
                 for (int index1 = (picData.Used.Count - 1); index1 >= 0; index1--)
                 {
                     usedPage = (int)picData.Used[index1];
-                    if (rearrangeUsage = usedPage >= deletedPageIndex)
+                    if (usedPage >= deletedPageIndex)
                     {
+                        rearrangeUsage = true;
                         if (usedPage == deletedPageIndex)
                         {
                             picData.Used.RemoveAt(index1);
