@@ -735,7 +735,7 @@ namespace AlbumMaker
 
             return new PointF[]
                 { 
-                    new PointF((float)Math.Round(x0 + element.WidthReal / 2 * Math.Cos(cosa) + element.HeightReal / 2 * Math.Sin(cosa), m_decimals),
+                    new PointF((float)Math.Round(x0 + (-element.WidthReal / 2 * Math.Cos(cosa) + element.HeightReal / 2 * Math.Sin(cosa)), m_decimals),
                     (float)Math.Round(y0 + (-(-element.WidthReal) / 2 * Math.Sin(cosa) + element.HeightReal / 2 * Math.Cos(cosa)), m_decimals)),
                     new PointF((float)Math.Round(x0 + (element.WidthReal / 2 * Math.Cos(cosa) + element.HeightReal / 2 * Math.Sin(cosa)), m_decimals),
                     (float)Math.Round(y0 + (-element.WidthReal / 2 * Math.Sin(cosa) + element.HeightReal / 2 * Math.Cos(cosa)), m_decimals)),
