@@ -252,8 +252,8 @@ namespace AlbumMaker
 			}
 			else
 			{
-				// With nothing to its right, the parent shrinks by the control's own Left.
-				minLength = control.Left;
+				// With nothing to its right, the parent shrinks by the control's own Width.
+				minLength = control.Width;
 			}
 			control.Parent.SuspendLayout();
 			for (int i = 0; i < ctrlList.Count; i++)
@@ -580,6 +580,7 @@ namespace AlbumMaker
 						// New cursors are built on each left press and disposed on mouse up.
 						m_dropCursor = CreateImageCursor(Cursors.Arrow, image, 0.8f);
 						m_noDropCursor = CreateImageCursor(Cursors.No, image, 0.8f);
+						image.Dispose();
 					}
 					else
 					{
