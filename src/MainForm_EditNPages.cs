@@ -77,9 +77,9 @@ namespace AlbumMaker
                 for (int i = 0; i < m_commonData.PageTemplate1.BgElement.Items.Count; i++)
                 {
                     // select only non graphic type bg
-                    if (m_commonData.PageTemplate1.BgElement.Items[i].Template != null && m_commonData.PageTemplate1.BgElement.Items[0].Template is PicInstance)
+                    if (m_commonData.PageTemplate1.BgElement.Items[i].Template != null && m_commonData.PageTemplate1.BgElement.Items[i].Template is PicInstance)
                     {
-                        PicInstance bgPicInst = m_commonData.PageTemplate1.BgElement.Items[0].Template as PicInstance;
+                        PicInstance bgPicInst = m_commonData.PageTemplate1.BgElement.Items[i].Template as PicInstance;
                         if (bgPicInst.EditType != EditTypes.ActionsDisabled && bgPicInst.EditType != EditTypes.FileDisabled)
                         {
                             bgApplyed = true;
@@ -339,18 +339,10 @@ namespace AlbumMaker
             {
                 bgOpacity.Click += delegate(object sender, System.EventArgs e)
                 {
-                    if (sender is MenuItem)
-                    {
-                        MenuItem m = sender as MenuItem;
-                        if (m.Tag != null && m.Tag is BgFileElement.MultipleBgItem)
-                        {
-                            BgFileElement.MultipleBgItem it = m.Tag as BgFileElement.MultipleBgItem;
-                            // Add UNDO
-                            m_commonData.PageData1.AddUndo();
+                    // Add UNDO
+                    m_commonData.PageData1.AddUndo();
 
-                            ShowBackgroundOpacityDialog(it);
-                        }
-                    }
+                    ShowBackgroundOpacityDialog();
                 };
             }
 
