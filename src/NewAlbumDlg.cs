@@ -145,7 +145,7 @@ namespace AlbumMaker
 				try
 				{
 					openStream = new FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-					result = Image.FromStream(openStream) as Bitmap;
+					result = new Bitmap(Image.FromStream(openStream));
 				}
 				catch (Exception) 
 				{
@@ -610,20 +610,20 @@ namespace AlbumMaker
 					fileOp.wFunc = (uint)Win32Api.Shell.FO_Func.FO_DELETE;
 					// SHFileOperation takes a list of names ended by an extra null character,
 					// hence the double terminator.
-					fileOp.pFrom = result.Name + "\0\0";
+					fileOp.pFrom = result.FullName + "\0\0";
 					fileOp.pTo = string.Empty;
 					fileOp.fFlags = (ushort)(Win32Api.Shell.FILEOP_FLAGS.FOF_ALLOWUNDO | Win32Api.Shell.FILEOP_FLAGS.FOF_NOCONFIRMATION | Win32Api.Shell.FILEOP_FLAGS.FOF_NOERRORUI | Win32Api.Shell.FILEOP_FLAGS.FOF_SILENT);
 					fileOp.fAnyOperationsAborted = 0;
 					fileOp.hNameMappings = IntPtr.Zero;
 					fileOp.lpszProgressTitle = string.Empty;
-					if (Win32Api.Shell.SHFileOperation (ref fileOp) != 0)
+					if (Win32Api.Shell.SHFileOperation (ref fileOp) == 0)
 					{
 						result = Directory.CreateDirectory (result.FullName);
 					}
 				}
 				else
 				{
-					result = Directory.CreateDirectory (result.Name);
+					result = Directory.CreateDirectory (result.FullName);
 				}
 			}
 			catch (Exception) 
