@@ -541,8 +541,8 @@ namespace AlbumMaker
 				}
 				else
 				{
-					// Cancelling the rename closes the whole dialog, not just the input box.
-					this.Close();
+					// Cancelling the rename closes only the input box and leaves this dialog open.
+					return;
 				}
 			}
 		}
