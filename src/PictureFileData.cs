@@ -106,7 +106,7 @@ namespace AlbumMaker
 			m_imageWidth = 0;
 			m_imageHeight = 0;
 		}
-		private static string[] m_pictureFileExtentions = { ".bmp", ".jpg", ".jpeg", ".tif", ".fiff" };
+		private static string[] m_pictureFileExtentions = { ".bmp", ".jpg", ".jpeg", ".tif", ".tiff" };
 
 		private static CaseInsensitiveComparer m_caseInsensitiveComparer = new CaseInsensitiveComparer(System.Globalization.CultureInfo.InvariantCulture);
 
