@@ -250,8 +250,9 @@ namespace AlbumMaker
 			  	FileStream fileStream = null;
 				try
 				{
-					bitmap = System.Drawing.Image.FromStream(fileStream = new FileStream(filePath, 
-					                                                                 FileMode.Open, FileAccess.Read, FileShare.Read)) as Bitmap;
+					using(System.Drawing.Image image = System.Drawing.Image.FromStream(fileStream = new FileStream(filePath, 
+					                                                                 FileMode.Open, FileAccess.Read, FileShare.Read)))
+						bitmap = image is Bitmap ? new Bitmap(image) : null;
 				} 
 				catch(System.Exception){}
 				finally
