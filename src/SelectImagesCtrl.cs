@@ -2144,14 +2144,17 @@ namespace AlbumMaker
                 return;
 
             FacebookManager.ThumbnailData thumb = (FacebookManager.ThumbnailData)obj;
-            int index = m_SortedFacebookItems.IndexOfValue(thumb.OwnerNode);
+            string path = null;
+            lock (m_SortedFacebookItems)
+            {
+                int index = m_SortedFacebookItems.IndexOfValue(thumb.OwnerNode);
+                if (index != -1)
+                    path = Path.Combine(m_SortedFacebookItems.Keys[index], thumb.ThumbnailName) + ".jpg";
+            }
 
             Bitmap image = thumb.OriginalImage;
-            if (image != null && index != -1)
+            if (image != null && path != null)
             {
-                string path = Path.Combine(m_SortedFacebookItems.Keys[index], thumb.ThumbnailName);
-                path += ".jpg";
-
                 // An existing file is never overwritten, and a failed save shows nothing.
                 if (File.Exists(path))
                     return;
@@ -2558,7 +2561,7 @@ namespace AlbumMaker
                 {
                     m_AutoFacebookProgressTimer = new System.Timers.Timer();
                     // System.Timers.Timer raises Elapsed on a thread-pool thread, so the progress
-                    // update it triggers goes through the Invoke in UpdateProgress(). With a 100
+                    // update it triggers goes through the BeginInvoke in UpdateProgress(). With a 100
                     // ms tick and a maximum of 50, one sweep of the bar takes about 5 seconds.
                     m_AutoFacebookProgressTimer.Interval = 100;
                     m_AutoFacebookProgressTimer.AutoReset = true;
@@ -2596,7 +2599,7 @@ namespace AlbumMaker
             {
                 try
                 {
-                    this.Invoke(new ThreadStart(UpdateProgress));
+                    this.BeginInvoke(new ThreadStart(UpdateProgress));
                 }
                 catch (Exception ex) { string m = ex.Message; }
                 return;
