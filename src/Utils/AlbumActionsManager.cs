@@ -189,7 +189,11 @@ namespace AlbumMaker.Utils
             if (ImageAction.GetActionType(pic.Actions[index]) == ROTATE)
               rotateIndex = index;
             if (ImageAction.GetActionType(pic.Actions[index]) == "ManualCrop")
+            {
               pic.Actions.RemoveAt(index);
+              if (rotateIndex > index)
+                rotateIndex--;
+            }
           }
           if (rotateIndex < 0)
           {
@@ -300,7 +304,7 @@ namespace AlbumMaker.Utils
 
     private static bool IsLeftSideItem(int count, int index)
     {
-      return (index < count / 2 + count % 2);
+      return (index < count / 2);
     }
     private static bool IsCenteralItem(int count, int index)
     {
@@ -431,7 +435,7 @@ namespace AlbumMaker.Utils
       {
         top = Math.Round(top + ((double)(visibleHight - imageVisibleHight) / (double)image.Height / 2.0), 4);
         right = Math.Round(right + ((double)(visibleWidth - imageVisibleWidth) / (double)image.Width), 4);
-        bottom = Math.Round(bottom = bottom + ((double)(visibleHight - imageVisibleHight) / (double)image.Height), 4);
+        bottom = Math.Round(bottom = bottom + ((double)(visibleHight - imageVisibleHight) / (double)image.Height / 2.0), 4);
       }
       else if (IsCenteralItem(templateFileSingle.BgElement.Items.Count, templateFileSingle.BgElement.Items.IndexOf(item)))
       {
@@ -444,7 +448,7 @@ namespace AlbumMaker.Utils
       {
         top = Math.Round(top + ((double)(visibleHight - imageVisibleHight) / (double)image.Height / 2.0), 4);
         left = Math.Round(left + ((double)(visibleWidth - imageVisibleWidth) / (double)image.Width), 4);
-        bottom = Math.Round(bottom = bottom + ((double)(visibleHight - imageVisibleHight) / (double)image.Height), 4);
+        bottom = Math.Round(bottom = bottom + ((double)(visibleHight - imageVisibleHight) / (double)image.Height / 2.0), 4);
       }
 
       return true;
@@ -854,7 +858,8 @@ namespace AlbumMaker.Utils
         FileStream fs = null;
         try
         {
-          tempImage = Image.FromStream(fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read, FileShare.Read));
+          using (Image streamImage = Image.FromStream(fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read, FileShare.Read)))
+            tempImage = new Bitmap(streamImage);
         }
         catch
         {
@@ -1003,6 +1008,8 @@ namespace AlbumMaker.Utils
           }
           // load image rotate if need
           Image newImage = LoadImage(pictureFileName);
+          if (newImage == null)
+            return;
           if (rotation == RotationType.RotateLeft)
             newImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
           else if (rotation == RotationType.RotateRight)
@@ -1210,7 +1217,8 @@ namespace AlbumMaker.Utils
       for (int index = 0 ; index < m_commonData.PagesData.Count ; index++)
       {
         pm.UpdateProgress();
-        ChangeOnePageTextStyle(index, txt, onlyDesign, true);
+        if (allPages || index == m_commonData.Page1)
+          ChangeOnePageTextStyle(index, txt, false, onlyDesign);
       }
       pm.CleanProgressDisplay();
     }
