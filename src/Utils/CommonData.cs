@@ -316,8 +316,9 @@ namespace AlbumMaker.Utils
 							}
 							catch(Exception exc)
 							{
-								// An exception here shows a message but leaves ok as it was. This
+								// An exception here shows a message and sets ok to false. This
 								// path is reached only after GetDirectories or a skin load throws.
+								ok = false;
 								MessageBox.Show("\n\n" + exc.Message + "\"\n",
 									Path.GetFileName(Application.ExecutablePath), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
