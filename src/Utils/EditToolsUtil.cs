@@ -474,7 +474,7 @@ namespace AlbumMaker.Utils
                 (m_commonData.MainForm.CommonData.IsLabUser  || m_commonData.MainForm.CommonData.LocalConfig.AllowColorCorrection)) == true)
             {
                 if ((m_commonData.MainForm.miColorCorrection.Enabled = nCount == 1) == true)
-                    m_commonData.MainForm.miFixRedEye.Enabled = !m_commonData.MainForm.GetSelectedAlbPicFileData().IsSharedFile;
+                    m_commonData.MainForm.miColorCorrection.Enabled = !m_commonData.MainForm.GetSelectedAlbPicFileData().IsSharedFile;
             }
         }
        
@@ -1686,7 +1686,8 @@ namespace AlbumMaker.Utils
                 try
                 {
                     stream = new FileStream(imagePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    img = Image.FromStream(stream);
+                    using (Image loaded = Image.FromStream(stream))
+                        img = new Bitmap(loaded);
                 }
                 catch
                 {
@@ -1759,6 +1760,8 @@ namespace AlbumMaker.Utils
                         }
 
                         System.Drawing.Image img = LoadImage(imagePath);
+                        if (img == null)
+                            return;
                         // In Fit mode the visible part is narrowed to the placeholder's aspect
                         // ratio, and the extra is split evenly between both sides. For example, a
                         // 1000x1000 image with no crop in a placeholder with height/width 0.5
