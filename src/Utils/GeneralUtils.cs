@@ -745,7 +745,7 @@ namespace AlbumMaker.Utils
 					(AlbumOrderData.AlbumPage)commonData.AlbumOrderData.Pages[commonData.Page1];
 				string pageFolder = commonData.LocalConfig.BaseFolder + "\\" + 
 									commonData.AlbumOrderData.OrderData.Number + 
-									"\\" + page;
+									"\\" + page.Name;
 				return (pageFolder);
 			}
 			return "";
@@ -779,7 +779,7 @@ namespace AlbumMaker.Utils
 		public static string GetPageFolder(CommonData commonData, AlbumOrderData albumOrder, int pageIndex)
 		{
 			AlbumOrderData.AlbumPage page = (AlbumOrderData.AlbumPage)albumOrder.Pages[pageIndex];
-			string pageFolder = commonData.LocalConfig.BaseFolder + "\\" + albumOrder.OrderData.Number + "\\" + page;
+			string pageFolder = commonData.LocalConfig.BaseFolder + "\\" + albumOrder.OrderData.Number + "\\" + page.Name;
 			return pageFolder;
 		}
 
@@ -2151,7 +2151,7 @@ namespace AlbumMaker.Utils
 				if (File.Exists(fName))
 				{
 					FileStream stream = new FileStream(fName, FileMode.Open, FileAccess.Read, FileShare.Read);
-					backBitmap = new Bitmap(stream);
+					backBitmap = new Bitmap(Image.FromStream(stream));
 					stream.Close();
 				}
 				else
@@ -2169,7 +2169,6 @@ namespace AlbumMaker.Utils
 				{
 					FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 					Bitmap fgBitmap = new Bitmap(stream);
-					stream.Close();
 
 					int thumbnailLongSide = EXTERLAL_COVER_THUMBNAIL_WIDTH;
 					int thumbWidth = 0;
@@ -2196,6 +2195,7 @@ namespace AlbumMaker.Utils
 					formGraph.DrawImage(fgBitmap,x,y,thumbWidth,thumbHeight);
 
 					fgBitmap.Dispose();
+					stream.Close();
 				}
 				else
 				{
