@@ -498,6 +498,7 @@ namespace AlbumMaker.Utils
 		public void RemoveTemplate(int index)
 		{
 			m_commonData.MainForm.listViewTemplates.RemoveImage(index);
+			this.m_displayedTemplates.RemoveAt(index);
 			m_commonData.MainForm.listViewTemplates.Refresh();
 		}
 	  
