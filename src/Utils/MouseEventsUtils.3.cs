@@ -206,7 +206,7 @@ namespace AlbumMaker.Utils
             // The rectangle is inset by half the tolerance so the wide stroke stays within the
             // bounds.
             graphics.DrawRectangle(m_toleranceRectanglePen,
-                rectangle.Left + 4,
+                rectangle.Left + tolerance / 2,
                 rectangle.Top + tolerance / 2,
                 rectangle.Width - tolerance,
                 rectangle.Height - tolerance);
