@@ -583,15 +583,15 @@ namespace AlbumMaker.Utils
             }
 
             // A left click toggles the element. Because the selection is cleared above unless Ctrl
-            // is held, a plain click on a selected element leaves nothing selected. A new element
-            // still replaces the selection even with Ctrl, because clearSelection is true.
+            // is held, a plain click on a selected element leaves nothing selected. With Ctrl held
+            // a new element is added to the selection, because clearSelection is false.
             if (this.IsSelectedElement(clickedElement))
             {
                 this.UnSelectElement(clickedElement);
             }
             else
             {
-                this.SelectElement(clickedElement, true);
+                this.SelectElement(clickedElement, false);
             }
         }
 
