@@ -170,18 +170,9 @@ namespace AlbumMaker.Utils
                 {
                     if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Horizontal)
                     {
-                        // Here the side edges are tested first, while GetSchemeByMouseOnBorder
-                        // tests top/bottom first; a point in a corner overlap can therefore mark
-                        // one target and drop onto another.
-                        if(MouseOnLeftBorder(r, 8, mousePosition) || MouseOnRightBorder(r, 8, mousePosition))
-                        {
-                            if (mouseIsOnBorder)
-                            {
-                                DrawMarkRectangle(graphics, r, GetBgItemText(templateFileSingle, i, m_commonData.AlbumData.AlbumTypeData));
-                            }
-                            return true;
-                        }
-                        else if(MouseOnTopBorder(r, 8, mousePosition) || MouseOnBottomBorder(r, 8, mousePosition))
+                        // Top/bottom edges are tested first, as in GetSchemeByMouseOnBorder, so a
+                        // point in a corner overlap marks the same target it drops onto.
+                        if(MouseOnTopBorder(r, 8, mousePosition) || MouseOnBottomBorder(r, 8, mousePosition))
                         {
                             if (mouseIsOnBorder)
                             {
@@ -191,22 +182,30 @@ namespace AlbumMaker.Utils
                             }
                             return true;
                         }
-                    }
-                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
-                    {
-                        if (MouseOnLeftBorder(r, 8, mousePosition) || MouseOnRightBorder(r, 8, mousePosition))
-                        {
-                            if (mouseIsOnBorder)
-                            {
-                                DrawMarkRectangle(graphics, rectangle, ApplicationTexts.Global.Text(10908));
-                            }
-                            return true;
-                        }
-                        else if (MouseOnTopBorder(r, 8, mousePosition) || MouseOnBottomBorder(r, 8, mousePosition))
+                        else if(MouseOnLeftBorder(r, 8, mousePosition) || MouseOnRightBorder(r, 8, mousePosition))
                         {
                             if (mouseIsOnBorder)
                             {
                                 DrawMarkRectangle(graphics, r, GetBgItemText(templateFileSingle, i, m_commonData.AlbumData.AlbumTypeData));
+                            }
+                            return true;
+                        }
+                    }
+                    else if (templateFileSingle.BgElement.Layout == BgFileElement.BackgroundLayout.Vertical)
+                    {
+                        if (MouseOnTopBorder(r, 8, mousePosition) || MouseOnBottomBorder(r, 8, mousePosition))
+                        {
+                            if (mouseIsOnBorder)
+                            {
+                                DrawMarkRectangle(graphics, r, GetBgItemText(templateFileSingle, i, m_commonData.AlbumData.AlbumTypeData));
+                            }
+                            return true;
+                        }
+                        else if (MouseOnLeftBorder(r, 8, mousePosition) || MouseOnRightBorder(r, 8, mousePosition))
+                        {
+                            if (mouseIsOnBorder)
+                            {
+                                DrawMarkRectangle(graphics, rectangle, ApplicationTexts.Global.Text(10908));
                             }
                             return true;
                         }
