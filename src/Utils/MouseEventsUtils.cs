@@ -823,13 +823,16 @@ namespace AlbumMaker.Utils
 
 									// AutoScrollPosition reads back negative but is set with
 									// positive values, so the current position is negated before
-									// the mouse delta is added. Resetting m_downPoint to p
-									// afterwards makes the next move scroll only by the new delta
-									// rather than the total since mouse down.
+									// the mouse delta is subtracted. m_downPoint is then moved by
+									// the shift the page box made, so the next move scroll only by
+									// the new delta rather than the total since mouse down.
+									Point oldScroll = c.AutoScrollPosition;
 									c.AutoScrollPosition = new Point(
-										-c.AutoScrollPosition.X - m_downPoint.X + p.X,
-										-c.AutoScrollPosition.Y - m_downPoint.Y + p.Y);
-									m_downPoint = p;
+										-oldScroll.X + m_downPoint.X - p.X,
+										-oldScroll.Y + m_downPoint.Y - p.Y);
+									m_downPoint = new Point(
+										p.X - (c.AutoScrollPosition.X - oldScroll.X),
+										p.Y - (c.AutoScrollPosition.Y - oldScroll.Y));
 								}
 							}
 						}
