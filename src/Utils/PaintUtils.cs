@@ -558,13 +558,14 @@ namespace AlbumMaker.Utils
             try
             {
                 FileStream myStream = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
-                Image origImage = Image.FromStream(myStream);
+                Image streamImage = Image.FromStream(myStream);
+                Image origImage = new Bitmap(streamImage);
+                streamImage.Dispose();
 
                 SetPropImage(origImage, pic, changePicProps, maxW, maxH);
 
-                // The stream is closed while pic.Image may still be the original image (the
-                // small-image case); GDI+ images built from a stream need that stream to stay
-                // open.
+                // pic.Image may still be the original image (the small-image case); it is a copy
+                // that does not depend on the stream, so the stream can be closed here.
                 myStream.Close();
             }
             catch
