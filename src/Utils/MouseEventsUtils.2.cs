@@ -157,8 +157,11 @@ namespace AlbumMaker.Utils
             }
             // The image is copied into a new Bitmap, so the cursor does not depend on the list's
             // image. A null image gives a text-only cursor.
-            m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(image == null ? null : new Bitmap(image), new Point(0, 0), text, m_textCursorfont,
+            Bitmap copy = image == null ? null : new Bitmap(image);
+            m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(copy, new Point(0, 0), text, m_textCursorfont,
                 m_textCursorBorderColor, m_textCursorBGColor, m_textCursorBorderColor, cursor);
+            if (copy != null)
+                copy.Dispose();
             return m_dragGraphicCursor != null ? m_dragGraphicCursor.Cursor : cursor;
         }
 
@@ -178,7 +181,9 @@ namespace AlbumMaker.Utils
             {
                 m_dragGraphicCursor.Dispose();
             }
-            m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(new Bitmap(image), hotspot, transparentColor, angle);
+            Bitmap copy = new Bitmap(image);
+            m_dragGraphicCursor = Controls.BitmapCursor.CreateBitmapCursor(copy, hotspot, transparentColor, angle);
+            copy.Dispose();
             return m_dragGraphicCursor != null ? m_dragGraphicCursor.Cursor : Cursors.Default;
         }
 
