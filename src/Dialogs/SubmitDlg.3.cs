@@ -371,13 +371,13 @@ namespace AlbumMaker.Dialogs
                         mandatoryData.Add(txtPhone1);
                         mandatoryData.Add(txtStreet);
                         mandatoryData.Add(txtCity);
-                        // When both labels read the same, the state text box serves as the single
-                        // region field. It becomes mandatory if either the state or the country is
-                        // required.
+                        // When both labels read the same, the state text box is hidden and the
+                        // country box serves as the single region field. It becomes mandatory if
+                        // either the state or the country is required.
                         if (lblCountry.Text == lblState.Text)
                         {
                             if (m_commonData.LocalConfig.MandatoryState || m_commonData.LocalConfig.MandatoryCountry)
-                                mandatoryData.Add(txtState);
+                                mandatoryData.Add(cmbCountry);
                         }
                         else
                         {
