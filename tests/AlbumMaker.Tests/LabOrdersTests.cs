@@ -198,6 +198,49 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>Runs job, closing the message boxes it shows. Returns how many it showed.</summary>
+		private static int BoxesShown(Action job)
+		{
+			int shown = 0;
+			using (Timer closer = new Timer { Interval = 200 })
+			{
+				closer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms)
+					{
+						if (form.Modal)
+						{
+							shown++;
+							form.Close();
+							break;
+						}
+					}
+				};
+				closer.Start();
+				job();
+			}
+			return shown;
+		}
+
+		[Fact]
+		public void LabRefusesWithAMessageAnOrderOfAnAlbumTypeItLacks()
+		{
+			string number;
+			using (m_program.NoModalBox())
+			{
+				number = Order(3, false);
+			}
+			using (MainForm labForm = StartLab())
+			{
+				CommonData lab = labForm.CommonData;
+				lab.PhysAlbums.Clear();
+				// File > Load of the order zip, then the order's reload from the database (as Save As does).
+				Assert.Equal(1, BoxesShown(() => Assert.False(Load(labForm, number))));
+				Assert.Equal(1, BoxesShown(() => Assert.False(labForm.AlbumIO.LoadAlbum(number, labForm))));
+				Assert.Equal(DisplayTypes.None, lab.DisplayType);
+			}
+		}
+
 		private sealed class JobsListener : TraceListener
 		{
 			public readonly ArrayList Lines = new ArrayList();
@@ -238,6 +281,37 @@ namespace AlbumMaker.Tests
 					Trace.Listeners.Remove(listener);
 				}
 				Assert.Equal(new object[] { "JobsList.RunJob " + job.ID }, listener.Lines.ToArray());
+			}
+		}
+
+		[Fact]
+		public void PrintAlbumOfAnOrderGoneFromTheDatabaseRunsNoJob()
+		{
+			string number;
+			using (m_program.NoModalBox())
+			{
+				number = Order(2, true);
+			}
+			using (MainForm labForm = StartLab())
+			{
+				CommonData lab = labForm.CommonData;
+				using (m_program.NoModalBox())
+				{
+					Assert.True(Load(labForm, number));
+				}
+				Assert.True(new DBOrder(lab.DataBase.Handle).RemoveOrder(new DBOrder(lab.DataBase.Handle).ReadOrderID(number)));
+				JobsListener listener = new JobsListener();
+				Trace.Listeners.Add(listener);
+				try
+				{
+					// Print > Album.
+					Assert.NotEqual(0, BoxesShown(() => typeof(MainForm).GetMethod("miPrintAlbum_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(labForm, new object[] { null, EventArgs.Empty })));
+				}
+				finally
+				{
+					Trace.Listeners.Remove(listener);
+				}
+				Assert.Empty(listener.Lines);
 			}
 		}
 	}
