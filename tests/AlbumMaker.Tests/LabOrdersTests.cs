@@ -314,5 +314,29 @@ namespace AlbumMaker.Tests
 				Assert.Empty(listener.Lines);
 			}
 		}
+
+		[Fact]
+		public void PictureOfAnOrderGoneFromTheDatabaseIsStillRemoved()
+		{
+			string number;
+			using (m_program.NoModalBox())
+			{
+				number = Order(2, true);
+			}
+			using (MainForm labForm = StartLab())
+			{
+				CommonData lab = labForm.CommonData;
+				using (m_program.NoModalBox())
+				{
+					Assert.True(Load(labForm, number));
+				}
+				Assert.True(new DBOrder(lab.DataBase.Handle).RemoveOrder(new DBOrder(lab.DataBase.Handle).ReadOrderID(number)));
+				AlbumPicFileData picture = (AlbumPicFileData)lab.AlbumData.Files[0];
+				BoxesShown(() => typeof(MainForm).GetMethod("RemovePicturesFromAlbum", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(labForm, new object[] { new System.Collections.Generic.List<AlbumPicFileData> { picture } }));
+				Assert.False(File.Exists(Path.Combine(picture.Folder, picture.Name)));
+				Assert.DoesNotContain(picture, lab.AlbumData.Files.ToArray());
+			}
+		}
 	}
 }
