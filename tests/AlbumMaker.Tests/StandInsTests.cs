@@ -92,5 +92,11 @@ namespace AlbumMaker.Tests
 			Assert.Equal(PictureFileData.PictureFileState.ValidFile, PictureFileData.CheckPictureFileState(good));
 			Assert.Equal(PictureFileData.PictureFileState.IncorrectName, PictureFileData.CheckPictureFileState(bad));
 		}
+
+		[Fact]
+		public void PictureFileDataTakesATiffByItsFourLetterExtension()
+		{
+			Assert.True(PictureFileData.CheckPictureFileExtention("scan.tiff"));
+		}
 	}
 }
