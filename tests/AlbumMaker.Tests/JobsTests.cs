@@ -193,6 +193,40 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>
+		/// The new album wizard's finish with a model album (NewAlbumDlg.TryToFinish's
+		/// DuplicateAlbum) that has no middle page to repeat: the album gets the model's page and
+		/// the wizard goes on (run aside, so that a hang fails the test).
+		/// </summary>
+		[Fact]
+		public void NewAlbumFromAModelWithoutMiddlePagesGetsTheModelsPage()
+		{
+			using (m_program.NoModalBox())
+			{
+				MakeAndOpenAlbum(1, 2, 2);
+				AlbumCommonData album = m_data.AlbumData;
+				AlbumOrderData model = album.AlbumOrderData;
+				((AlbumOrderData.AlbumPage)model.Pages[0]).PageType = AlbumPageType.FirstPage;
+				m_program.MainForm.CloseDisplayedItem();
+				album.AlbumOrderData = new AlbumOrderData { FileVersion = 552, PhysicalAlbumName = model.PhysicalAlbumName, TemplateSetName = model.TemplateSetName };
+				album.AlbumOrderData.OrderData.Number = m_io.GetNewOrderNumber();
+				album.PagesData = new ArrayList();
+				m_data.AlbumData = album;
+				Assert.True(m_io.NewOrder(album));
+				bool made = false;
+				System.Threading.Thread duplicate = new System.Threading.Thread(() => made = m_io.DuplicateAlbum(model, false, 3));
+				duplicate.Start();
+				bool ended = duplicate.Join(30000);
+				if (!ended)
+				{
+					duplicate.Abort();
+				}
+				m_data.AlbumData = null;
+				Assert.True(ended && made);
+				Assert.Equal(new[] { AlbumPageType.FirstPage }, album.AlbumOrderData.Pages.Cast<AlbumOrderData.AlbumPage>().Select(p => p.PageType).ToArray());
+			}
+		}
+
 		[Fact]
 		public void PageLayoutChangeIsUndoneRedoneAndSavedAsShown()
 		{
