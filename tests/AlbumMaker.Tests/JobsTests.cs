@@ -227,6 +227,45 @@ namespace AlbumMaker.Tests
 			}
 		}
 
+		/// <summary>
+		/// The template set's repair (AlbumMakerIO.ResolveTemplateSet, as a failed read of the set
+		/// calls it) takes out its first page, misnumbered Middle_0 and of another size, and only it.
+		/// </summary>
+		[Fact]
+		public void TemplateSetRepairRemovesOnlyTheWrongPage()
+		{
+			string folder = m_data.ConfigData.TemplateSetFolder, copy = Path.Combine(m_program.Temp, Path.GetRandomFileName());
+			Assert.True(TelbeLia.Utilities.FileSupport.CopyDirectory(folder, copy, true, true, null));
+			m_data.ConfigData.TemplateSetFolder = copy;
+			try
+			{
+				using (m_program.NoModalBox())
+				{
+					FileTemplateSet set = new FileTemplateSet();
+					Assert.True(set.ReadTemplateSet(copy, "Classic"));
+					TemplateSetData.Page first = (TemplateSetData.Page)set.TemplateSet.Pages[0];
+					string pageFolder = Path.Combine(copy, "Classic", "Middle_0");
+					Directory.Move(Path.Combine(copy, "Classic", first.Name), pageFolder);
+					File.Move(Path.Combine(pageFolder, first.Name + ".pck"), Path.Combine(pageFolder, "Middle_0.pck"));
+					first.Name = "Middle_0";
+					Assert.True(set.WriteTemplateSet(copy, "Classic"));
+					TemplateFileSingle page = new TemplateFileSingle();
+					Assert.True(page.ReadTemplate(Path.Combine(pageFolder, "Middle_0.pck")));
+					page.SizeX += 5;
+					page.SaveTemplate(Path.Combine(pageFolder, "Middle_0.pck"), m_data.ConfigData.ClipartFolder);
+
+					Assert.True(m_io.ResolveTemplateSet("Classic"));
+					Assert.True(set.ReadTemplateSet(copy, "Classic"));
+					// The two pages after it are kept, numbered down: those of two and of four pictures.
+					Assert.Equal(new[] { "Middle_1:2", "Middle_2:4" }, set.TemplateSet.Pages.Cast<TemplateSetData.Page>().Select(p => p.Name + ":" + (p.LandscapeCount + p.PortraitCount)).ToArray());
+				}
+			}
+			finally
+			{
+				m_data.ConfigData.TemplateSetFolder = folder;
+			}
+		}
+
 		[Fact]
 		public void PageLayoutChangeIsUndoneRedoneAndSavedAsShown()
 		{
