@@ -255,5 +255,127 @@ namespace AlbumMaker.Tests
 			io.TemplateSetData = lab.TemplateSetData;
 			Assert.True(io.ReadTemplateSetPages());
 		}
+
+		/// <summary>
+		/// A count box left empty or holding a fraction is marked red on Finish; the dialog stays open.
+		/// </summary>
+		[Theory]
+		[InlineData("textBox1", "")]
+		[InlineData("textBox2", "")]
+		[InlineData("maxNumPagesCtl", "40.5")]
+		[InlineData("minNumPagesCtl", "4.5")]
+		public void LabAlbumTypeCountThatIsNoWholeNumberIsMarked(string box, string text)
+		{
+			LabData lab = StartLab();
+			using (Timer closer = new Timer { Interval = 200 })
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, new AlbumTypeData(), true, new ArrayList()))
+			{
+				// The message box telling of the box is closed.
+				closer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+					{
+						form.Close();
+					}
+				};
+				closer.Start();
+				dialog.Show();
+				Func<string, object> control = name => typeof(DefineAlbumTypeDLG).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+				((Control)control("albumNameCtl")).Text = "Counts";
+				((Control)control("maxNumPagesCtl")).Text = "40";
+				((Control)control("textBox1")).Text = "1";
+				((Control)control("textBox2")).Text = "1";
+				((RadioButton)control("singlePageWithBack")).Checked = true;
+				((Control)control(box)).Text = text;
+				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+				Assert.Equal(Color.Red, ((Control)control(box)).BackColor);
+			}
+		}
+
+		/// <summary>
+		/// A new album type saved with the background "none" keeps no background folder.
+		/// </summary>
+		[Fact]
+		public void LabAlbumTypeWithoutBackgroundIsSavedWithNoBackgroundFolder()
+		{
+			LabData lab = StartLab();
+			lab.ConfigData.AlbumFolder = Path.Combine(m_program.Temp, "NoBackground", "AlbumTypes");
+			lab.ConfigData.TemplateSetFolder = Path.Combine(m_program.Temp, "NoBackground", "TemplateSets");
+			Directory.CreateDirectory(lab.ConfigData.AlbumFolder);
+			Directory.CreateDirectory(lab.ConfigData.TemplateSetFolder);
+			AlbumTypeData albumType = new AlbumTypeData();
+			albumType.Width = albumType.Height = albumType.PrintData.PageWidth = albumType.PrintData.PageHeight = 20;
+			using (m_program.NoModalBox())
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, albumType, true, new ArrayList()))
+			{
+				dialog.Show();
+				Func<string, object> control = name => typeof(DefineAlbumTypeDLG).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+				Assert.Equal(ApplicationTexts.Global.Text(106).Trim(), ((ComboBox)control("backGroundFolderCtl")).SelectedItem);
+				((Control)control("albumNameCtl")).Text = "Plain";
+				((Control)control("maxNumPagesCtl")).Text = "40";
+				((Control)control("textBox1")).Text = "1";
+				((Control)control("textBox2")).Text = "1";
+				((RadioButton)control("singlePageWithBack")).Checked = true;
+				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.Equal(DialogResult.OK, dialog.DialogResult);
+			}
+			Assert.Equal(string.Empty, albumType.BackgroundFolder);
+		}
+
+		/// <summary>
+		/// A spiral cover's size confirmed unchanged in the cover size dialog keeps its width.
+		/// </summary>
+		[Fact]
+		public void LabSpiralCoverSizeConfirmedUnchangedKeepsItsWidth()
+		{
+			LabData lab = StartLab();
+			// The lab's sizes: a 30 x 30 cover side and a 60 x 30 sheet.
+			lab.OutputSets = new ArrayList { new OutputSetData { Width = 60, Height = 30 }, new OutputSetData { Width = 30, Height = 30 } };
+			AlbumTypeData albumType = new AlbumTypeData();
+			using (Timer confirm = new Timer { Interval = 200 })
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, albumType, true, new ArrayList()))
+			{
+				dialog.Show();
+				((RadioButton)typeof(DefineAlbumTypeDLG).GetField("spiralCoverYN", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Checked = true;
+				// A spiral cover of two 30 x 30 sides.
+				albumType.PrintData.CoverWidth = 60;
+				albumType.PrintData.CoverHeight = 30;
+				// The cover size dialog is confirmed with the size it shows.
+				confirm.Tick += delegate
+				{
+					foreach (OutputSetDlg sizes in Application.OpenForms.OfType<OutputSetDlg>().ToList())
+					{
+						Button ok = (Button)sizes.Controls.Find("btnOK", true).Single();
+						if (ok.Enabled)
+							ok.PerformClick();
+						else
+							sizes.Close();
+					}
+				};
+				confirm.Start();
+				typeof(DefineAlbumTypeDLG).GetMethod("btnSelectCover_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+			}
+			Assert.Equal(60, albumType.PrintData.CoverWidth, 6);
+		}
+
+		/// <summary>
+		/// A finishing method renamed in the finishing list (key the old name, value the new) is renamed.
+		/// </summary>
+		[Fact]
+		public void LabFinishingMethodRenamedInTheListIsRenamed()
+		{
+			LabData lab = StartLab();
+			AlbumTypeData albumType = new AlbumTypeData();
+			albumType.FinishingMethods.Add(new AlbumFinishingData { Name = "Gloss" });
+			using (m_program.NoModalBox())
+			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, albumType, true, new ArrayList()))
+			{
+				ListEditDlg.StringDictionary names = new ListEditDlg.StringDictionary();
+				names.Add("Gloss", "Satin");
+				dialog.SyncToDictionary(names);
+			}
+			Assert.Equal("Satin", Assert.Single(albumType.FinishingMethods).Name);
+		}
 	}
 }
