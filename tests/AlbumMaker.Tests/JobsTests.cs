@@ -383,5 +383,24 @@ namespace AlbumMaker.Tests
 			Assert.Equal(3, m_data.Files.Count);
 			Assert.Equal(pictures, PagePictures());
 		}
+
+		[Fact]
+		public void RestoreKeepsTheOrderItCannotMoveAside()
+		{
+			// A backup whose order can't be read, of an order that exists, with the folder the
+			// existing order would be moved aside to already there.
+			string name = "R" + Path.GetFileNameWithoutExtension(Path.GetRandomFileName());
+			string source = Path.Combine(m_program.Temp, name), backup = source + ".obf";
+			Directory.CreateDirectory(source);
+			File.WriteAllText(Path.Combine(source, name + FileAlbumOrder.EXTENSION), "not an order");
+			new TelbeLia.Utilities.ZipCreator().CreateZip(backup, source, m_data.PhotoLab.Company, false, null, false);
+			string order = Path.Combine(m_data.LocalConfig.BaseFolder, name);
+			Directory.CreateDirectory(order);
+			File.WriteAllText(Path.Combine(order, "mine.txt"), "mine");
+			Directory.CreateDirectory(order + "_BEFORE_RESTORE");
+
+			ClickWithFile("miRestoreOrder_Click", backup);
+			Assert.Equal("mine", File.ReadAllText(Path.Combine(order, "mine.txt")));
+		}
 	}
 }
