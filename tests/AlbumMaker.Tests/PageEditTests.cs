@@ -224,5 +224,15 @@ namespace AlbumMaker.Tests
 				Assert.Equal(3, m_data.PagesData.Count);
 			}
 		}
+
+		[Fact]
+		public void RotatedTextOverTheSafeAreaIsFound()
+		{
+			// Turned by 330 degrees, the text's lower left corner lies left of the area, its
+			// other corners inside.
+			RTFTextInstance text = new RTFTextInstance { LeftReal = 30, TopReal = 40, WidthReal = 40, HeightReal = 20, Rotate = 330 };
+			MethodInfo over = typeof(MainForm).GetMethod("SafeAreaOver", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(RectangleF[]), typeof(TmplFileElement) }, null);
+			Assert.True((bool)over.Invoke(m_form, new object[] { new[] { new RectangleF(30, 0, 70, 100) }, text }));
+		}
 	}
 }
