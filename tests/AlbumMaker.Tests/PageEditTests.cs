@@ -234,5 +234,13 @@ namespace AlbumMaker.Tests
 			MethodInfo over = typeof(MainForm).GetMethod("SafeAreaOver", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(RectangleF[]), typeof(TmplFileElement) }, null);
 			Assert.True((bool)over.Invoke(m_form, new object[] { new[] { new RectangleF(30, 0, 70, 100) }, text }));
 		}
+
+		[Fact]
+		public void KeysReachTheControlsWhenNoPageIsEdited()
+		{
+			m_form.CloseDisplayedItem();
+			object[] key = { Message.Create(IntPtr.Zero, 0x0100, (IntPtr)Keys.A, IntPtr.Zero) };
+			Assert.False((bool)typeof(MainForm).GetMethod("ProcessKeyPreview", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_form, key));
+		}
 	}
 }
