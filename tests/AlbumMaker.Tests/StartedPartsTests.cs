@@ -200,6 +200,83 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
+		public void OrderKeepsTheSelfPickupChosenWhenTheCopiesChange()
+		{
+			new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
+			// Shipment (one address a copy) and self pickup both offered; no contact details asked for.
+			string local = string.Format("[CUSTOMER]\nUSER_DETAILS={0}\n[ORDER]\nALLOW_ORDER_SHIPMENT={1}\nALLOW_MULTIPLE_SHIPMENT={2}\nALLOW_ORDER_SELF_PICKUP={3}\n",
+				m_data.LocalConfig.UserDetails ? 1 : 0, m_data.LocalConfig.AllowOrderShipment ? 1 : 0, m_data.LocalConfig.AllowMultipleShipment ? 1 : 0, m_data.LocalConfig.AllowOrderSelfPickup ? 1 : 0);
+			SetLocal("[CUSTOMER]\nUSER_DETAILS=0\n[ORDER]\nALLOW_ORDER_SHIPMENT=1\nALLOW_MULTIPLE_SHIPMENT=1\nALLOW_ORDER_SELF_PICKUP=1\n");
+			ShipmentPriceData post = new ShipmentPriceData { Method = "Post", Price = 7 };
+			m_data.Prices.ShipmentPrices.Add(post);
+			try
+			{
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					AlbumOrderData order = (AlbumOrderData)typeof(SubmitDlg).GetField("m_albumOrderData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+					Boxes(delegate
+					{
+						dialog.Show();
+						Application.DoEvents();
+						WizardCtrl wizard = (WizardCtrl)Find(dialog, "wizardCtrl1");
+						int copies = wizard.Panels.IndexOf(wizard.Panels.First(panel => panel.Name == "wizardCtrlPanel3")), ordering = wizard.Panels.IndexOf(wizard.Panels.First(panel => panel.Name == "wizardCtrlPanel5"));
+						// On to the shipment page, where self pickup is chosen; back to the copies,
+						// one more, and on to the shipment page again.
+						while (wizard.Index < ordering)
+						{
+							wizard.GoToNext();
+						}
+						((RadioButton)Find(dialog, "radOrderSelfPickup")).PerformClick();
+						wizard.GoTo(copies);
+						((NumericUpDown)Find(dialog, "numCopies")).UpButton();
+						while (wizard.Index < ordering)
+						{
+							wizard.GoToNext();
+						}
+					});
+					// The order is still picked up, and the shipment page, chosen again, has a
+					// recipient a copy.
+					Assert.Equal(new[] { false, true }, new[] { order.Shipment, order.Pickup });
+					Assert.True(order.OrderData.Copies > 1);
+					Assert.Equal(order.OrderData.Copies, ((ComboBox)Find(dialog, "cmbShipment")).Items.Count);
+				}
+			}
+			finally
+			{
+				m_data.Prices.ShipmentPrices.Remove(post);
+				SetLocal(local);
+			}
+		}
+
+		[Fact]
+		public void ShipAddressWithOneRegionCaptionAsksForTheCountryShown()
+		{
+			new JobsTests(m_program).MakeAndOpenAlbum(2, 2, 3);
+			string local = string.Format("[CUSTOMER]\nMANDATORY_COUNTRY={0}\n", m_data.LocalConfig.MandatoryCountry ? 1 : 0);
+			SetLocal("[CUSTOMER]\nMANDATORY_COUNTRY=1\n");
+			try
+			{
+				using (SubmitDlg dialog = new SubmitDlg(m_data))
+				{
+					// A language whose country and state captions read the same: one region field
+					// is shown, the country's, and the state box is hidden and left empty.
+					Find(dialog, "lblShipState").Text = Find(dialog, "lblShipCountry").Text;
+					dialog.Show();
+					foreach (string name in new[] { "txtShipFirstName", "txtShipLastName", "txtShipPhone1", "txtShipPhone2", "txtShipStreet", "txtShipCity", "txtShipZipCode", "cmbShipCountry" })
+					{
+						Find(dialog, name).Text = "x";
+					}
+					Find(dialog, "txtShipState").Text = string.Empty;
+					Assert.True((bool)typeof(SubmitDlg).GetMethod("CheckShipAddress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null));
+				}
+			}
+			finally
+			{
+				SetLocal(local);
+			}
+		}
+
+		[Fact]
 		public void HtmlPreviewShowsTheAlbumsPagesWithTheirTurning()
 		{
 			// The preview's files are copied from the program folder (the test host's): they are
