@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using AlbumMaker.Utils;
 using TelbeLia.Files;
 using TelbeLia.Objects;
+using TelbeLia.Utilities;
 using Xunit;
 
 namespace AlbumMaker.Tests
@@ -117,6 +119,47 @@ namespace AlbumMaker.Tests
 			page.BgElement.Items[1].RelativeWidth = 1;
 			Assert.True(TemplateFile.VerifyTemplateBackgrond(page));
 			Assert.Equal(new[] { 0.75, 0.25 }, TemplateFile.GetScheme(page));
+		}
+
+		/// <summary>A page of 30 x 20 whose background is count side by side items.</summary>
+		private static TemplateFileSingle NewBackground(int count)
+		{
+			TemplateFileSingle page = new TemplateFileSingle { SizeX = 30, SizeY = 20 };
+			Assert.True(TemplateFile.SetMultipleBackgrond(page, count));
+			return page;
+		}
+
+		[Fact]
+		public void PictureOfAWholePageBackgroundIsCroppedEvenlyOnBothSides()
+		{
+			// 600 x 200 into a 3:2 page: 300 of the 600 pixels are cut, half on each side.
+			TemplateFileSingle page = NewBackground(1);
+			double left = 0, top = 0, right = 0, bottom = 0;
+			using (Bitmap image = new Bitmap(600, 200))
+				Assert.True(AlbumActionsManager.CalculateDefaultBackgroundCropParam(page, page.BgElement.Items[0], image, ref left, ref top, ref right, ref bottom));
+			Assert.Equal(new[] { 0.25, 0, 0.25, 0 }, new[] { left, top, right, bottom });
+		}
+
+		[Fact]
+		public void TallPictureOfASideBackgroundItemIsCroppedEvenlyAtTopAndBottom()
+		{
+			// 300 x 800 into a 15 x 20 item: 400 of the 800 pixels are cut, half at each end.
+			TemplateFileSingle page = NewBackground(2);
+			double left = 0, top = 0, right = 0, bottom = 0;
+			using (Bitmap image = new Bitmap(300, 800))
+				Assert.True(AlbumActionsManager.CalculateBackgroundCropParam(page, page.BgElement.Items[0], image, ref left, ref top, ref right, ref bottom));
+			Assert.Equal(new[] { 0, 0.25, 0, 0.25 }, new[] { left, top, right, bottom });
+		}
+
+		[Fact]
+		public void CroppedBackgroundPictureTurnedAgainIsTurnedFurther()
+		{
+			// A turned picture whose crop comes first, as SetCropOnBackground puts it.
+			PicInstance picture = new PicInstance { FileName = "a.jpg" };
+			picture.Actions.Add(ImageAction.GetManualCropStr(10, 0, 10, 0));
+			picture.Actions.Add("Rotate 1");
+			Assert.True(new AlbumActionsManager(null).RotateTemplateElement(picture, true));
+			Assert.Equal(new[] { "Rotate 2" }, picture.Actions.Cast<string>());
 		}
 
 		[Fact]
