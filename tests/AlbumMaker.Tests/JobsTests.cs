@@ -304,6 +304,31 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
+		public void LayoutPickedInTheToolboxAfterAnotherIsDeletedIsTheOneApplied()
+		{
+			using (m_program.NoModalBox())
+			{
+				MakeAndOpenAlbum(1, 1, 1);
+				MainToolBoxUtils toolBox = m_program.MainForm.m_toolBoxUtil;
+				ArrayList designs = new ArrayList();
+				GeneralUtils.FindMatchingTemplates(m_data.AlbumData.TemplateSetData, m_data.ConfigData.TemplateSetFolder, -1, AlbumPageType.MiddlePage, designs, false, true);
+				Assert.True(designs.Count > 1);
+				toolBox.ChangePageType(AlbumPageType.MiddlePage, -1, true);
+				Assert.Equal(designs.Count, m_program.MainForm.listViewTemplates.Count);
+				// The first layout is deleted in the layouts dialog (GeneralUtils.SelectTemplate),
+				// then the last one left in the toolbox is double clicked.
+				string first = (string)designs[0], last = (string)designs[designs.Count - 1];
+				toolBox.UpdateTemplates(new ArrayList(), new ArrayList { Path.Combine(first, Path.GetFileName(first) + ".pck") });
+				Assert.Equal(designs.Count - 1, m_program.MainForm.listViewTemplates.Count);
+				m_program.MainForm.listViewTemplates.SetImageSelected(designs.Count - 2, true);
+				Assert.True(toolBox.ChangePageTemplate());
+				TemplateFileSingle applied = new TemplateFileSingle();
+				Assert.True(applied.ReadTemplate(Path.Combine(last, Path.GetFileName(last) + ".pck")));
+				Assert.Equal(applied.Elements.OfType<PicInstance>().Count(), m_data.PageTemplate1.Elements.OfType<PicInstance>().Count());
+			}
+		}
+
+		[Fact]
 		public void OrderDialogPricesTheAlbumByItsPages()
 		{
 			using (m_program.NoModalBox())
