@@ -1,5 +1,5 @@
 /* Stand-in for the Windows DLL entry points that the jobs reach under Mono and that don't exist
-   there: gdi32 drawing (src/Utils/PaintUtils.cs, GDI32) and user32 icons (src/Controls/BitmapCursor.cs, src/MainForm.12.cs).
+   there: gdi32 drawing (src/Utils/PaintUtils.cs, GDI32) and user32 icons (src/Controls/BitmapCursor.cs, src/MainForm.ThumbnailsAndRestore.cs).
    AlbumMaker's .config maps "gdi32.dll" and "user32.dll" to this library (libWinApiStubs.so).
    Nothing is drawn and no icon is made: each call answers as the Windows call does when it fails,
    so the code goes on (BitmapCursor then gives no bitmap cursor and the plain cursor stays). */

@@ -7,7 +7,7 @@
 #include <stdint.h>
 #include <stdio.h>
 
-/* Image type codes, as PictureFileData.MT_FileTypes and MouseEventsUtils.7.cs use them. */
+/* Image type codes, as PictureFileData.MT_FileTypes and MouseEventsUtils.AddRemoveElements.cs use them. */
 enum { IMG_NONE = 0, IMG_BMP = 1, IMG_JPG = 3, IMG_PNG = 4, IMG_TIF = 6 };
 
 /* Opens the file named by the NUL-terminated UTF-16 path for reading; NULL when it can't. */
