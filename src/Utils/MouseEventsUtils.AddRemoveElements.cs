@@ -274,19 +274,19 @@ namespace AlbumMaker.Utils
                 // page folder, which CopyClipart ensures.
                 image.Path = Path.GetFileName(clipatrName);
                 double ratio = (double)width / (double)height;
-                // The image is first sized to the page width times m_depreciate. If the resulting
+                // The image is first sized to the page width times m_clipartSizeFraction. If the resulting
                 // height is larger than the page height times the same factor, it is fitted to the
                 // height instead. For example, with SizeX 20, SizeY 15 and factor 0.5, a 400x800
                 // image (ratio 0.5) would be 10 wide and 20 high; 20 is more than 7.5, so it
                 // becomes 7.5 high and 3.75 wide.
-                double radius = templateFileSingle.SizeX * m_depreciate;
-                image.WidthReal = Math.Round(radius, 4);
+                double sideReal = templateFileSingle.SizeX * m_clipartSizeFraction;
+                image.WidthReal = Math.Round(sideReal, 4);
                 image.HeightReal = Math.Round(image.WidthReal / ratio, 4);
 
-                if (image.HeightReal > templateFileSingle.SizeY * m_depreciate)
+                if (image.HeightReal > templateFileSingle.SizeY * m_clipartSizeFraction)
                 {
-                    radius = templateFileSingle.SizeY * m_depreciate;
-                    image.HeightReal = Math.Round(radius, 4);
+                    sideReal = templateFileSingle.SizeY * m_clipartSizeFraction;
+                    image.HeightReal = Math.Round(sideReal, 4);
                     image.WidthReal = Math.Round(image.HeightReal * ratio, 4);
                 }
 

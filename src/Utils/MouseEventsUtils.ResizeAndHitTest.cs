@@ -656,26 +656,26 @@ namespace AlbumMaker.Utils
 
         private Dictionary<ResiazePoint,Point> GetResizeHandlePoints(int left, int top, int width, int height)
         {
-            Dictionary<ResiazePoint,Point> l_List = new Dictionary<ResiazePoint,Point>();
+            Dictionary<ResiazePoint,Point> handlePoints = new Dictionary<ResiazePoint,Point>();
             // Handle positions are on the unrotated box; the hit test rotates the mouse into this
             // frame instead of rotating the handles.
-            int rightCenterX = left + width / 2;
-            int rightRightX = left + width;
-            int rightCenterY = top + height / 2;
-            int rightBottomY = top + height;
+            int centerX = left + width / 2;
+            int right = left + width;
+            int centerY = top + height / 2;
+            int bottom = top + height;
 
-            l_List.Add(ResiazePoint.TopLeft, new Point(left, top));
-            l_List.Add(ResiazePoint.Top, new Point(rightCenterX, top));
-            l_List.Add(ResiazePoint.TopRight, new Point(rightRightX, top));
-            l_List.Add(ResiazePoint.Right, new Point(rightRightX, rightCenterY));
-            l_List.Add(ResiazePoint.BottomRight, new Point(rightRightX, rightBottomY));
-            l_List.Add(ResiazePoint.Bottom, new Point(rightCenterX, rightBottomY));
-            l_List.Add(ResiazePoint.BottomLeft, new Point(left, rightBottomY));
-            l_List.Add(ResiazePoint.Left, new Point(left, rightCenterY));
+            handlePoints.Add(ResiazePoint.TopLeft, new Point(left, top));
+            handlePoints.Add(ResiazePoint.Top, new Point(centerX, top));
+            handlePoints.Add(ResiazePoint.TopRight, new Point(right, top));
+            handlePoints.Add(ResiazePoint.Right, new Point(right, centerY));
+            handlePoints.Add(ResiazePoint.BottomRight, new Point(right, bottom));
+            handlePoints.Add(ResiazePoint.Bottom, new Point(centerX, bottom));
+            handlePoints.Add(ResiazePoint.BottomLeft, new Point(left, bottom));
+            handlePoints.Add(ResiazePoint.Left, new Point(left, centerY));
             // The rotate handle sits above the top centre by a fixed offset and so lies outside
             // the body of the element.
-            l_List.Add(ResiazePoint.Rotate, new Point(rightCenterX, top - this.ROTATE_POINT_OFFSET));
-            return l_List;
+            handlePoints.Add(ResiazePoint.Rotate, new Point(centerX, top - this.ROTATE_POINT_OFFSET));
+            return handlePoints;
         }
 
         private Dictionary<ResiazePoint,Point> GetResizeHandlePoints(TmplFileElement element)
@@ -685,7 +685,7 @@ namespace AlbumMaker.Utils
 
         private Dictionary<ResiazePoint, Rectangle> GetResizeHandleRectangles(int left, int top, int width, int height)
         {
-            Dictionary<ResiazePoint, Rectangle> l_List = new Dictionary<ResiazePoint, Rectangle>();
+            Dictionary<ResiazePoint, Rectangle> handleRectangles = new Dictionary<ResiazePoint, Rectangle>();
             Dictionary<ResiazePoint, Point> l_handlePoints = this.GetResizeHandlePoints(left, top, width, height);
             
             foreach (KeyValuePair<ResiazePoint, Point> point in l_handlePoints)
@@ -693,10 +693,10 @@ namespace AlbumMaker.Utils
                 // A handle at point 0,0 is treated as absent and gets an empty rectangle, which
                 // the hit tests skip. Other handles are squares of the handle size centred on
                 // their point.
-                l_List.Add(point.Key,point.Value.IsEmpty == true ? Rectangle.Empty :
+                handleRectangles.Add(point.Key,point.Value.IsEmpty == true ? Rectangle.Empty :
                     new Rectangle(point.Value.X - PaintUtils.m_resizeHandlePixelSize / 2,point.Value.Y - PaintUtils.m_resizeHandlePixelSize / 2, PaintUtils.m_resizeHandlePixelSize, PaintUtils.m_resizeHandlePixelSize));		
 	        }
-            return l_List;
+            return handleRectangles;
         }
 
         private Dictionary<ResiazePoint, Rectangle> GetResizeHandleRectangles(TmplFileElement element)

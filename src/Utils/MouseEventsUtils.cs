@@ -45,8 +45,8 @@ namespace AlbumMaker.Utils
 		//holds the tolerance value, in pixels, for double clicking
 		private const int m_tolerance = 8;
 
-		//holds factor, by which angle should be devided during rotation
-		private const double m_depreciate = 0.25;
+		//holds the fraction of the page width (or height) to which a newly added clipart is sized
+		private const double m_clipartSizeFraction = 0.25;
 
 		private TmplFileElement m_downElement = null;
 		private Point m_downPoint;
