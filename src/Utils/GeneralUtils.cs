@@ -404,9 +404,9 @@ namespace AlbumMaker.Utils
 					if (check)
 					{
 						bool checkCoverSize = false;
-						double walPr = Math.Abs (p.SizeX - albumTypeData.PrintedCoverSizeX);
-						double hgtPr = Math.Abs (p.SizeY - albumTypeData.PrintedCoverSizeY);
-						checkCoverSize = walPr < 0.001 && hgtPr < 0.001;
+						double widthDiff = Math.Abs (p.SizeX - albumTypeData.PrintedCoverSizeX);
+						double heightDiff = Math.Abs (p.SizeY - albumTypeData.PrintedCoverSizeY);
+						checkCoverSize = widthDiff < 0.001 && heightDiff < 0.001;
 						if (checkCoverSize)
 						{
 							templateFile = baseTemplatesFolder + "\\" + tsData.Name + "\\" + p.Name;
@@ -1808,10 +1808,10 @@ namespace AlbumMaker.Utils
 		{
 			string typeStr = PageFolderName(pageType);
 
-			string wth = name.Replace(typeStr + "_", "");
+			string indexText = name.Replace(typeStr + "_", "");
 			try
 			{
-				return (Convert.ToInt32(wth));
+				return (Convert.ToInt32(indexText));
 			}
 			catch
 			{
@@ -1881,9 +1881,9 @@ namespace AlbumMaker.Utils
 						}
 						if (pageType == AlbumPageType.CoverPrinted)
 						{
-							double walPr = Math.Abs (p.SizeX - physAlbum.PrintedCoverSizeX);
-							double hgtPr = Math.Abs (p.SizeY - physAlbum.PrintedCoverSizeY);
-							if ((walPr < 0.001) && (hgtPr < 0.001))
+							double widthDiff = Math.Abs (p.SizeX - physAlbum.PrintedCoverSizeX);
+							double heightDiff = Math.Abs (p.SizeY - physAlbum.PrintedCoverSizeY);
+							if ((widthDiff < 0.001) && (heightDiff < 0.001))
 								break;
 						}
 						else
