@@ -612,17 +612,17 @@ namespace AlbumMaker
             gfxPic.Dispose();
 
             IntPtr hIcon = bmpPic.GetHicon();
-            IconInfo tmp = new IconInfo();
-            GetIconInfo(hIcon, ref tmp);
+            IconInfo iconInfo = new IconInfo();
+            GetIconInfo(hIcon, ref iconInfo);
             // The hotspot is set to the top-left so the click point matches where the drawn
             // cursor's tip sits. fIcon = false makes the result a cursor rather than an icon.
-            tmp.xHotspot = 0;
-            tmp.yHotspot = 0;
-            tmp.fIcon = false;
-            IntPtr hCursor = CreateIconIndirect(ref tmp);
+            iconInfo.xHotspot = 0;
+            iconInfo.yHotspot = 0;
+            iconInfo.fIcon = false;
+            IntPtr hCursor = CreateIconIndirect(ref iconInfo);
             DestroyDragIcon(hIcon);
-            DeleteDragBitmap(tmp.hbmMask);
-            DeleteDragBitmap(tmp.hbmColor);
+            DeleteDragBitmap(iconInfo.hbmMask);
+            DeleteDragBitmap(iconInfo.hbmColor);
             bmpPic.Dispose();
             return new Cursor(hCursor);
         }
@@ -772,15 +772,15 @@ namespace AlbumMaker
             {
                 TelbeLia.Files.TemplateFile.VerifyTemplateBackgrond(m_commonData.PageTemplate1);
                 string backgroundFileName = String.Empty;
-                int cr = 0;
+                int itemIndex = 0;
                 // Every picture in the background must have a file name, and that file must be
                 // found in the hi-res background folder for lab users or in the configured
                 // background folder. The first failure shows a message and stops the save.
-                for (; cr < m_commonData.PageTemplate1.BgElement.Items.Count; cr++)
+                for (; itemIndex < m_commonData.PageTemplate1.BgElement.Items.Count; itemIndex++)
                 {
-                    if (m_commonData.PageTemplate1.BgElement.Items[cr].Template != null && m_commonData.PageTemplate1.BgElement.Items[cr].Template is TelbeLia.Files.PicInstance)
+                    if (m_commonData.PageTemplate1.BgElement.Items[itemIndex].Template != null && m_commonData.PageTemplate1.BgElement.Items[itemIndex].Template is TelbeLia.Files.PicInstance)
                     {
-                        TelbeLia.Files.PicInstance pic = m_commonData.PageTemplate1.BgElement.Items[cr].Template as TelbeLia.Files.PicInstance;
+                        TelbeLia.Files.PicInstance pic = m_commonData.PageTemplate1.BgElement.Items[itemIndex].Template as TelbeLia.Files.PicInstance;
                         if (String.IsNullOrEmpty(pic.FileName))
                         {
                             CultureSupport.ShowMessageBox(ApplicationTexts.Global.Text(61181), ApplicationTexts.Global.Text(61180));
