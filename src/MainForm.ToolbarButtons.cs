@@ -284,7 +284,7 @@ namespace AlbumMaker
 		/// Resets each selected element on the current page to a white background at opacity 100.
 		/// The arguments are never read, so null is accepted.
 		/// </summary>
-		public void btnDeleteOpacity_Click(object server, ClickEventArgs e)
+		public void btnDeleteOpacity_Click(object sender, ClickEventArgs e)
 		{
 			TemplateFileSingle template = m_commonData.PageTemplate1;
 
@@ -441,7 +441,7 @@ namespace AlbumMaker
 			}
 		}
 
-		private void btnEditAdvance_Click(object s, EventArgs eA)
+		private void btnEditAdvance_Click(object sender, EventArgs e)
 		{
 			if (this.listViewAlbumPages.Count <= 0)
 				return;
@@ -477,7 +477,7 @@ namespace AlbumMaker
 		// Event Handlers
 
 		//////////////////////////////////////////////////////////////////////////
-		private void listViewAlbumPages_SelChanged(object server, TelbeLia.Controls.SelChangedEventArgs e)
+		private void listViewAlbumPages_SelChanged(object sender, TelbeLia.Controls.SelChangedEventArgs e)
 		{
 			if (this.listViewAlbumPages.SelectedItems.Count <= 0)
 				return;

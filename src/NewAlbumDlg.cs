@@ -2026,7 +2026,7 @@ namespace AlbumMaker
 		{
 			OnCmbBackgroundsSelectionChangeCommitted();
 		}
-		private void mplvBackgrounds_SelChanged(object server, TelbeLia.Controls.SelChangedEventArgs e) 
+		private void mplvBackgrounds_SelChanged(object sender, TelbeLia.Controls.SelChangedEventArgs e) 
 		{
 			OnMplvBackgroundsSelChanged();
 		}
@@ -2045,7 +2045,7 @@ namespace AlbumMaker
 		{
 			OnSetAutoFill();
 		}
-		private void mplvInitialDesign_SelChanged(object server, TelbeLia.Controls.SelChangedEventArgs e)
+		private void mplvInitialDesign_SelChanged(object sender, TelbeLia.Controls.SelChangedEventArgs e)
 		{
 			DisplayRecomendedAlbumPageNumber();
 		}
