@@ -49,7 +49,7 @@ namespace AlbumMaker.Config
             this.textBox1.Text = this.m_albumData.OrderQuantityMin.ToString();
             this.textBox2.Text = this.m_albumData.OrderQuantityIncrement.ToString();
             string unitStr = this.m_commonData.UnitStr;
-            string str2 = null;
+            string albumImagePath = null;
             if (this.m_commonData.ConfigData.Unit == UnitTypes.Centimeters)
             {
                 this.coverSizeHeight.Text = this.m_albumData.PrintedCoverSizeY.ToString("0.000");
@@ -184,17 +184,17 @@ namespace AlbumMaker.Config
             // preview is read from the album's own folder, which is named by the album name.
             if (this.m_albumData.PreviewPictures.Count == 0)
             {
-                str2 = Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg");
+                albumImagePath = Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg");
             }
             else
             {
-                str2 = this.m_commonData.ConfigData.AlbumFolder + @"\" + this.albumNameCtl.Text + @"\" + ((PreviewPictureData)this.m_albumData.PreviewPictures[0]).PictureFileName;
+                albumImagePath = this.m_commonData.ConfigData.AlbumFolder + @"\" + this.albumNameCtl.Text + @"\" + ((PreviewPictureData)this.m_albumData.PreviewPictures[0]).PictureFileName;
             }
             // A missing preview file leaves the picture box empty instead of raising an exception
             // from Load.
-            if (File.Exists(str2))
+            if (File.Exists(albumImagePath))
             {
-                this.albumImageCtl.Load(str2);
+                this.albumImageCtl.Load(albumImagePath);
             }
             else
             {
@@ -300,82 +300,82 @@ namespace AlbumMaker.Config
         /// </summary>
         private string GetProductTypePictureResouceName(AlbumProductTypes type)
         {
-            string str = string.Empty;
+            string resourceName = string.Empty;
             switch (type)
             {
                 case AlbumProductTypes.Book:
                     {
                         if (this.doublePageWithoutBack.Checked)
                         {
-                            str = "prod_book_double.JPG";
+                            resourceName = "prod_book_double.JPG";
                             break;
                         }
                         if (this.singlePageWithoutBack.Checked)
                         {
-                            str = "prod_book_single_no_bc.JPG";
+                            resourceName = "prod_book_single_no_bc.JPG";
                             break;
                         }
                         if (this.singlePageWithBack.Checked)
                         {
-                            str = "prod_book_single_bc.JPG";
+                            resourceName = "prod_book_single_bc.JPG";
                             break;
                         }
-                        str = string.Empty;
+                        resourceName = string.Empty;
                         break;
                     }
                 case AlbumProductTypes.PhotoBook:
                     {
                         if (this.doublePageWithBack.Checked)
                         {
-                            str = "prod_photo_book_double.JPG";
+                            resourceName = "prod_photo_book_double.JPG";
                             break;
                         }
-                        str = string.Empty;
+                        resourceName = string.Empty;
                         break;
                     }
                 case AlbumProductTypes.Calendar:
                     {
                         if (this.singlePageWithBack.Checked)
                         {
-                            str = "prod_screws_single_bc.JPG";
+                            resourceName = "prod_screws_single_bc.JPG";
                             break;
                         }
                         if (this.singlePageWithoutBack.Checked)
                         {
-                            str = "prod_screws_single_no_bc.JPG";
+                            resourceName = "prod_screws_single_no_bc.JPG";
                             break;
                         }
-                        str = string.Empty;
+                        resourceName = string.Empty;
                         break;
                     }
                 case AlbumProductTypes.CalendarClassic:
                     {
                         if (this.singlePageWithBack.Checked)
                         {
-                            str = "prod_calendar_single_bc.JPG";
+                            resourceName = "prod_calendar_single_bc.JPG";
                             break;
                         }
                         if (this.singlePageWithoutBack.Checked)
                         {
-                            str = "prod_calendar_single_no_bc.JPG";
+                            resourceName = "prod_calendar_single_no_bc.JPG";
                             break;
                         }
-                        str = string.Empty;
+                        resourceName = string.Empty;
                         break;
                     }
                 case AlbumProductTypes.Poster:
                     {
                         if (this.singlePageWithoutBack.Checked)
                         {
-                            str = "prod_single_page.JPG";
+                            resourceName = "prod_single_page.JPG";
                         }
                         else if (this.doublePageWithBack.Checked)
                         {
-                            str = "prod_postcard.JPG";
+                            resourceName = "prod_postcard.JPG";
                         }
                         else
                         {
-                            str = string.Empty;
+                            resourceName = string.Empty;
                         }
                         break;
                     }
@@ -383,23 +383,23 @@ namespace AlbumMaker.Config
                     {
                         if (this.doublePageWithBack.Checked)
                         {
-                            str = "prod_saddle_stitch_double.JPG";
+                            resourceName = "prod_saddle_stitch_double.JPG";
                         }
                         else if (this.doublePageWithoutBack.Checked)
                         {
-                            str = "prod_saddle_stitch_double_no_bc.JPG";
+                            resourceName = "prod_saddle_stitch_double_no_bc.JPG";
                         }
                         else if (this.singlePageWithBack.Checked)
                         {
-                            str = "prod_saddle_stitch_single.JPG";
+                            resourceName = "prod_saddle_stitch_single.JPG";
                         }
                         else if (this.singlePageWithoutBack.Checked)
                         {
-                            str = "prod_saddle_stitch_single_no_bc.JPG";
+                            resourceName = "prod_saddle_stitch_single_no_bc.JPG";
                         }
                         else
                         {
-                            str = string.Empty;
+                            resourceName = string.Empty;
                         }
                         break;
                     }
@@ -407,27 +407,27 @@ namespace AlbumMaker.Config
                     {
                         if (this.doublePageWithBack.Checked)
                         {
-                            str = "prod_saddle_stitch_vert_double.JPG";
+                            resourceName = "prod_saddle_stitch_vert_double.JPG";
                         }
                         else if (this.doublePageWithoutBack.Checked)
                         {
-                            str = "prod_saddle_stitch_vert_double_no_bc.JPG";
+                            resourceName = "prod_saddle_stitch_vert_double_no_bc.JPG";
                         }
                         else
                         {
-                            str = string.Empty;
+                            resourceName = string.Empty;
                         }
                         break;
                     }
                 default:
                     {
-                        str = string.Empty;
+                        resourceName = string.Empty;
                         break;
                     }
             }
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(resourceName))
             {
-                return ("AlbumMaker.Resources." + str);
+                return ("AlbumMaker.Resources." + resourceName);
             }
             return string.Empty;
         }
@@ -507,11 +507,11 @@ namespace AlbumMaker.Config
             }
             // The back-cover hot folder and the separate back-cover PDF option apply only to
             // single-page binding with a back cover.
-            bool flag = this.singlePageWithBack.Checked;
-            this.hotFolderbackCoverCtl.Enabled = flag;
-            this.selectHotFolderBackCoverBtn.Enabled = flag;
-            this.separateBackCoverPdfCtl.Enabled = flag;
-            this.backCoverHotFolderLabelCtl.Enabled = flag;
+            bool singleWithBack = this.singlePageWithBack.Checked;
+            this.hotFolderbackCoverCtl.Enabled = singleWithBack;
+            this.selectHotFolderBackCoverBtn.Enabled = singleWithBack;
+            this.separateBackCoverPdfCtl.Enabled = singleWithBack;
+            this.backCoverHotFolderLabelCtl.Enabled = singleWithBack;
             // The size text and the margins are refreshed because halving the width or height
             // depends on the product type that was just chosen.
             this.UpdatePageSizeDisplay(this.m_albumData.PrintData.PageWidth, this.m_albumData.PrintData.PageHeight);
@@ -547,9 +547,9 @@ namespace AlbumMaker.Config
                 // doubling.
                 if (dlg.Portrait)
                 {
-                    double num = dlg.Outputset.Height;
+                    double height = dlg.Outputset.Height;
                     double width = dlg.Outputset.Width;
-                    dlg.Outputset.Width = num;
+                    dlg.Outputset.Width = height;
                     dlg.Outputset.Height = width;
                 }
                 // These doublings undo the halving done before the dialog opened, so PageWidth and
@@ -683,8 +683,8 @@ namespace AlbumMaker.Config
         private void DefineAlbumTypeDLG_Load(object sender, EventArgs e)
         {
             // This suffix is added only to the PhotoBook and the two Calendar entries.
-            string str = " (" + TelbeLia.Utilities.ApplicationTexts.Global.Text(10909) + ")";
-            this.productTypeCtl.Items.AddRange(new object[] { new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Book, TelbeLia.Utilities.ApplicationTexts.Global.Text(520 /*0x208*/)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.PhotoBook, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x209) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Calendar, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20a) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.CalendarClassic, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20b) + str), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.VerticalSaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(61101)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Poster, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20c)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.SaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(0xdac9)) });
+            string productTypeSuffix = " (" + TelbeLia.Utilities.ApplicationTexts.Global.Text(10909) + ")";
+            this.productTypeCtl.Items.AddRange(new object[] { new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Book, TelbeLia.Utilities.ApplicationTexts.Global.Text(520 /*0x208*/)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.PhotoBook, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x209) + productTypeSuffix), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Calendar, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20a) + productTypeSuffix), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.CalendarClassic, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20b) + productTypeSuffix), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.VerticalSaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(61101)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.Poster, TelbeLia.Utilities.ApplicationTexts.Global.Text(0x20c)), new CmbBoxAlbumProductTypesItem(AlbumProductTypes.SaddleStitchAlbum, TelbeLia.Utilities.ApplicationTexts.Global.Text(0xdac9)) });
             this.LoadBackgroundCombo();
             this.LoadCategoriesCombo();
             // A new album starts with no cover, a minimum of 4 pages, a new template and the first

@@ -21,9 +21,9 @@ namespace AlbumMaker.Config
             this.backGroundFolderCtl.Items.Add(ApplicationTexts.Global.Text(106).Trim());
             this.backGroundFolderCtl.Items.Add(BackgroundUtils.SOLID_COLOR.Trim());
             string item = string.Empty;
-            foreach (string str2 in Directory.GetDirectories(this.m_commonData.BackgroundHiresFolder))
+            foreach (string folder in Directory.GetDirectories(this.m_commonData.BackgroundHiresFolder))
             {
-                item = Path.GetFileName(str2);
+                item = Path.GetFileName(folder);
                 // The low-res folder sits among the hi-res subfolders but is not a selectable
                 // background. It is skipped regardless of case.
                 if (string.Compare(item, CommonConfigData.BG_LOWRES_FOLDER, true, CultureInfo.InvariantCulture) != 0)
@@ -161,8 +161,8 @@ namespace AlbumMaker.Config
                 // A rolled cover must fit its paper: printed width plus both side margins has to
                 // match the cover paper width within 0.5 units. For example, 40.0 + 2 × 1.0 = 42.0
                 // against a width of 42.3 passes, but against 43.0 it fails.
-                double num = ((this.m_albumData.PrintedCoverSizeX + (this.m_albumData.PrintData.CoverLeftMargin * 2.0)) - this.m_albumData.PrintData.CoverWidth);
-                if (Math.Abs(num) > 0.5)
+                double coverWidthDiff = ((this.m_albumData.PrintedCoverSizeX + (this.m_albumData.PrintData.CoverLeftMargin * 2.0)) - this.m_albumData.PrintData.CoverWidth);
+                if (Math.Abs(coverWidthDiff) > 0.5)
                 {
                     this.tabControl1.SelectedIndex = 1;
                     this.coverSizeWidth.BackColor = Color.Red;
@@ -203,10 +203,10 @@ namespace AlbumMaker.Config
             {
                 control.Text = "0";
             }
-            double num = 0.0;
+            double value = 0.0;
             try
             {
-                num = Convert.ToInt32(control.Text);
+                value = Convert.ToInt32(control.Text);
             }
             catch
             {
@@ -214,7 +214,7 @@ namespace AlbumMaker.Config
                 control.Focus();
                 return false;
             }
-            if (num < 0.0)
+            if (value < 0.0)
             {
                 control.BackColor = Color.Red;
                 control.Focus();
@@ -476,18 +476,18 @@ namespace AlbumMaker.Config
                 this.m_albumData.PrintData.PrintMethod = this.CutToHalfYN.Checked ? TelbeLia.Objects.PrintMethodTypes.PrintMethodCutTemplate : TelbeLia.Objects.PrintMethodTypes.PrintMethodPrintTemplate;
             }
             // With nothing selected, the text compared below is empty.
-            string str = (this.backGroundFolderCtl.SelectedItem != null) ? this.backGroundFolderCtl.SelectedItem.ToString().Trim() : string.Empty;
-            if (string.Compare(str, ApplicationTexts.Global.Text(106).Trim(), true, CultureInfo.InvariantCulture) == 0)
+            string backgroundFolder = (this.backGroundFolderCtl.SelectedItem != null) ? this.backGroundFolderCtl.SelectedItem.ToString().Trim() : string.Empty;
+            if (string.Compare(backgroundFolder, ApplicationTexts.Global.Text(106).Trim(), true, CultureInfo.InvariantCulture) == 0)
             {
                 this.m_albumData.BackgroundFolder = string.Empty;
             }
-            else if (string.Compare(str, BackgroundUtils.SOLID_COLOR.Trim(), true, CultureInfo.InvariantCulture) == 0)
+            else if (string.Compare(backgroundFolder, BackgroundUtils.SOLID_COLOR.Trim(), true, CultureInfo.InvariantCulture) == 0)
             {
                 this.m_albumData.BackgroundFolder = BackgroundUtils.SOLID_COLOR_STR;
             }
             else
             {
-                this.m_albumData.BackgroundFolder = str;
+                this.m_albumData.BackgroundFolder = backgroundFolder;
             }
         }
 
@@ -499,16 +499,16 @@ namespace AlbumMaker.Config
                 image = new Bitmap(size.Width, size.Height);
                 Graphics graphics = Graphics.FromImage(image);
                 graphics.Clear(Color.WhiteSmoke);
-                string str = string.Empty;
+                string picturePath = string.Empty;
                 // A picture with no file name falls back to the default image. A relative name is
                 // resolved inside this album's folder.
-                str = string.IsNullOrEmpty(data.PictureFileName) ? Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg") : (Path.IsPathRooted(data.PictureFileName) ? data.PictureFileName : Path.Combine(Path.Combine(this.m_commonData.ConfigData.AlbumFolder, this.m_albumData.Name), data.PictureFileName));
-                if (File.Exists(str))
+                picturePath = string.IsNullOrEmpty(data.PictureFileName) ? Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg") : (Path.IsPathRooted(data.PictureFileName) ? data.PictureFileName : Path.Combine(Path.Combine(this.m_commonData.ConfigData.AlbumFolder, this.m_albumData.Name), data.PictureFileName));
+                if (File.Exists(picturePath))
                 {
-                    Image image2 = null;
+                    Image picture = null;
                     try
                     {
-                        image2 = Image.FromFile(str);
+                        picture = Image.FromFile(picturePath);
                         int width = 0;
                         int height = 0;
                         // Scales the picture to fill the thumbnail width with its aspect ratio
@@ -517,25 +517,25 @@ namespace AlbumMaker.Config
                         // 0.5 = 12.5, which truncates to 12, drawn at y = 2. A 300x400 picture
                         // gives height 21, which is too tall, so height becomes 16 and width
                         // (int)(16 × 0.75 + 0.5) = 12.
-                        double num3 = ((double) image2.Width) / ((double) image2.Height);
+                        double aspectRatio = ((double) picture.Width) / ((double) picture.Height);
                         width = size.Width;
-                        height = (int) ((width) / num3 + 0.5);
+                        height = (int) ((width) / aspectRatio + 0.5);
                         if (height > image.Height)
                         {
-                            width = Math.Min((int) (((height = image.Height)) * num3 + 0.5), image.Width);
+                            width = Math.Min((int) (((height = image.Height)) * aspectRatio + 0.5), image.Width);
                         }
                         // Centres the scaled picture. Any load or draw error leaves the WhiteSmoke
                         // background, so a thumbnail is still returned for every non-null cover.
-                        graphics.DrawImage(image2, (int) ((image.Width - width) / 2), (int) ((image.Height - height) / 2), width, height);
+                        graphics.DrawImage(picture, (int) ((image.Width - width) / 2), (int) ((image.Height - height) / 2), width, height);
                     }
                     catch (Exception)
                     {
                     }
                     finally
                     {
-                        if (image2 != null)
+                        if (picture != null)
                         {
-                            image2.Dispose();
+                            picture.Dispose();
                         }
                     }
                 }
