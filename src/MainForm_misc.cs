@@ -219,7 +219,7 @@ namespace AlbumMaker
                                 // others it is stored only when that file opens.
                                 if (!m_commonData.IsLabUser)
                                 {
-                                    CfgFileParser parser = new CfgFileParser();
+                                    IniFileWriter parser = new IniFileWriter();
                                     if (parser.OpenFile(Path.Combine(Application.StartupPath, "FTPConfig.ini"), FileMode.Open))
                                     {
                                         parser.SetData("GENERAL_SETTINGS", "LANG", m_commonData.Lang);

@@ -5,7 +5,7 @@ namespace TelbeLia.Utilities
 	/// <summary>
 	/// Sets values of a configuration file in INI format.
 	/// </summary>
-	public class CfgFileParser
+	public class IniFileWriter
 	{
 		private string m_fileName;
 
