@@ -100,7 +100,7 @@ namespace AlbumMaker
 			// display the selected page sample
 			this.UpdateSample(pageIndex, m_commonData.PageTemplate(pageIndex));
 			// The large view is redrawn only when the updated page is the one currently shown.
-			if ((int)pageIndex == m_commonData.Page1)
+			if (pageIndex == m_commonData.Page1)
             {
 				if (m_commonData.DisplayType == DisplayTypes.Album)
 				{

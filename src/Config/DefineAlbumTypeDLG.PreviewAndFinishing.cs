@@ -80,17 +80,17 @@ namespace AlbumMaker.Config
 			locY = (m_topPos / pageHeight) * h;
 			locY_dim = (m_bottomPos / pageHeight) * h;
 
-			dimLeft = (m_leftDim / (double)pageWidth) * w;
-			dimRight = (m_rightDim / (double)pageWidth) * w;
-			dimTop = (m_topDim / (double)pageHeight) * h;
-			dimBottom = (m_bottomDim / (double)pageHeight) * h;
+			dimLeft = (m_leftDim / pageWidth) * w;
+			dimRight = (m_rightDim / pageWidth) * w;
+			dimTop = (m_topDim / pageHeight) * h;
+			dimBottom = (m_bottomDim / pageHeight) * h;
 			showTopLeftCutMark = m_showTopLeft;
 			showTopRightCutMark = m_showTopRight;
 			showBottomLeftCutMark = m_showBottomLeft;
 			showBottomRightCutMark = m_showBottomRight;
 
-			pixelFullBleedLeft = (m_fullBleedSize / (double)pageWidth) * w;
-			pixelFullBleedTop = (m_fullBleedSize / (double)pageHeight) * h;
+			pixelFullBleedLeft = (m_fullBleedSize / pageWidth) * w;
+			pixelFullBleedTop = (m_fullBleedSize / pageHeight) * h;
 
 			// The cut-mark offsets and the left/right cut-mark flags are mirrored the same way, so
 			// that marks stay on the outer edge of each page.

@@ -474,7 +474,7 @@ namespace AlbumMaker.Utils
 		public static string GetSizeDisplay(double w, double h, string format, 
 			CommonData commonData)
 		{
-			if (h <= (double)0.0 || w <= (double)0.0)
+			if (h <= 0.0 || w <= 0.0)
 				return "";
 
 			if (commonData.ConfigData.Unit == UnitTypes.Centimeters)

@@ -298,7 +298,7 @@ namespace AlbumMaker.Utils
             // The divisor counts every selected element, including read-only ones skipped above,
             // while the extents and widths come only from editable ones. Example: three editable
             // items spanning 0 to 100 with widths 20 each give (100 - 0 - 60) / 2 = 20.
-            double space = (double)(maxX - minX - sumW) / (m_selectedElements.Count - 1);
+            double space = (maxX - minX - sumW) / (m_selectedElements.Count - 1);
 
             MakeHSpacing(space);
         }
@@ -323,7 +323,7 @@ namespace AlbumMaker.Utils
 
             // The gap is worked out the same way as the horizontal one, using tops and heights.
             // Example: spanning 10 to 110 with heights 30, 30 and 10 gives (100 - 70) / 2 = 15.
-            double space = (double)(maxY - minY - sumH) / (m_selectedElements.Count - 1);
+            double space = (maxY - minY - sumH) / (m_selectedElements.Count - 1);
 
             MakeVSpacing(space);
         }

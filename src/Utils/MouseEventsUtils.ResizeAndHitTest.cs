@@ -342,14 +342,14 @@ namespace AlbumMaker.Utils
 
             // Reduce the angle to within a full turn and convert degrees to radians; a negative
             // angle stays negative, which the sine and cosine below handle unchanged.
-            double angle = (double)((a % 360) * Math.PI / 180.0);
+            double angle = (a % 360) * Math.PI / 180.0;
 
             // Rotate the screen-space mouse delta into the element's own axes, so that dragging a
             // handle of a rotated element grows the side it belongs to rather than the screen
             // axis. With a equal to 90, a pure horizontal drag of addX 10 becomes addXn 0 and
             // addYn -10.
-            double addXn = (double)addX * Math.Cos(angle) + (double)addY * Math.Sin(angle);
-            double addYn = ((double)-addX * Math.Sin(angle)) + (double)addY * Math.Cos(angle);
+            double addXn = addX * Math.Cos(angle) + addY * Math.Sin(angle);
+            double addYn = (-addX * Math.Sin(angle)) + addY * Math.Cos(angle);
             // Aspect ratio taken before any change and used to derive the new height when
             // proportions are kept. The height must not be zero here, or the ratio is infinite.
             double proportion = w / h;

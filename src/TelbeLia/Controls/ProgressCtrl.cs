@@ -204,11 +204,11 @@ namespace TelbeLia.Controls
 					float printX = 0;
 					if(RightToLeft == RightToLeft.Yes)
 					{
-						printX = ClientRectangle.Right - (float)size.Width - (float)((float)(i-m_minimum)/(float)m_increment) * (float)numXIncrement;
+						printX = ClientRectangle.Right - (float)size.Width - ((float)(i-m_minimum)/(float)m_increment) * numXIncrement;
 					}
 					else
 					{
-						printX = ClientRectangle.Left + (float)((float)(i-m_minimum)/(float)m_increment) * (float)numXIncrement;
+						printX = ClientRectangle.Left + ((float)(i-m_minimum)/(float)m_increment) * numXIncrement;
 					}
 
 					printRect = new RectangleF(printX, printY, size.Width, size.Height);
