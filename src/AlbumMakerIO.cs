@@ -3260,8 +3260,7 @@ namespace AlbumMaker
             if (!LocateNewTSPage(-1, pageType, ref pageName, ref pageFolder, ref pagePck, ref newIndex, ref copyFrom, tsData))
                 return false;
 
-            TelbeLia.Objects.TemplateSetData.Page newPage = null;
-            newPage = new TelbeLia.Objects.TemplateSetData.Page();
+            TelbeLia.Objects.TemplateSetData.Page newPage = new TelbeLia.Objects.TemplateSetData.Page();
 
             newPage.Name = pageName;
             newPage.PageType = pageType;
@@ -3391,8 +3390,7 @@ namespace AlbumMaker
             if (!LocateNewTSPage(insertAfterPage, AlbumPageType.CoverPrinted, ref pageName, ref pageFolder, ref pagePck, ref newIndex, ref copyFrom, tsData.FileTemplateSet.TemplateSet))
                 return false;
 
-            TelbeLia.Objects.TemplateSetData.Page newPage = null;
-            newPage = new TelbeLia.Objects.TemplateSetData.Page();
+            TelbeLia.Objects.TemplateSetData.Page newPage = new TelbeLia.Objects.TemplateSetData.Page();
             newPage.Name = pageName;
             newPage.PageType = AlbumPageType.CoverPrinted;
             newPage.SizeX = sizeX;

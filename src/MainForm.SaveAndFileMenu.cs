@@ -114,8 +114,7 @@ namespace AlbumMaker
       }
       objData.m_maxImageSize = new Size(m_commonData.DisplayMaxW, m_commonData.DisplayMaxH);
 
-      bool addOk = false;
-			addOk = TemplateMakerUtils.CreateAlbumPage(objData);
+      bool addOk = TemplateMakerUtils.CreateAlbumPage(objData);
       if (addOk)
       {
         // The template set file is written only after the sample page was created. If writing

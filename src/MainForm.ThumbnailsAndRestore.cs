@@ -201,11 +201,9 @@ namespace AlbumMaker
 
             protected override int CompareAlbumPicFileData(AlbumPicFileData x, AlbumPicFileData y)
             {
-                int cr = 0;
                 // Case-insensitive and culture-invariant, so the order does not change with the
                 // user's locale.
-                cr = String.Compare(x.Name, y.Name, true, System.Globalization.CultureInfo.InvariantCulture);
-                return cr;
+                return String.Compare(x.Name, y.Name, true, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             #endregion

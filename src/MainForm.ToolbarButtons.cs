@@ -225,7 +225,6 @@ namespace AlbumMaker
 					WinForms.ListViewItem im;
 					foreach (AlbumPicFileData pic in imgs)
 					{
-						im = null;
 						if ((im = AddAlbPicThumbnail(pic)) != null)
 							im.EnsureVisible();
 						SetAlbPicsStatus();

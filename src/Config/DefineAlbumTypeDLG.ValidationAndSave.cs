@@ -499,10 +499,9 @@ namespace AlbumMaker.Config
                 image = new Bitmap(size.Width, size.Height);
                 Graphics graphics = Graphics.FromImage(image);
                 graphics.Clear(Color.WhiteSmoke);
-                string picturePath = string.Empty;
                 // A picture with no file name falls back to the default image. A relative name is
                 // resolved inside this album's folder.
-                picturePath = string.IsNullOrEmpty(data.PictureFileName) ? Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg") : (Path.IsPathRooted(data.PictureFileName) ? data.PictureFileName : Path.Combine(Path.Combine(this.m_commonData.ConfigData.AlbumFolder, this.m_albumData.Name), data.PictureFileName));
+                string picturePath = string.IsNullOrEmpty(data.PictureFileName) ? Path.Combine(this.m_commonData.ResourcesFolder, "DefaultAlbum.jpg") : (Path.IsPathRooted(data.PictureFileName) ? data.PictureFileName : Path.Combine(Path.Combine(this.m_commonData.ConfigData.AlbumFolder, this.m_albumData.Name), data.PictureFileName));
                 if (File.Exists(picturePath))
                 {
                     Image picture = null;

@@ -892,8 +892,7 @@ namespace AlbumMaker.Utils
                         m_commonData.MainForm.ActionsManager.SetCropOnBackground(bgItem);
                     });
 
-                    MenuItem itemFlip = null;
-                    itemFlip = cm.MenuItems.Add(m_commonData.MainForm.miFormatFlip.Text);
+                    MenuItem itemFlip = cm.MenuItems.Add(m_commonData.MainForm.miFormatFlip.Text);
 
                     itemFlip.MenuItems.Add(m_commonData.MainForm.miFormatFlipHorisontal.Text, delegate(object sender, EventArgs e)
                     {

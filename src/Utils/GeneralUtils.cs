@@ -115,8 +115,7 @@ namespace AlbumMaker.Utils
 		// Writes a text into a temporary file
 		public static string CreateTxtMessageTempFile(string message)
 		{
-			string fileName = string.Empty;
-			fileName = Path.GetTempFileName();
+			string fileName = Path.GetTempFileName();
 			StreamWriter file = null;
 			try
 			{
@@ -139,8 +138,7 @@ namespace AlbumMaker.Utils
 		{
 			try
 			{
-				string fileName = string.Empty;
-				fileName = CreateTxtMessageTempFile(message);
+				string fileName = CreateTxtMessageTempFile(message);
 				if (!string.IsNullOrEmpty(fileName) && File.Exists(fileName))
 				{
 					Win32Api.Shell.ShellExecute(IntPtr.Zero, "open", "notepad.exe", fileName , null, 1);
@@ -403,10 +401,9 @@ namespace AlbumMaker.Utils
 					}
 					if (check)
 					{
-						bool checkCoverSize = false;
 						double widthDiff = Math.Abs (p.SizeX - albumTypeData.PrintedCoverSizeX);
 						double heightDiff = Math.Abs (p.SizeY - albumTypeData.PrintedCoverSizeY);
-						checkCoverSize = widthDiff < 0.001 && heightDiff < 0.001;
+						bool checkCoverSize = widthDiff < 0.001 && heightDiff < 0.001;
 						if (checkCoverSize)
 						{
 							templateFile = baseTemplatesFolder + "\\" + tsData.Name + "\\" + p.Name;

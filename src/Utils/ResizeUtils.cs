@@ -866,8 +866,7 @@ namespace AlbumMaker.Utils
 			GeneralUtils.GetNewTemplateSetPageName(ref pageFolder, ref fileName, ref pageName, m_commonData, fileTemplateSet.TemplateSet.Name, pageType);
 
 			// Set in TS file
-			TemplateSetData.Page newPage = null;
-			newPage = new TemplateSetData.Page();
+			TemplateSetData.Page newPage = new TemplateSetData.Page();
 			newPage.Name = pageName;
 			newPage.PageType = pageType;
 
@@ -882,8 +881,7 @@ namespace AlbumMaker.Utils
 			}
 
 			// Create PCK
-			TemplateFileSingle tmpl = null;
-			tmpl = new TemplateFileSingle();
+			TemplateFileSingle tmpl = new TemplateFileSingle();
 			if (IsCover(pageType))
 			{
 				// PCK File for cover with dimentions of cover
