@@ -266,7 +266,7 @@ namespace AlbumMaker.Utils
             bool ret = true;
             int width = 0;
             int height = 0;
-            if (true == (ret = ReadImagePixelSize(clipatrName, ref width, ref height)))
+            if (ret = ReadImagePixelSize(clipatrName, ref width, ref height))
             {
                 bool isCover = GeneralUtils.IsAlbumCover(pageType);
                 StampInstance image = new StampInstance();
