@@ -304,7 +304,6 @@ namespace AlbumMaker
 					//This is to prevent sending DoubleClick, 
 					//in case user double click at some place where no album 
 					//is actually selected
-					//(BUG-10638)
 					if (this.lboxAlbumTypes.GetItemRectangle(this.lboxAlbumTypes.SelectedIndices[0]).Contains(this.lboxAlbumTypes.PointToClient(Control.MousePosition)))
 					{
 						DoubleClick(this, e);

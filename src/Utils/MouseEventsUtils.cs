@@ -436,7 +436,6 @@ namespace AlbumMaker.Utils
                 // 选中的是元素则弹出元素的菜单
                 ArrayList selectedElementListWithoutLock;
 
-                // Issue 96201. 
                 // 去掉锁元素操作
                 if (m_commonData.IsLabUser)
                 {
