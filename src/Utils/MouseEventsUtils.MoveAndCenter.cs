@@ -513,7 +513,7 @@ namespace AlbumMaker.Utils
         }
         #endregion
 
-        #region Made public to be used in LayoutForm
+        #region Rotate selected elements
         public bool RotateSelectedElements(int incRotate)
         {
             return RotateSelected(incRotate);

@@ -186,7 +186,7 @@ namespace AlbumMaker.Utils
 
 
 
-        #region New (3/3/05) tolerance rectangle
+        #region Tolerance rectangle
 
         // draws the print-mark items' tolerance rectangle
         private void DrawToleranceRectangle(Graphics graphics, Rectangle rectangle, int tolerance)
