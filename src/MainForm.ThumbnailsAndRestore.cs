@@ -407,14 +407,9 @@ namespace AlbumMaker
 
                     //Previous version of the order folder must be protected in somewhere
                     aorderBck = Path.Combine(m_commonData.LocalConfig.BaseFolder, aorderName + "_BEFORE_RESTORE");
-                    try
-                    {
-                        Directory.Move(aorderFolder, aorderBck);
-                    }
-                    catch (Exception)
-                    {
-                        throw;
-                    }
+                    // A folder that can't be moved aside ends the restore here, before anything is
+                    // copied over the existing order.
+                    Directory.Move(aorderFolder, aorderBck);
                 }
 
                 progressDlg.UpdateProgress();
