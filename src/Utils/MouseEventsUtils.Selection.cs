@@ -582,9 +582,9 @@ namespace AlbumMaker.Utils
                 return;
             }
 
-            // A left click toggles the element. Because the selection is cleared above unless Ctrl
-            // is held, a plain click on a selected element leaves nothing selected. With Ctrl held
-            // a new element is added to the selection, because clearSelection is false.
+            // A left click toggles the element. Without Ctrl the selection was cleared above, so the
+            // element ends up selected alone. With Ctrl held a selected element leaves the selection
+            // and a new one is added to it, because clearSelection is false.
             if (this.IsSelectedElement(clickedElement))
             {
                 this.UnSelectElement(clickedElement);

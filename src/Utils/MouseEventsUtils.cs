@@ -823,7 +823,7 @@ namespace AlbumMaker.Utils
 									// AutoScrollPosition reads back negative but is set with
 									// positive values, so the current position is negated before
 									// the mouse delta is subtracted. m_downPoint is then moved by
-									// the shift the page box made, so the next move scroll only by
+									// the shift the page box made, so the next move scrolls only by
 									// the new delta rather than the total since mouse down.
 									Point oldScroll = c.AutoScrollPosition;
 									c.AutoScrollPosition = new Point(
