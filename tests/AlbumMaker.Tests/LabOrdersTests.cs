@@ -285,7 +285,7 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
-		public void PrintAlbumOfAnOrderGoneFromTheDatabaseRunsNoJob()
+		public void OrderGoneFromTheDatabasePrintsNoJobAndStillLosesAPicture()
 		{
 			string number;
 			using (m_program.NoModalBox())
@@ -312,25 +312,7 @@ namespace AlbumMaker.Tests
 					Trace.Listeners.Remove(listener);
 				}
 				Assert.Empty(listener.Lines);
-			}
-		}
 
-		[Fact]
-		public void PictureOfAnOrderGoneFromTheDatabaseIsStillRemoved()
-		{
-			string number;
-			using (m_program.NoModalBox())
-			{
-				number = Order(2, true);
-			}
-			using (MainForm labForm = StartLab())
-			{
-				CommonData lab = labForm.CommonData;
-				using (m_program.NoModalBox())
-				{
-					Assert.True(Load(labForm, number));
-				}
-				Assert.True(new DBOrder(lab.DataBase.Handle).RemoveOrder(new DBOrder(lab.DataBase.Handle).ReadOrderID(number)));
 				AlbumPicFileData picture = (AlbumPicFileData)lab.AlbumData.Files[0];
 				BoxesShown(() => typeof(MainForm).GetMethod("RemovePicturesFromAlbum", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(labForm, new object[] { new System.Collections.Generic.List<AlbumPicFileData> { picture } }));
