@@ -243,6 +243,8 @@ namespace AlbumMaker.Tests
 				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}
+			// The background "none", the dialog's first choice, keeps no background folder.
+			Assert.Equal(string.Empty, albumType.BackgroundFolder);
 			// Read again as the album types dialog does after OK.
 			Assert.True(new AlbumTypeUtils(lab).ReadPhysicalAlbumsData());
 			Assert.Equal("Square", ((TemplateFileAlbumType)Assert.Single(lab.PhysAlbums.ToArray())).AlbumTypeData.Name);
@@ -291,36 +293,6 @@ namespace AlbumMaker.Tests
 				Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
 				Assert.Equal(Color.Red, ((Control)control(box)).BackColor);
 			}
-		}
-
-		/// <summary>
-		/// A new album type saved with the background "none" keeps no background folder.
-		/// </summary>
-		[Fact]
-		public void LabAlbumTypeWithoutBackgroundIsSavedWithNoBackgroundFolder()
-		{
-			LabData lab = StartLab();
-			lab.ConfigData.AlbumFolder = Path.Combine(m_program.Temp, "NoBackground", "AlbumTypes");
-			lab.ConfigData.TemplateSetFolder = Path.Combine(m_program.Temp, "NoBackground", "TemplateSets");
-			Directory.CreateDirectory(lab.ConfigData.AlbumFolder);
-			Directory.CreateDirectory(lab.ConfigData.TemplateSetFolder);
-			AlbumTypeData albumType = new AlbumTypeData();
-			albumType.Width = albumType.Height = albumType.PrintData.PageWidth = albumType.PrintData.PageHeight = 20;
-			using (m_program.NoModalBox())
-			using (DefineAlbumTypeDLG dialog = new DefineAlbumTypeDLG(lab, albumType, true, new ArrayList()))
-			{
-				dialog.Show();
-				Func<string, object> control = name => typeof(DefineAlbumTypeDLG).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-				Assert.Equal(ApplicationTexts.Global.Text(106).Trim(), ((ComboBox)control("backGroundFolderCtl")).SelectedItem);
-				((Control)control("albumNameCtl")).Text = "Plain";
-				((Control)control("maxNumPagesCtl")).Text = "40";
-				((Control)control("textBox1")).Text = "1";
-				((Control)control("textBox2")).Text = "1";
-				((RadioButton)control("singlePageWithBack")).Checked = true;
-				typeof(DefineAlbumTypeDLG).GetMethod("btnFinish_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-				Assert.Equal(DialogResult.OK, dialog.DialogResult);
-			}
-			Assert.Equal(string.Empty, albumType.BackgroundFolder);
 		}
 
 		/// <summary>
