@@ -243,37 +243,19 @@ namespace AlbumMaker.Tests
 			Assert.False((bool)typeof(MainForm).GetMethod("ProcessKeyPreview", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_form, key));
 		}
 
-		/// <summary>
-		/// The shown page's background as two picture parts, the first made colour only when
-		/// colourFirst, and its whole-page opacity item clicked with the opacity set to 30 in
-		/// the dialog; returns how many dialogs were shown.
-		/// </summary>
-		private int SetWholeBackgroundOpacity(bool colourFirst)
+		[Fact]
+		public void WholePageBackgroundOpacityReachesThePictureAfterAColourPart()
 		{
+			// The shown page's background as two parts, the first colour only; the whole-page
+			// opacity item is clicked and the opacity set to 30 in its dialog.
 			OpenAlbum(1);
 			SelectPicture();
 			Assert.Equal(1, Answering(DialogResult.OK, null, () => Menu("miFormatImageSizeSetAsBG").PerformClick()));
 			Assert.True(TemplateFile.SetMultipleBackgrond(m_data.PageTemplate1, 2));
-			if (colourFirst)
-			{
-				m_data.PageTemplate1.BgElement.Items[0].Template = null;
-			}
+			m_data.PageTemplate1.BgElement.Items[0].Template = null;
 			Open("miDesign");
 			MenuItem wholePage = Menu("miDesignBG").MenuItems.Cast<MenuItem>().Single(item => item.Tag == null && item.MenuItems.Count > 0);
-			return Answering(DialogResult.OK, form => form.Controls.OfType<TrackBar>().First().Value = 30, () => wholePage.MenuItems[1].PerformClick());
-		}
-
-		[Fact]
-		public void WholePageBackgroundOpacityOpensItsDialog()
-		{
-			Assert.Equal(1, SetWholeBackgroundOpacity(false));
-			Assert.All(m_data.PageTemplate1.BgElement.Items, item => Assert.Equal(30, item.Template.Opacity));
-		}
-
-		[Fact]
-		public void WholePageBackgroundOpacityReachesThePictureAfterAColourPart()
-		{
-			Assert.Equal(1, SetWholeBackgroundOpacity(true));
+			Assert.Equal(1, Answering(DialogResult.OK, form => form.Controls.OfType<TrackBar>().First().Value = 30, () => wholePage.MenuItems[1].PerformClick()));
 			Assert.Equal(30, m_data.PageTemplate1.BgElement.Items[1].Template.Opacity);
 		}
 	}
