@@ -71,6 +71,7 @@ namespace AlbumMaker
 
 		// Dragging a picture from the album pictures list.
 		private AlbumPicFileData m_dradData;
+		private bool m_dragCancelled;
 		private Cursor m_dropCursor;
 		private Cursor m_noDropCursor;
 

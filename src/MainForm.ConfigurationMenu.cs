@@ -514,6 +514,19 @@ namespace AlbumMaker
                     // appear in these lists only after the menu is opened again.
                     m_affiliateManagementDlg = new AffiliateManagementDlg();
 
+                    System.Collections.ArrayList customerRows = new System.Collections.ArrayList();
+                    new DBContact(m_commonData.DataBase.Handle).ReadCustomers(customerRows);
+                    customers = new List<CustomerData>(customerRows.ToArray(typeof(CustomerData)) as CustomerData[]);
+                    groups = new Dictionary<long, string>();
+                    foreach (CustomerData customer in customers)
+                    {
+                        PricesFile.CustomerGroup group = PricesFile.GetCustomerGroup(customer.Number, m_commonData.Prices.Groups);
+                        if (group != null)
+                        {
+                            groups[customer.ID] = group.Name;
+                        }
+                    }
+
                     m_affiliateManagementDlg.DisplayLang = m_commonData.Lang;
 
                     m_affiliateManagementDlg.Customes = customers;

@@ -652,13 +652,16 @@ namespace AlbumMaker
 				if (m_dragBoxFromMouseDown != Rectangle.Empty &&
 					!m_dragBoxFromMouseDown.Contains(e.Location))
 				{
-					// DoDragDrop does not return until the drop or cancel. The drop is then
-					// applied here at the current mouse position, with the drag type set to
-					// ImageList only while it is handled.
+					// DoDragDrop does not return until the drop or cancel. Unless Escape cancelled
+					// it, the drop is then applied here at the current mouse position, with the
+					// drag type set to ImageList only while it is handled.
 					ltvAlbPicThumbnails.DoDragDrop(m_dradData, DragDropEffects.All);
 					m_mouseUtils.m_dragType = MouseEventsUtils.DragType.ImageList;
-					m_mouseUtils.SelectElement(m_mouseUtils.FindTopPictureUnderMousePoint(Control.MousePosition));
-					m_mouseUtils.HandleDragImageFile(Control.MousePosition, m_dradData);
+					if (!m_dragCancelled)
+					{
+						m_mouseUtils.SelectElement(m_mouseUtils.FindTopPictureUnderMousePoint(Control.MousePosition));
+						m_mouseUtils.HandleDragImageFile(Control.MousePosition, m_dradData);
+					}
 					m_mouseUtils.m_dragType = MouseEventsUtils.DragType.None;
 				}
 			}
@@ -670,6 +673,7 @@ namespace AlbumMaker
 		/// <param name="e">        Query continue drag event information. </param>
 		private void ltvAlbPicThumbnails_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
 		{
+			m_dragCancelled = e.EscapePressed;
 		}
 
 		/// <summary>   Executes the album picture thumbnails give feedback action. </summary>

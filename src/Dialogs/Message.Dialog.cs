@@ -345,9 +345,9 @@ namespace AlbumMaker.Dialogs
 
           m_timer.Start();
         }
-
-        base.OnShown(e);
       }
+
+      base.OnShown(e);
     }
 
     /// <summary>

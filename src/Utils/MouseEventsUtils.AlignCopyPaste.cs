@@ -703,7 +703,7 @@ namespace AlbumMaker.Utils
         {
             TemplateFileSingle tfs = m_commonData.PageTemplate(pageIndex);
 
-            if(tfs.EditType != EditTypes.Full_access)
+            if(tfs == null || tfs.EditType != EditTypes.Full_access)
             {
                 return false;
             }

@@ -326,13 +326,18 @@ namespace AlbumMaker.Utils
 			// text never grows by more than the tighter axis allows.
 			double minProp = Math.Min(propX, propY);
 
-			// KeepImgProp keeps the aspect ratio only for clipart, frames and pictures. Other
-			// element types are still stretched by propX and propY separately.
+			// KeepImgProp keeps the aspect ratio only for clipart, frames and pictures, which are
+			// centered. Other element types are still stretched by propX and propY separately, and
+			// so fill the page without the centering offsets.
 			if (resizeType == TSResizeType.KeepImgProp)
 			{
 				if (elem.Type == TmplFileElement.ElTypes.Stamp || elem.Type == TmplFileElement.ElTypes.Frame || elem.Type == TmplFileElement.ElTypes.Picture)
 				{
 					propX = propY = minProp;
+				}
+				else
+				{
+					leftOffset = topOffset = 0;
 				}
 			}
 			else if (resizeType == TSResizeType.PlaceInCenter)
@@ -789,6 +794,7 @@ namespace AlbumMaker.Utils
 				AlbumActionsManager.SetBackgroundImage(pageTmpl, newFileOrder.AlbumOrder.BGImage, newFileOrder.AlbumOrder.BGOpacity, 
 					newFileOrder.AlbumOrder.BGOpacityColor, m_commonData);
 			}
+			pageTmpl.SaveTemplate(photoFile, m_commonData.ConfigData.ClipartFolder);
 
 			// Set page name
 			AlbumOrderData.AlbumPage page = new AlbumOrderData.AlbumPage();

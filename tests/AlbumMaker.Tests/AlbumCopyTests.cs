@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlbumMaker.Dialogs;
 using AlbumMaker.Utils;
+using TelbeLia.Files;
+using TelbeLia.Objects;
 using Xunit;
 
 namespace AlbumMaker.Tests
@@ -60,6 +64,45 @@ namespace AlbumMaker.Tests
 		public void SaveAsThroughTheReorderDialogOpensTheCopy()
 		{
 			Assert.Equal(new[] { "MessageBoxForm", "ReorderAlbumDlg" }, CopyAlbum("miFileSaveAs_Click", DialogResult.No));
+		}
+
+		[Fact]
+		public void CoverAddedForANewTypeIsSavedWithTheAlbumsBackground()
+		{
+			CommonData data = m_program.CommonData;
+			string number = m_jobs.MakeAndOpenAlbum(2, 1, 2);
+			data.AlbumOrderData.BGImage = string.Empty;
+			data.AlbumOrderData.BGColor = Color.Red;
+			// The shipped set has no cover page: its first page serves as one here.
+			FileTemplateSet set = new FileTemplateSet();
+			Assert.True(set.ReadTemplateSet(data.ConfigData.TemplateSetFolder, data.AlbumData.AlbumTypeData.TemplateSetName));
+			((TemplateSetData.Page)set.TemplateSet.Pages[0]).PageType = AlbumPageType.CoverPrinted;
+			AlbumTypeData coverType = new AlbumTypeData { BindingMethod = BindingMethodTypes.Paper, EditableCover = true };
+
+			new ResizeUtils(data).AddAlbumCovers(new FileAlbumOrder { AlbumOrder = data.AlbumOrderData }, coverType, true, false, set.TemplateSet);
+
+			string cover = data.AlbumOrderData.Pages[0].Name;
+			TemplateFileSingle page = new TemplateFileSingle();
+			Assert.True(page.ReadTemplate(Path.Combine(data.LocalConfig.BaseFolder, number, cover, cover + ".pck")));
+			Assert.Equal(Color.Red.ToArgb(), page.BgElement.Items[0].BackColor.ToArgb());
+		}
+
+		[Fact]
+		public void PageWidenedKeepingPictureProportionsKeepsItsTextOnThePage()
+		{
+			TemplateFileSingle page = new TemplateFileSingle { SizeX = 20, SizeY = 10 };
+			PicInstance picture = new PicInstance { LeftReal = 0, WidthReal = 20, HeightReal = 10 };
+			TxtInstance text = new TxtInstance { LeftReal = 15, WidthReal = 5, HeightReal = 2 };
+			page.Elements.Add(picture);
+			page.Elements.Add(text);
+
+			Assert.True(new ResizeUtils(m_program.CommonData).ResizePCK(20, 10, 40, 10, page, TSResizeType.KeepImgProp));
+
+			// The picture keeps its size and is centred; the text is stretched with the page.
+			Assert.Equal(10, picture.LeftReal, 6);
+			Assert.Equal(20, picture.WidthReal, 6);
+			Assert.Equal(30, text.LeftReal, 6);
+			Assert.Equal(40, text.LeftReal + text.WidthReal, 6);
 		}
 
 		[Fact]

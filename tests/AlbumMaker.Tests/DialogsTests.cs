@@ -48,6 +48,19 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
+		public void MessageWithoutCountdownTellsItIsShown()
+		{
+			using (MsgUserDlg message = new MsgUserDlg("Saved", "OK"))
+			{
+				bool shown = false;
+				message.Shown += delegate { shown = true; };
+				message.Show();
+				Application.DoEvents();
+				Assert.True(shown);
+			}
+		}
+
+		[Fact]
 		public void MarginsAreTypedInTheLabsUnitAndLeaveTheEditSize()
 		{
 			using (NumericUpDown box = new NumericUpDown { DecimalPlaces = 3, Maximum = 1000 })

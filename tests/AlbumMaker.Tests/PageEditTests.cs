@@ -159,6 +159,22 @@ namespace AlbumMaker.Tests
 		}
 
 		[Fact]
+		public void BackgroundPastedToAllPagesPassesOverAPageWithoutTemplate()
+		{
+			OpenAlbum(3);
+			PicInstance picture = SelectPicture();
+			Assert.Equal(1, Answering(DialogResult.OK, null, () => Menu("miFormatImageSizeSetAsBG").PerformClick()));
+			using (m_program.NoModalBox())
+			{
+				Menu("miEditCopyBG").PerformClick();
+				// A page whose template is not read, as the loader makes for an external cover.
+				m_data.PagesData[1] = new PageData(null);
+				Menu("miEditPasteSpecialAllBackground").PerformClick();
+				Assert.Equal(picture.FileName, ((PicInstance)m_data.PageTemplate(2).BgElement.Items[0].Template).FileName);
+			}
+		}
+
+		[Fact]
 		public void SelectedPictureIsDeletedOnceConfirmed()
 		{
 			OpenAlbum(1);
